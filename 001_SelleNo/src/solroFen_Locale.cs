@@ -1,0 +1,8 @@
+using System.Resources;
+
+namespace SelleNo
+{
+    public class solroFen_Locale
+    {
+    }
+}

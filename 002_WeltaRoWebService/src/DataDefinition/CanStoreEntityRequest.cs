@@ -1,0 +1,10 @@
+using System.Runtime.Serialization;
+namespace WeltaRo.Web.Service.DataDefinition
+{
+	[DataContract]
+	public class CanStoreEntityRequest : RequestSessionBase
+	{
+		[DataMember]
+        public int EntityHandle;
+	}
+}

@@ -1,0 +1,16 @@
+using System.Runtime.Serialization;
+using System.Reflection.Emit;
+using System.Xml.Serialization;
+using System.Web;
+using System.Web.Configuration;
+
+using WeltaRo.Web.Service.DataDefinition;
+
+namespace WeltaRo.Web.Service.DataDefinition
+{
+	[System.Runtime.Serialization.DataContractAttribute()]
+	public class ChangePasswordResponse : ResponseBase
+	{
+	}
+
+}

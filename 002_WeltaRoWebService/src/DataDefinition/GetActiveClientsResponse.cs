@@ -1,0 +1,24 @@
+using System.Runtime.Serialization;
+using System.Reflection.Emit;
+using System.Xml.Serialization;
+using System.Web;
+using System.Web.Configuration;
+
+using WeltaRo.Web.Service.DataDefinition;
+using SolroFen.Model.Metadata;
+
+namespace WeltaRo.Web.Service.DataDefinition
+{
+	[System.Runtime.Serialization.DataContractAttribute()]
+	public class GetActiveClientsResponse : ResponseBase
+	{
+            #region DataMembers Result
+
+			[System.Runtime.Serialization.DataMemberAttribute()]
+			public SolroFen.Model.Metadata.ClientList Result;
+
+		#endregion // DataMembers Result
+
+	}
+
+}

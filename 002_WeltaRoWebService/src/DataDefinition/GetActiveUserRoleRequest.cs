@@ -1,0 +1,8 @@
+using System.Runtime.Serialization;
+namespace WeltaRo.Web.Service.DataDefinition
+{
+	[DataContract]
+	public class GetActiveUserRoleRequest : RequestSessionBase
+	{
+	}
+}

@@ -1,0 +1,19 @@
+using System.Runtime.Serialization;
+using System.Reflection.Emit;
+using System.Xml.Serialization;
+using System.Web;
+using System.Web.Configuration;
+
+using WeltaRo.Web.Service.DataDefinition;
+using SolroFen.Model.Metadata;
+
+namespace WeltaRo.Web.Service.DataDefinition
+{
+	[System.Runtime.Serialization.DataContractAttribute()]
+	public class GetAttributeDescriptorArrayRequest : RequestSessionBase
+	{
+			[System.Runtime.Serialization.DataMemberAttribute()]
+			public SolroFen.Model.Metadata.ClassnameAttributenameList ClassnameAttributenameList;
+	}
+
+}

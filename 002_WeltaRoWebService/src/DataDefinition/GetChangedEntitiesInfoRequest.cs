@@ -1,0 +1,9 @@
+using System.Runtime.Serialization;
+
+namespace WeltaRo.Web.Service.DataDefinition
+{
+	[DataContract]
+	public class GetChangedEntitiesInfoRequest : RequestSessionBase
+	{
+	}
+}

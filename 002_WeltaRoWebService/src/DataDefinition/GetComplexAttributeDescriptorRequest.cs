@@ -1,0 +1,23 @@
+using System;
+using System.Runtime.Serialization;
+using System.Reflection.Emit;
+using System.Xml.Serialization;
+using System.Web;
+using System.Web.Configuration;
+
+using WeltaRo.Web.Service.DataDefinition;
+using SolroFen.Model.Metadata;
+
+namespace WeltaRo.Web.Service.DataDefinition
+{
+	[System.Runtime.Serialization.DataContractAttribute()]
+	public class GetComplexAttributeDescriptorRequest : RequestSessionBase
+	{
+			[System.Runtime.Serialization.DataMemberAttribute()]
+			public System.String Classname;
+
+			[System.Runtime.Serialization.DataMemberAttribute()]
+			public System.String ComplexAttributename;
+	}
+
+}

@@ -1,0 +1,22 @@
+using System.Runtime.Serialization;
+using System.Reflection.Emit;
+using System.Xml.Serialization;
+using System.Web;
+using System.Web.Configuration;
+
+using WeltaRo.Web.Service.DataDefinition;
+using SolroFen.Model;
+
+namespace WeltaRo.Web.Service.DataDefinition
+{
+	[System.Runtime.Serialization.DataContractAttribute()]
+	public class GetEntityDisplayColorsRequest : RequestSessionBase
+	{
+			[System.Runtime.Serialization.DataMemberAttribute()]
+			public SolroFen.Model.IntList EntityHandles;
+
+			[System.Runtime.Serialization.DataMemberAttribute()]
+			public SolroFen.Model.StringList AttributeNames;
+	}
+
+}

@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+using SolroFen.Model.Metadata;
+
+namespace WeltaRo.Web.Service.DataDefinition
+{
+	[DataContract]
+	public class GetLoginLanguageListResponse : ResponseBase
+	{
+		[DataMember]
+		public LoginLanguageList Result;
+	}
+}

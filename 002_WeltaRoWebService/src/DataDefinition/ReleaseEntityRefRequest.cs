@@ -1,0 +1,11 @@
+using System.Runtime.Serialization;
+using SolroFen.Web.Service;
+namespace WeltaRo.Web.Service.DataDefinition
+{
+	[DataContract]
+	public class ReleaseEntityRefRequest : RequestSessionBase
+	{
+		[DataMember]
+        public int EntityHandle;
+	}
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Runtime.Serialization;
+using System.Reflection.Emit;
+using System.Xml.Serialization;
+using System.Web;
+using System.Web.Configuration;
+
+namespace WeltaRo.Web.Service.DataDefinition
+{
+	[System.Runtime.Serialization.DataContractAttribute()]
+	public abstract class RequestSessionBase : RequestBase
+	{
+        [System.Runtime.Serialization.DataMemberAttribute()]
+		public System.String SessionID;
+	}
+
+}

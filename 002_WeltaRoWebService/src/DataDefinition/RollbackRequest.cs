@@ -1,0 +1,9 @@
+using System.Runtime.Serialization;
+using SolroFen.Web.Service;
+namespace WeltaRo.Web.Service.DataDefinition
+{
+	[DataContract]
+	public class RollbackRequest : RequestSessionBase
+	{
+	}
+}

@@ -1,0 +1,25 @@
+using System.Runtime.Serialization;
+using System.Reflection.Emit;
+using System.Xml.Serialization;
+using System.Web;
+using System.Web.Configuration;
+
+using WeltaRo.Web.Service.DataDefinition;
+using SolroFen.Model.Userdata;
+
+namespace WeltaRo.Web.DataDefinition.SessionTask
+{
+	[System.Runtime.Serialization.DataContractAttribute()]
+	public class GetSnapshotResponse : ResponseBase
+	{
+            #region DataMembers Result
+
+			[System.Runtime.Serialization.DataMemberAttribute()]
+			public SolroFen.Model.Userdata.SessionTaskList Result;
+
+
+		#endregion // DataMembers Result
+
+	}
+
+}

@@ -1,0 +1,4 @@
+namespace TXManaged
+{    
+    public delegate void DelegateEvtKillFocus();
+}

@@ -1,0 +1,14 @@
+namespace TXManaged
+{    
+    public enum ImageType
+    {
+        UNKNOWN,
+        bmp,
+        jpg,
+        gif,
+        tif,
+        png,
+        emf,
+        wmf
+    }
+}

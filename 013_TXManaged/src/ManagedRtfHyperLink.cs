@@ -1,0 +1,11 @@
+namespace TXManaged
+{
+    public struct ManagedRtfHyperLink
+    {
+        public string sText;
+        public string sTargetLink;
+        public string sReplacedText;
+        public string sReplacedTargetLink;
+        public int nStartPosition;
+    };
+}

@@ -1,0 +1,4 @@
+namespace SolroFen.Frontend.Controls.Events
+{
+    public delegate void AttributeValueChangedEventHandler<T>(object sender, AttributeValueChangedEventArgs<T> e);
+}

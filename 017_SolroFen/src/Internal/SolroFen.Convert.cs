@@ -1,0 +1,6 @@
+namespace SolroFen.Internal
+{
+  public class Convert
+  {
+  }
+}

@@ -1,0 +1,7 @@
+namespace SolroFen.Model.Encryption
+{
+  [System.Runtime.Serialization.DataContractAttribute]
+  public class Crypto
+  {
+  }
+}

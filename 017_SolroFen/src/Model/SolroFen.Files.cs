@@ -1,0 +1,46 @@
+namespace SolroFen.Model
+{
+  public class FileSystem
+  {
+    public enum Area
+    {
+      eUnknownArea    = 0,
+      eUser           = 1,
+      eAdministration = 2,
+      eSystem         = 3,
+      eProject        = 4,
+      eFirstArea      = 1,
+      eLastArea       = 4
+    }
+
+    public enum Section
+    {
+      eBinFiles         = 0,
+      eImageFiles       = 1,
+      eConfigFiles      = 2,
+      eEtcFiles         = 3,
+      eDatabaseFiles    = 4,
+      eReportFiles      = 5,
+      eFilterFiles      = 6,
+      eCrystalReportFiles = 7,
+      eRecoveryFiles    = 8,
+      eExportFiles      = 9,
+      eInterfaceFiles   = 10,
+      eDocTemplateFiles = 11,
+      eTempFiles        = 12,
+      eColoringFiles    = 13,
+      eLicenceFiles     = 14,
+      eCacheFiles       = 15,
+      eLayoutFiles      = 16,
+      eLogFiles         = 17,
+      eCadFiles         = 18,
+      eSystemFiles      = 19,
+      eFirstSection     = 0,
+      eLastSection      = 19
+    }
+
+    private FileSystem()
+    {
+    }
+  }
+}

@@ -1,0 +1,61 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using SolroFen.Designer.Controls.ComponentModel;
+using SolroFen.Internal.Frontend.Interfaces;
+using SolroFen.Designer.Controls.Design;
+using System.ComponentModel.Design;
+
+namespace SolroFen.Designer.Controls
+{
+	/// <summary>
+	/// Zusammenfassung für BlobControl.
+	/// </summary>
+	[SRDescription("SRBlobControlDesc")]
+	internal class BlobControl : BaseButtonControl
+    {
+        #region Construction
+        public BlobControl():base()
+        {
+            this.Type = IControlDescriptor.Type.Blob;
+        }
+        #endregion
+
+        #region override Property
+
+        public override IControlDescriptor.Type Type
+        {
+			get{ return base.Type;}
+			set
+			{
+				base.Type = value;
+                if (value != IControlDescriptor.Type.Blob)
+                {
+                    OnTypeChanged(EventArgs.Empty); 
+                }
+			}
+        }
+        #endregion
+    
+		#region override Methoden 
+
+		public override StandardPropList GetExProperties(DesignType Mode)
+		{ 
+			base.GetExProperties (Mode);
+
+			switch (Mode)
+			{
+				case DesignType.None:
+				case DesignType.FM:
+					this.VerificationProperties.Add(new StandardProperties(PropertyDefinition.ComplexAttribute, false));			
+					break;
+				case DesignType.MDD:
+					this.VerificationProperties.Add(new StandardProperties(PropertyDefinition.Attribute, false));			
+					break;
+			}
+			return this.VerificationProperties;
+		}
+
+		#endregion
+    }
+}

@@ -1,0 +1,42 @@
+using System;
+using System.Reflection;
+using System.ComponentModel;
+using System.ComponentModel.Design;
+using System.Windows.Forms;
+using System.Windows.Forms.Design;
+using System.Drawing.Design;
+
+namespace SolroFen.Designer.Controls.Design
+{
+	public class BmpEditor : BitmapEditor
+	{
+		private string _absolutePath;
+
+		public BmpEditor() 
+		{
+            _absolutePath = this.GetAbsolutePath();
+		}
+
+        private string GetAbsolutePath()
+        {
+            Assembly exe = Assembly.GetExecutingAssembly();
+            string path = exe.Location;
+            path = path.Remove(path.Length - 19);
+            path += "image\\";
+            return path;
+        }
+
+		public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
+		{
+             string pathOfImage = base.EditValue(context,provider, value) as string;
+             return Util.RelativePathTo(_absolutePath, pathOfImage);
+		}
+
+		
+		protected override string[] GetExtensions() 
+		{
+            String[] exts = { "bmp" };
+            return exts;
+		}
+	}
+}

@@ -1,0 +1,59 @@
+using System;
+using SolroFen.Designer.Controls.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace SolroFen.Designer.Controls
+{
+    using SolroFen.Internal.Frontend.Interfaces;
+    [ToolboxBitmap(typeof(DwgViewerControl), "Icons.DwgViewer.bmp")]
+    [SRDescription("SRDwgViewerControlDesc")]
+    internal class DwgViewerControl : BaseViewerControl
+    {
+        #region Initialisierung
+        public DwgViewerControl()
+        {
+            this.Type = IControlDescriptor.Type.DWGViewer;
+            this.BackColor = System.Drawing.SystemColors.ControlDarkDark;
+        }
+        #endregion
+
+        #region public override class members
+        #region Reflection
+        public override StandardPropList GetExProperties(DesignType Mode)
+        {
+            base.GetExProperties(Mode);
+            switch (Mode)
+            {
+                case DesignType.None:
+                case DesignType.FM:
+                    VerificationProperties.Add(new StandardProperties(PropertyDefinition.ComplexAttribute, false));
+                    break;
+                case DesignType.MDD:
+                    VerificationProperties.Add(new StandardProperties(PropertyDefinition.Attribute, false));
+                    break;
+            }
+            return VerificationProperties;
+        }
+        #endregion
+
+        #region public override class properties
+        public override IControlDescriptor.Type Type
+        {
+            get
+            {
+                return base.Type;
+            }
+            set
+            {
+                base.Type = value;
+                if (value != IControlDescriptor.Type.DWGViewer)
+                {
+                    this.OnTypeChanged(EventArgs.Empty);
+                }
+            }
+        }
+        #endregion
+        #endregion
+    }
+}

@@ -1,0 +1,58 @@
+using System;
+using SolroFen.Designer.Controls.ComponentModel;
+using SolroFen.Internal.Frontend.Interfaces;
+using System.Windows.Forms;
+
+namespace SolroFen.Designer.Controls
+{
+    [SRDescription("SRMToNListControlDesc")]
+    internal class MToNListControl : BaseListControl
+    {
+        #region Initialisierung
+        public MToNListControl()
+        {
+            this.Type = IControlDescriptor.Type.MToNList;
+        }
+        #endregion
+
+        #region public override class members
+        #region Reflection
+        public override StandardPropList GetExProperties(DesignType Mode)
+        {
+            base.GetExProperties(Mode);
+            switch (Mode)
+            {
+                case DesignType.None:
+                case DesignType.FM:
+                    VerificationProperties.Add(new StandardProperties(PropertyDefinition.ComplexAttribute, true));
+                    break;
+                case DesignType.MDD:
+                    VerificationProperties.Add(new StandardProperties(PropertyDefinition.Attribute, true));
+                    break;
+            }
+            return VerificationProperties;
+        }
+        #endregion
+
+        #region public override class properties
+        public override IControlDescriptor.Type Type
+        {
+            get
+            {
+                return base.Type;
+            }
+            set
+            {
+                base.Type = value;
+                if (value != IControlDescriptor.Type.MToNList)
+                {
+                    this.OnTypeChanged(EventArgs.Empty);
+                }
+            }
+        }
+        #endregion
+        #endregion
+    }
+
+
+}

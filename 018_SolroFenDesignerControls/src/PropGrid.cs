@@ -1,0 +1,51 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using System.Reflection;
+
+namespace SolroFen.Designer.Controls
+{
+	public class PropGrid : PropertyGrid
+	{
+		public PropGrid() { }
+
+		protected override void OnSelectedObjectsChanged(EventArgs e)
+		{
+			ObvoTia cc = SelectedObject as ObvoTia;
+
+			if (cc == null)
+			{
+				SetBrowsablePropertiesAsReadOnly(SelectedObject, false);
+				return;
+			}
+
+			SetBrowsablePropertiesAsReadOnly(SelectedObject, cc.IsDerived);
+		}
+		private void SetBrowsablePropertiesAsReadOnly(object selectedObject, bool redonly)
+		{
+			if (selectedObject != null)
+			{
+				PropertyDescriptorCollection pdc = TypeDescriptor.GetProperties(selectedObject.GetType());
+
+				foreach (PropertyDescriptor pd in pdc)
+				{
+					if (pd.IsBrowsable && pd.PropertyType.GetInterface("ICollection", true) == null)
+					{
+						ReadOnlyAttribute RO_attribute = pd.Attributes[typeof(ReadOnlyAttribute)] as ReadOnlyAttribute;
+						if (RO_attribute != null)
+						{
+							FieldInfo isReadOnly = RO_attribute.GetType().GetField("isReadOnly",
+								BindingFlags.NonPublic | BindingFlags.Instance);
+
+							isReadOnly.SetValue(RO_attribute, redonly, BindingFlags.NonPublic | BindingFlags.Instance,
+								null, null);
+
+
+						}
+					}
+				}
+			}
+		}
+	}
+	
+}

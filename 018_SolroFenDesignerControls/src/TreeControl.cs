@@ -1,0 +1,58 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace SolroFen.Designer.Controls
+{
+    using SolroFen.Designer.Controls.ComponentModel;
+    using SolroFen.Internal.Frontend.Interfaces;
+    [ToolboxBitmap(typeof(System.Windows.Forms.TreeView))]
+    [SRDescription("SRTreeControlDesc")]
+    internal class TreeControl : BaseListControl
+    {
+        #region Initialisierung
+        public TreeControl()
+        {
+            this.Type = IControlDescriptor.Type.TreeControl;
+        }
+        #endregion
+
+        #region public override class members
+        #region Reflection
+        public override StandardPropList GetExProperties(DesignType Mode)
+        {
+            base.GetExProperties(Mode);
+            switch (Mode)
+            {
+                case DesignType.None:
+                case DesignType.FM:
+                    VerificationProperties.Add(new StandardProperties(PropertyDefinition.ComplexAttribute, true));
+                    break;
+                case DesignType.MDD:
+                    VerificationProperties.Add(new StandardProperties(PropertyDefinition.Attribute, true));
+                    break;
+            }
+            return VerificationProperties;
+        }
+        #endregion
+
+        #region public override class properties
+        public override IControlDescriptor.Type Type
+        {
+            get
+            {
+                return base.Type;
+            }
+            set
+            {
+                base.Type = value;
+                if (value != IControlDescriptor.Type.TreeControl)
+                {
+                    this.OnTypeChanged(EventArgs.Empty);
+                }
+            }
+        }
+        #endregion
+        #endregion
+    }
+}

@@ -1,0 +1,60 @@
+using System;
+using SolroFen.Designer.Controls.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+
+namespace SolroFen.Designer.Controls
+{
+    using SolroFen.Internal.Frontend.Interfaces;
+    [ToolboxBitmap(typeof(System.Windows.Forms.PictureBox))]
+    [SRDescription("SRVdiImageControlDesc")]
+    internal class VdiImageControl : BaseViewerControl
+    {
+        #region Initialisierung
+        public VdiImageControl()
+        {
+            this.Type = IControlDescriptor.Type.VdiImage;
+            this.BackColor = System.Drawing.SystemColors.ControlDark;
+        }
+        #endregion
+
+        #region public override class members
+        #region Reflection
+        public override StandardPropList GetExProperties(DesignType Mode)
+        {
+            base.GetExProperties(Mode);
+            switch (Mode)
+            {
+                case DesignType.None:
+                case DesignType.FM:
+                    VerificationProperties.Add(new StandardProperties(PropertyDefinition.ComplexAttribute, false));
+                    break;
+                case DesignType.MDD:
+                    VerificationProperties.Add(new StandardProperties(PropertyDefinition.Attribute, false));
+                    break;
+            }
+            return VerificationProperties;
+        }
+        #endregion
+
+        #region public override class properties
+        public override IControlDescriptor.Type Type
+        {
+            get
+            {
+                return base.Type;
+            }
+            set
+            {
+                base.Type = value;
+                if (value != IControlDescriptor.Type.VdiImage)
+                {
+                    this.OnTypeChanged(EventArgs.Empty);
+                }
+            }
+        }
+        #endregion
+        #endregion
+    }
+}
