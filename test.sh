@@ -1,0 +1,21 @@
+#!/usr/bin/env bash
+# Builds every part and runs every test assembly under Mono (inside Xvfb); the last line is "N passed, N failed".
+set -u
+cd "$(dirname "$0")"
+export MONO_IOMAP=all
+if ! dotnet build All.sln -nologo -v q; then echo "0 passed, 1 failed"; exit 1; fi
+runner="$(dotnet nuget locals global-packages --list | sed 's/^global-packages: //')xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+passed=0; failed=0
+for dll in tests/*/bin/Debug/net48/*.Tests.dll; do
+  out=$(cd "$(dirname "$dll")" && timeout 1200 xvfb-run -a mono "$runner" "$(basename "$dll")" -noshadow -parallel none 2>&1)
+  echo "$out"
+  line=$(echo "$out" | grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+" | tail -1)
+  if [ -z "$line" ]; then failed=$((failed + 1)); continue; fi
+  total=$(echo "$line" | sed -E 's/.*Total: ([0-9]+).*/\1/')
+  errors=$(echo "$line" | sed -E 's/.*Errors: ([0-9]+).*/\1/')
+  fails=$(echo "$line" | sed -E 's/.*Failed: ([0-9]+).*/\1/')
+  skipped=$(echo "$line" | sed -E 's/.*Skipped: ([0-9]+).*/\1/')
+  passed=$((passed + total - fails - skipped)); failed=$((failed + fails + errors))
+done
+echo "$passed passed, $failed failed"
+[ "$failed" -eq 0 ]
