@@ -569,7 +569,7 @@ namespace DMSAdapter
             {
                 int iLastIndex = g_dmsList.Count;
                 t_AdapterID adapterId = g_dmsList.ElementAt(iLastIndex - 1);
-                adapterId.m_adapter.SetDmsFlags(bCreateFolderIfNotExist, bCreateVersion, bUpdateMetaData, bShowCheckedOutDocuments, bOverwriteCheckin, ref sErrorMessage);
+                adapterId.m_adapter.SetDmsFlags(bUpdateMetaData, bCreateVersion, bCreateFolderIfNotExist, bShowCheckedOutDocuments, bOverwriteCheckin, ref sErrorMessage);
             }
             catch (Exception e)
             {

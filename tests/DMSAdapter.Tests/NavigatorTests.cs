@@ -56,7 +56,7 @@ public class NavigatorTests : IDisposable
         Assert.True(bCheckedOut);
         Assert.Null(Navigator.CheckOut(sDocId, "Contracts", Path.Combine(m_sRoot, "out2"), ref sError));
 
-        Navigator.SetDmsFlags((ushort)(Flags.eCreateVersion | Flags.eUpdateMetaData), ref sError);
+        Navigator.SetDmsFlags(true, true, false, false, false, ref sError);
         Assert.True(Navigator.CheckVersionActivation(true, "Contracts", ref sError));
         File.WriteAllText(sOut, "signed");
         Assert.True(Navigator.Update(new[] { Meta("CustomerNo", "KDNR", 4712) }, sDocId, "Contracts", sOut, ref sVersion, ref sError), sError);
