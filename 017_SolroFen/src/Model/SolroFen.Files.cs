@@ -42,5 +42,19 @@ namespace SolroFen.Model
     private FileSystem()
     {
     }
+
+    /// <summary>
+    /// The path of a file in an area and section of the kernel's file system:
+    /// root\Area\Section\SubSection\FileName (empty parts are left out).
+    /// </summary>
+    public static string ConstructPath(Area area, Section section, string sSubSection, string sFileName)
+    {
+      string sPath = System.IO.Path.Combine(CSolroFen.GetFileRoot(), area.ToString().TrimStart('e'), section.ToString().TrimStart('e'));
+      if (!string.IsNullOrEmpty(sSubSection))
+        sPath = System.IO.Path.Combine(sPath, sSubSection);
+      if (!string.IsNullOrEmpty(sFileName))
+        sPath = System.IO.Path.Combine(sPath, sFileName);
+      return sPath;
+    }
   }
 }

@@ -6,7 +6,7 @@ using System.Runtime.Serialization;
 namespace SolroFen.Model.Filter
 {
     [DataContract]
-    public class FilterParameterDescriptor
+    public partial class FilterParameterDescriptor
     {
         #region Enumeration
         public enum DATATYPEVALUE

@@ -4,7 +4,7 @@ using System.Runtime.Serialization;
 namespace SolroFen.Model.Filter
 {
 	[DataContract]
-	public class PslControlDescriptorList
+	public partial class PslControlDescriptorList
 	{
 		public enum ERRORTYPE
 		{

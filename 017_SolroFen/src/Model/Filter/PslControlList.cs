@@ -5,7 +5,7 @@ using System.Runtime.Serialization;
 namespace SolroFen.Model.Filter
 {
 	[DataContract]
-	public class PslControlList
+	public partial class PslControlList
 	{
 		public enum ERRORTYPE
 		{

@@ -4,7 +4,7 @@ using System.Runtime.Serialization;
 namespace SolroFen.Model.Filter
 {
 	[DataContract]
-	public class PslFilterList
+	public partial class PslFilterList
 	{
 		public enum ERRORTYPE
 		{

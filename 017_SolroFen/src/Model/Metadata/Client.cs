@@ -5,7 +5,7 @@ using System.Runtime.Serialization;
 namespace SolroFen.Model.Metadata
 {
     [DataContract]
-    public class Client
+    public partial class Client
     {
 
         #region Data Members

@@ -5,7 +5,7 @@ using System.Runtime.Serialization;
 namespace SolroFen.Model.Metadata
 {
     [DataContract]
-    public class EntityDescriptor
+    public partial class EntityDescriptor
     {
         #region Enumeration
         public enum FLAGVALUE

@@ -157,7 +157,7 @@ namespace SolroFen.Model.Metadata
 
 
   [DataContract]
-  public class Culture
+  public partial class Culture
   {
     [DataMember(Name="DecimalPoint")]
     internal string m_sDecimalPoint;

@@ -5,7 +5,7 @@ using NativeStrings;
 namespace SolroFen.Model.Metadata
 {
 	[DataContract]
-	public class Unit
+	public partial class Unit
 	{
 		[DataMember(Name = "Name")]
 		internal string m_sName;

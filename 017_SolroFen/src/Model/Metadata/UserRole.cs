@@ -6,7 +6,7 @@ using NativeStrings;
 namespace SolroFen.Model.Metadata
 {
 	[DataContract]
-	public class UserRole
+	public partial class UserRole
 	{
 		[DataMember(Name = "Name")]
 		internal string m_sName;

@@ -4,7 +4,7 @@ using System.Runtime.Serialization;
 namespace SolroFen.Model.Userdata
 {
 	[DataContract]
-	public class SessionTask
+	public partial class SessionTask
 	{
 		[DataMember(Name = "CustomTaskId", IsRequired=false)]
 		internal int m_nCustomTaskId;

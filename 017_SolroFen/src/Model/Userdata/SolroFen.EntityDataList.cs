@@ -81,7 +81,7 @@ namespace SolroFen.Model.Userdata
 
 
   [System.Runtime.Serialization.DataContractAttribute()]
-  public class EntityListData : RefObject, System.IDisposable
+  public partial class EntityListData : RefObject, System.IDisposable
   {
     [System.Runtime.Serialization.DataMemberAttribute(Name="CurrentSize")]
     internal int m_nCurrentSize;

@@ -1,7 +1,7 @@
 namespace SolroFen.Model.Userdata
 {
   [System.Runtime.Serialization.DataContractAttribute()]
-  public class RefObject
+  public partial class RefObject
   {
     // internal member data
     [System.Runtime.Serialization.DataMemberAttribute(Name="Handle")]

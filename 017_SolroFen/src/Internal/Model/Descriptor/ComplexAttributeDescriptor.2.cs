@@ -18,6 +18,12 @@ namespace SolroFen.Internal.Model.Descriptor
 		}
 
 		[Browsable(false)]
+		public virtual unsafe string Name
+		{
+			get { return new string(m_pNative->getName()); }
+		}
+
+		[Browsable(false)]
 		public virtual unsafe IEntityDescriptor EntityDesc
 		{
 			get { return EntityDescriptorFactory.GetObject(NativeMethods.ComplexAttributeDescriptor_GetEntityDesc(m_pNative)); }
