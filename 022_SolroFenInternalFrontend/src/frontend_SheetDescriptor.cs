@@ -75,7 +75,7 @@ namespace SolroFen.Internal.Frontend
         public virtual unsafe int Height { get { return NativeMethods.Sheet_GetHeight(m_pUnmanaged); } }
     }
 
-    public class DesignModeSheetDescriptor : SheetDescriptor, IDesignModeSheetDescriptor
+    public partial class DesignModeSheetDescriptor : SheetDescriptor, IDesignModeSheetDescriptor
     {
         public static unsafe DesignModeSheetDescriptor
             GetObject(CSolroFenFrontend_DesignModeSheetDescriptor* pDesignModeSheetDescriptor)

@@ -20,7 +20,7 @@ using LogUtils;
 
 namespace SolroFen.Internal.Frontend.Cad
 {
-	public class CadDesignModeControlDescriptor : CadControlDescriptor, IDesignModeControlDescriptor
+	public partial class CadDesignModeControlDescriptor : CadControlDescriptor, IDesignModeControlDescriptor
 	{
         public unsafe CSolroFenCad_DesignModeControlDescriptor* m_pUnmanaged;
 		public unsafe CadDesignModeControlDescriptor(CSolroFenCad_DesignModeControlDescriptor* pUnmanaged) : base((CSolroFenCad_ControlDescriptor*)pUnmanaged)
@@ -198,7 +198,7 @@ namespace SolroFen.Internal.Frontend.Cad
             }
             set
             {
-                Module1.alp((CSolroFenCad_DesignModeControlDescriptor*)m_pUnmanaged, (CSolroFen_UnitBase*)((UnitBaseHandle)value).NativePtr);
+                Module1.alp((CSolroFenCad_DesignModeControlDescriptor*)m_pUnmanaged, (CSolroFen_UnitBase*)((NativeUnitBaseHandle)value).NativePtr);
             }
         }
         public new virtual Point Location

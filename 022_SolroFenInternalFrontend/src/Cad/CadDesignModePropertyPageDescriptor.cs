@@ -34,7 +34,7 @@ namespace SolroFen.Internal.Frontend.Cad
 	/// CadDesignModePropertyPageDescriptor is the client-side wrapper class encapsulation of CSolroFenCad_DesignModePropertyPageDescriptor.
     /// It represents a property page in design mode.
 	/// </summary>
-	public class CadDesignModePropertyPageDescriptor : CadPropertyPageDescriptor, IDesignModePropertyPageDescriptor
+	public partial class CadDesignModePropertyPageDescriptor : CadPropertyPageDescriptor, IDesignModePropertyPageDescriptor
 	{
         public unsafe CSolroFenCad_DesignModePropertyPageDescriptor* m_pUnmanaged;
 		public unsafe CadDesignModePropertyPageDescriptor(CSolroFenCad_DesignModePropertyPageDescriptor* pUnmanaged) : base((CSolroFenCad_PropertyPageDescriptor*)pUnmanaged)

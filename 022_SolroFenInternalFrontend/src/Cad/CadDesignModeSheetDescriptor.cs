@@ -19,7 +19,7 @@ namespace SolroFen.Internal.Frontend.Cad
 	/// CadDesignModeSheetDescriptor is the wrapper class encapsulation of CSolroFenCad_DesignModeSheetDescriptor.
 	/// It is specially introduced for forms that are used in the designing module.
 	/// </summary>
-	public class CadDesignModeSheetDescriptor : CadSheetDescriptor, IDesignModeSheetDescriptor
+	public partial class CadDesignModeSheetDescriptor : CadSheetDescriptor, IDesignModeSheetDescriptor
 	{
         public unsafe CSolroFenCad_DesignModeSheetDescriptor* m_pUnmanaged;
 		public unsafe CadDesignModeSheetDescriptor(CSolroFenCad_DesignModeSheetDescriptor* pCadDesignModeSheetDescriptor) : base((CSolroFenCad_SheetDescriptor*)pCadDesignModeSheetDescriptor)

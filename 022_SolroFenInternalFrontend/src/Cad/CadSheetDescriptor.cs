@@ -21,7 +21,7 @@ namespace SolroFen.Internal.Frontend.Cad
     /// It holds the information about the sheet in form definition.
     /// </summary>
     [Serializable]
-    public class CadSheetDescriptor : ISheetDescriptor, IDisposable
+    public partial class CadSheetDescriptor : ISheetDescriptor, IDisposable
     {
         #region Internal Members
         public unsafe CSolroFenCad_SheetDescriptor* m_pUnmanaged;
