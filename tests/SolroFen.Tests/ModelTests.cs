@@ -223,6 +223,24 @@ public class ModelTests
     }
 
     [Fact]
+    public void PslSearchMaskSelectsByItsControls()
+    {
+        Session s = Open();
+        Assert.Equal(PslFilterList.ERRORTYPE.eUNKNOWNCONTEXT, PslFilterList.GetListOfPslFilters(s, "Nothing").Error);
+        Assert.Equal("PersonSearch", PslFilterList.GetListOfPslFilters(s, "Persons").PslFilters.Single().FilterName);
+        PslControlDescriptorList descriptors = PslControlDescriptorList.GetListOfPslControlDescriptors(s, "PersonSearch");
+        Assert.Equal(new[] { "NAME", "STATUS" }, descriptors.PslControlDescriptors.Select(d => d.Name));
+        Assert.Equal(200, descriptors.PslControlDescriptors[0].ControlRect.Right);
+
+        Assert.Equal(PslControlList.ERRORTYPE.eBADTEXT, PslControlList.GetListOfPslControlsByControl(s, "STATUS", "unknown").Error);
+        Assert.Equal(PslControlList.ERRORTYPE.eUNKNOWNCONTROL, PslControlList.GetListOfPslControlsByControl(s, "AGE", "1").Error);
+        PslControlList result = PslControlList.GetListOfPslControlsByControl(s, "NAME", "ill");
+        Assert.Equal(new[] { "Miller" }, Names(s, result.EntitylistHandle));
+        Assert.Equal(new[] { "NAME" }, PslControlList.GetListOfPslControlsBySearchMode(s, true).PslControls.Select(c => c.Name));
+        Session.ReleaseSession(s.Id);
+    }
+
+    [Fact]
     public void ClientsRolesPrivilegesAndPasswords()
     {
         Session s = Open();
