@@ -297,7 +297,7 @@ namespace SolroFen.Web.Service
                     webHttpBinding.ReaderQuotas.MaxBytesPerRead = System.Int32.MaxValue;
                     EnableMaxItemsInObjectGraph( serviceEndpoint );
                 }
-                serviceEndpoint.Behaviors.Add(new System.ServiceModel.Description.WebScriptEnablingBehavior());
+                serviceEndpoint.Behaviors.Add(new System.ServiceModel.Description.WebHttpBehavior { DefaultBodyStyle = System.ServiceModel.Web.WebMessageBodyStyle.WrappedRequest });
             } else if( m_bEnableDuplexBinding ) {
                 System.ServiceModel.NetTcpBinding netTcpBinding = new System.ServiceModel.NetTcpBinding();
                 netTcpBinding.SendTimeout = System.TimeSpan.MaxValue;
@@ -396,6 +396,15 @@ namespace SolroFen.Web.Service
 		public void Dispose() {
             Dispose(true);
             GC.SuppressFinalize(this);
+        }
+        public void Start( bool bDebug, string sLogFilePath ) {
+            // Create the service host on its URIs, let the service take part in opening, add the endpoint and open it
+            m_serviceHost = new ServiceHost( m_serviceInstanceType, GetUriArray() );
+            m_serviceHost.Opening += new EventHandler( OnOpening );
+            m_serviceHost.Opened += new EventHandler( OnOpened );
+            m_serviceHost.Description.Behaviors.Add( new Extensions.ServiceLogBehavior( bDebug, sLogFilePath ) );
+            CreateServiceEndpoint( false, false );
+            m_serviceHost.Open();
         }
         public void Stop() {
             if( m_serviceHost != null ) {

@@ -1,6 +1,6 @@
 using System.Runtime.Serialization;
 using SolroFen.Model;
-using SolroFen.Model.Session;
+using static SolroFen.Model.Session;
 namespace WeltaRo.Web.Service.DataDefinition
 {
 	[DataContract]

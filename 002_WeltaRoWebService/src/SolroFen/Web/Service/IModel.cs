@@ -33,6 +33,7 @@ namespace SolroFen.Web.Service
     [WebInvoke(RequestFormat=WebMessageFormat.Json, ResponseFormat=WebMessageFormat.Json)]
     int GetDatabaseVersion(string SessionID);
 
+    [FaultContract(typeof (OpenSessionFault))]
     [FaultContract(typeof (NativeFault))]
     [OperationContract]
     [WebInvoke(RequestFormat=WebMessageFormat.Json, ResponseFormat=WebMessageFormat.Json)]
@@ -68,12 +69,14 @@ namespace SolroFen.Web.Service
     Client SetCurrentWriteableClient(string SessionID, int ClientNumber);
 
     [FaultContract(typeof (GetSessionFault))]
+    [FaultContract(typeof (ChangePasswordFault))]
     [FaultContract(typeof (NativeFault))]
     [OperationContract]
     [WebInvoke(RequestFormat=WebMessageFormat.Json, ResponseFormat=WebMessageFormat.Json)]
     void ChangePassword(string SessionID, string NewPassword);
 
     [FaultContract(typeof (GetSessionFault))]
+    [FaultContract(typeof (ChangePasswordFault))]
     [FaultContract(typeof (NativeFault))]
     [OperationContract]
     [WebInvoke(RequestFormat=WebMessageFormat.Json, ResponseFormat=WebMessageFormat.Json)]
