@@ -722,6 +722,7 @@ namespace SelleNo
                             break;
 
                         case solroFen_eAttributeType.TEXT:
+                        case solroFen_eAttributeType.INT: case solroFen_eAttributeType.DOUBLE: case solroFen_eAttributeType.MULTILINETEXT:
                         case solroFen_eAttributeType.NUMERIC:
                         case solroFen_eAttributeType.DATE:
                         case solroFen_eAttributeType.REFERENCE:

@@ -22,7 +22,7 @@ namespace SelleNo
                 neu.ShowRowNumber = true;
                 neu.UsePrintSupport = _GetBooleanNodeValue(s0.SelectSingleNode("UsePrintSupport"));
                 neu.PrintCaption = _GetTextNodeValue(s0.SelectSingleNode("PrintCaption"));
-                neu.FormCaption = _GetTextNodeValue(s0.SelectSingleNode("CreateDataDerived"));
+                neu.FormCaption = _GetTextNodeValue(s0.SelectSingleNode("FormCaption"));
                 neu.DisablePassedItems = _GetBooleanNodeValue(s0.SelectSingleNode("DisablePassedItems"));
                 neu.FormCaptionIcon = _GetTextNodeValue(s0.SelectSingleNode("FormCaptionIcon"));
                 neu.EnableMoveItem = _GetBooleanNodeValue(s0.SelectSingleNode("EnableMoveItem"));
@@ -157,11 +157,11 @@ namespace SelleNo
             solroFen_eAttributeType dmpat = solroFen_eAttributeType.TEXT;
             System.Enum.TryParse<solroFen_eAttributeType>(_GetTextNodeValue(n.SelectSingleNode("PitAttributeType")), out dmpat);
             col.PitAttributeType = dmpat;
-            col.Readonly = _GetBooleanNodeValue(n.SelectSingleNode("Needed"));
-            col.ContentAutosize = _GetBooleanNodeValue(n.SelectSingleNode("Needed"));
-            col.ContentWordWrap = _GetBooleanNodeValue(n.SelectSingleNode("Needed"));
-            col.DisplayNameWordWrap = _GetBooleanNodeValue(n.SelectSingleNode("Needed"));
-            col.MultilineText = _GetBooleanNodeValue(n.SelectSingleNode("Needed"));
+            col.Readonly = _GetBooleanNodeValue(n.SelectSingleNode("Readonly"));
+            col.ContentAutosize = _GetBooleanNodeValue(n.SelectSingleNode("ContentAutosize"));
+            col.ContentWordWrap = _GetBooleanNodeValue(n.SelectSingleNode("ContentWordWrap"));
+            col.DisplayNameWordWrap = _GetBooleanNodeValue(n.SelectSingleNode("DisplayNameWordWrap"));
+            col.MultilineText = _GetBooleanNodeValue(n.SelectSingleNode("MultilineText"));
             col.AppointDateAttribute = _GetTextNodeValue(n.SelectSingleNode("AppointDateAttribute"));
             col.AppointmentContextMenuClass = _GetTextNodeValue(n.SelectSingleNode("AppointmentContextMenuClass"));
             col.AppointItemContextMenuColorAttribute = _GetTextNodeValue(n.SelectSingleNode("AppointItemContextMenuColorAttribute"));
