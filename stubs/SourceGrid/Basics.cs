@@ -90,8 +90,6 @@ namespace SourceGrid
             get { return _height; }
             set
             {
-                if (_height == value)
-                    return;
                 _height = Math.Max(0, value);
                 _grid.Rows.OnRowHeightChanged(this);
             }
@@ -116,8 +114,6 @@ namespace SourceGrid
             get { return _width; }
             set
             {
-                if (_width == value)
-                    return;
                 _width = Math.Max(0, value);
                 _grid.Columns.OnColumnWidthChanged(this);
             }
@@ -157,7 +153,7 @@ namespace SourceGrid
             _grid = grid;
         }
 
-        /// <summary>Raised whenever a row's height changes, by the user or by code.</summary>
+        /// <summary>Raised whenever a row's height is set, by the user or by code.</summary>
         public event RowInfoEventHandler RowHeightChanged;
 
         public int Count { get { return Items.Count; } }
@@ -180,7 +176,7 @@ namespace SourceGrid
             _grid = grid;
         }
 
-        /// <summary>Raised whenever a column's width changes, by the user or by code.</summary>
+        /// <summary>Raised whenever a column's width is set, by the user or by code.</summary>
         public event ColumnInfoEventHandler ColumnWidthChanged;
 
         public int Count { get { return Items.Count; } }

@@ -37,7 +37,7 @@ namespace SourceGrid.Cells
             _value = value;
         }
 
-        /// <summary>The grid the cell is placed in, null before.</summary>
+        /// <summary>The grid the cell was placed in (kept after the cell is replaced), null before.</summary>
         public GridBase Grid { get; internal set; }
         internal Position Position { get; set; }
 

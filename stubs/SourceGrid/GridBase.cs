@@ -117,7 +117,6 @@ namespace SourceGrid
                     if (old == _editCell)
                         EndEdit(false);
                     Uncover(old, old.Range);
-                    old.Grid = null;
                 }
                 Cell cell = (Cell)value;
                 _origin[row, column] = cell;
@@ -139,12 +138,8 @@ namespace SourceGrid
             Cell[,] origin = new Cell[rows, columns];
             for (int r = 0; r < _origin.GetLength(0); r++)
                 for (int c = 0; c < _origin.GetLength(1); c++)
-                {
                     if (r < rows && c < columns)
                         origin[r, c] = _origin[r, c];
-                    else if (_origin[r, c] != null)
-                        _origin[r, c].Grid = null;
-                }
             _origin = origin;
             _cover = new Cell[rows, columns];
             foreach (Cell cell in _origin)
@@ -512,7 +507,7 @@ namespace SourceGrid
             {
                 foreach (Cells.Controllers.ControllerBase controller in cell.Controllers.ToArray())
                     controller.OnDoubleClick(ContextOf(cell), e);
-                if (cell.Grid == this && cell.Editor != null && cell.Editor.EnableEdit && cell.Editor.EditableMode == EditableMode.DoubleClick)
+                if (CellAt(_mouseDown) == cell && cell.Editor != null && cell.Editor.EnableEdit && cell.Editor.EditableMode == EditableMode.DoubleClick)
                     BeginEdit(cell);
             }
             base.OnDoubleClick(e);

@@ -177,14 +177,24 @@ static class Board
         Application.DoEvents();
     }
 
-    /// <summary>Clicks the item with the given text in the status menu of a time-scale cell.</summary>
-    public static void StatusMenu(Grid grid, int row, int col, string item)
+    /// <summary>Right click on a time-scale cell and the item with the given text in its status menu; false when no menu opened.</summary>
+    public static bool StatusMenu(Grid grid, int row, int col, string item)
     {
-        Click(grid, row, col, MouseButtons.Right);
         object controller = ((IEnumerable<object>)typeof(SourceGrid.Cells.Cell).GetField("Controllers", BindingFlags.Instance | BindingFlags.NonPublic)
             .GetValue(grid[row, col])).OfType<EventOverloadsTimeScaleCell>().First();
         ContextMenu menu = (ContextMenu)controller.GetType().GetField("menu", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(controller);
-        menu.MenuItems.Cast<MenuItem>().First(m => m.Text == item).PerformClick();
-        Application.DoEvents();
+        // the menu stays open in its own message loop: choose the item from there, then close the menu
+        Timer timer = new Timer() { Interval = 100 };
+        timer.Tick += (s, e) =>
+        {
+            timer.Stop();
+            menu.MenuItems.Cast<MenuItem>().First(m => m.Text == item).PerformClick();
+            typeof(ContextMenu).GetMethod("Hide", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(menu, null);
+        };
+        timer.Start();
+        Click(grid, row, col, MouseButtons.Right);
+        bool opened = !timer.Enabled;
+        timer.Dispose();
+        return opened;
     }
 }
