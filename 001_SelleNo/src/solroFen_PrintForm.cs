@@ -55,6 +55,7 @@ namespace SelleNo
             if (Document == null || _Printers.SelectedItem == null)
                 return;
             Document.PrinterSettings.PrinterName = (string)_Printers.SelectedItem;
+            Document.PrintController = new StandardPrintController(); // the preview left its own controller there
             Document.Print();
             DialogResult = DialogResult.OK;
             Close();

@@ -12,24 +12,34 @@ namespace SourceGrid.Exporter
         /// <summary>A bitmap of the range, every row and column at its size.</summary>
         public Bitmap Export(GridBase grid, Range range)
         {
+            return Draw(grid, range, 1);
+        }
+
+        /// <summary>
+        /// Draws the range onto a Graphics with its top left corner at destination, as a picture drawn
+        /// at twice the size (text drawn straight onto a printer page lands in the wrong place under Mono).
+        /// </summary>
+        public void Export(GridBase grid, Graphics graphics, Range range, Point destination)
+        {
+            using (Bitmap bitmap = Draw(grid, range, 2))
+                graphics.DrawImage(bitmap, new RectangleF(destination.X, destination.Y, bitmap.Width / 2f, bitmap.Height / 2f));
+        }
+
+        private static Bitmap Draw(GridBase grid, Range range, int scale)
+        {
             int width = 0, height = 0;
             for (int c = range.Start.Column; c <= range.End.Column; c++)
                 width += grid.Columns[c].Width;
             for (int r = range.Start.Row; r <= range.End.Row; r++)
                 height += grid.Rows[r].Height;
-            Bitmap bitmap = new Bitmap(System.Math.Max(1, width), System.Math.Max(1, height));
+            Bitmap bitmap = new Bitmap(System.Math.Max(1, width * scale), System.Math.Max(1, height * scale));
             using (Graphics graphics = Graphics.FromImage(bitmap))
             {
                 graphics.Clear(Color.White);
+                graphics.ScaleTransform(scale, scale);
                 grid.DrawRange(graphics, range, Point.Empty);
             }
             return bitmap;
-        }
-
-        /// <summary>Draws the range onto a Graphics with its top left corner at destination.</summary>
-        public void Export(GridBase grid, Graphics graphics, Range range, Point destination)
-        {
-            grid.DrawRange(graphics, range, destination);
         }
     }
 
