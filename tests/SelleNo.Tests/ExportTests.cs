@@ -53,7 +53,7 @@ public class ExportTests
 
         using (SpreadsheetDocument doc = SpreadsheetDocument.Open(file, false))
         {
-            Assert.Empty(new OpenXmlValidator().Validate(doc).Where(e => !e.Description.Contains("rgb")));
+            Assert.Empty(new OpenXmlValidator().Validate(doc).Select(e => e.Description));
             Worksheet sheet = doc.WorkbookPart.WorksheetParts.First().Worksheet;
             Assert.Equal(33, sheet.Descendants<Column>().Count());
             Assert.True(sheet.Descendants<Column>().ElementAt(1).Width > sheet.Descendants<Column>().ElementAt(3).Width);
