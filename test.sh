@@ -4,6 +4,11 @@ set -u
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
 if ! dotnet build All.sln -nologo -v q; then echo "0 passed, 1 failed"; exit 1; fi
+# CUPS with a PDF printer for the planning board's print test (001_SelleNo)
+if [ -x /usr/sbin/cupsd ]; then
+  lpstat -r 2>/dev/null | grep -q "is running" || { /usr/sbin/cupsd; for i in 1 2 3 4 5; do lpstat -r 2>/dev/null | grep -q "is running" && break; sleep 1; done; }
+  lpstat -v PDF >/dev/null 2>&1 || /usr/sbin/lpadmin -p PDF -E -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd -o printer-is-shared=false 2>/dev/null
+fi
 runner="$(dotnet nuget locals global-packages --list | sed 's/^global-packages: //')xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 passed=0; failed=0
 for dll in tests/*/bin/Debug/net48/*.Tests.dll; do
