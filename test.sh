@@ -3,6 +3,10 @@
 set -u
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
+# SMTP server for 021's meeting mail tests (Debian's python3-aiosmtpd); it keeps what it receives in a Maildir
+export MANAGED_SMTP_PORT=18200 MANAGED_SMTP_MAILDIR="$(mktemp -d)/mail"
+/usr/bin/python3 -m aiosmtpd -n -l "127.0.0.1:$MANAGED_SMTP_PORT" -c aiosmtpd.handlers.Mailbox "$MANAGED_SMTP_MAILDIR" & smtp=$!
+trap 'kill $smtp' EXIT
 if ! dotnet build All.sln -nologo -v q; then echo "0 passed, 1 failed"; exit 1; fi
 runner="$(dotnet nuget locals global-packages --list | sed 's/^global-packages: //')xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 passed=0; failed=0

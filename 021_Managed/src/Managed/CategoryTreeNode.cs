@@ -12,6 +12,31 @@ namespace Managed
 {
     public partial class CategoryTreeNode : TreeNode, IDisposable
     {
+        /// <summary>
+        /// Shows the category's name, adds a child node for each sub-category and one descriptor for
+        /// each setting; a category without settings keeps a null collection.
+        /// </summary>
+        public unsafe CategoryTreeNode(CSolroFen_SettingCategoryDescriptor* pCategoryDescriptor)
+            : base(new string(pCategoryDescriptor->m_pszCategoryName->m_pText))
+        {
+            m_pCategoryDescriptor = pCategoryDescriptor;
+
+            for (int i = 0; i < pCategoryDescriptor->m_nCategories; i++)
+            {
+                this.Nodes.Add(new CategoryTreeNode(pCategoryDescriptor->m_ppCategories[i]));
+            }
+
+            if (pCategoryDescriptor->m_nSettings > 0)
+            {
+                SettingsPropertyDescriptor[] descriptors = new SettingsPropertyDescriptor[pCategoryDescriptor->m_nSettings];
+                for (int i = 0; i < descriptors.Length; i++)
+                {
+                    descriptors[i] = new SettingsPropertyDescriptor(pCategoryDescriptor->m_ppSettings[i]);
+                }
+                m_propertyDescriptorCollection = new PropertyDescriptorCollection(descriptors);
+            }
+        }
+
         public void Save()
         {
             foreach (CategoryTreeNode node in this.Nodes)

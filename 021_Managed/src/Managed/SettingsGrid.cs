@@ -30,7 +30,9 @@ namespace Managed
                 (this.SelectedTab as SettingsTab).PropertyDescriptorCollection = propDescCollection;
 
                 // Reassigning SelectedObject makes the grid ask the tab for properties again,
-                // which picks up the new collection.
+                // which picks up the new collection. Mono's grid ignores the same object assigned
+                // again, so it is cleared first.
+                this.SelectedObject = null;
                 this.SelectedObject = this;
             }
         }
@@ -82,7 +84,9 @@ namespace Managed
 
         public PropertyDescriptorCollection GetProperties()
         {
-            return _propertyDescriptorCollection;
+            // Mono's PropertyGrid does not accept null (before Initialize, or a category without
+            // settings of its own).
+            return _propertyDescriptorCollection ?? PropertyDescriptorCollection.Empty;
         }
 
         public override string TabName

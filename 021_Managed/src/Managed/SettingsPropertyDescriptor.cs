@@ -18,6 +18,50 @@ namespace Managed
         private unsafe CSolroFen_SettingDescriptor* m_pSettingDescriptor;
 
         /// <summary>
+        /// Reads the setting's value by its data type; _value and _oldValue start as the same
+        /// object.
+        /// </summary>
+        public unsafe SettingsPropertyDescriptor(CSolroFen_SettingDescriptor* pSettingDescriptor)
+            : base(ToFirstUpperString(new string(pSettingDescriptor->m_pszSettingName->m_pText)), null)
+        {
+            m_pSettingDescriptor = pSettingDescriptor;
+            AttributeArray = GenerateAttributes();
+
+            switch (pSettingDescriptor->m_eDataType)
+            {
+                case CSolroFen_Setting.DataType.Integer:
+                    _value = pSettingDescriptor->m_nValue;
+                    break;
+                case CSolroFen_Setting.DataType.Decimal:
+                    _value = pSettingDescriptor->m_decValue;
+                    break;
+                default:
+                    _value = new string(pSettingDescriptor->m_pszValue->m_pText);
+                    break;
+            }
+            _oldValue = _value;
+        }
+
+        /// <summary>
+        /// Writes the current value back to the native descriptor.
+        /// </summary>
+        public unsafe void Save()
+        {
+            switch (m_pSettingDescriptor->m_eDataType)
+            {
+                case CSolroFen_Setting.DataType.Integer:
+                    m_pSettingDescriptor->m_nValue = (int)_value;
+                    break;
+                case CSolroFen_Setting.DataType.Decimal:
+                    m_pSettingDescriptor->m_decValue = (decimal)_value;
+                    break;
+                default:
+                    m_pSettingDescriptor->m_pszValue = CSolroFen_String.Create((string)_value);
+                    break;
+            }
+        }
+
+        /// <summary>
         /// Throws when no native descriptor is set; each string is read from a null-terminated char
         /// pointer.
         /// </summary>

@@ -90,6 +90,36 @@ namespace pit.@is.@managed
         }
 
         /// <summary>
+        /// Sends the message with the calendar text as its text/calendar alternative; a
+        /// cancellation turns the request into METHOD:CANCEL with STATUS:CANCELLED.
+        /// </summary>
+        private void SendEmailSmtp( SmtpServer smtpServer, CALENDAROBJECTTYPE eCalendarObjectType )
+        {
+            MailMessage msg = BuildMailMessage();
+            StringBuilder sbCalendarString = BuildCalendarString( msg );
+
+            string sMethod = "REQUEST";
+            if( eCalendarObjectType == CALENDAROBJECTTYPE.eMeetingCancelation )
+            {
+                sMethod = "CANCEL";
+                sbCalendarString.Replace( "METHOD:REQUEST", "METHOD:CANCEL" );
+                sbCalendarString.Replace( "BEGIN:VEVENT" + Environment.NewLine, "BEGIN:VEVENT" + Environment.NewLine + "STATUS:CANCELLED" + Environment.NewLine );
+            }
+
+            System.Net.Mime.ContentType contentType = new System.Net.Mime.ContentType( "text/calendar" );
+            contentType.Parameters.Add( "method", sMethod );
+            contentType.CharSet = "utf-8";
+            msg.AlternateViews.Add( AlternateView.CreateAlternateViewFromString( sbCalendarString.ToString(), contentType ) );
+
+            using( SmtpClient client = new SmtpClient( smtpServer.ServerName, smtpServer.Port ) )
+            {
+                if( !string.IsNullOrEmpty( smtpServer.UserName ) )
+                    client.Credentials = new System.Net.NetworkCredential( smtpServer.UserName, smtpServer.Password );
+                client.Send( msg );
+            }
+        }
+
+        /// <summary>
         /// Both checks run before any MailMessage is created, so a missing organizer or attendee
         /// list yields no partial message.
         /// </summary>
