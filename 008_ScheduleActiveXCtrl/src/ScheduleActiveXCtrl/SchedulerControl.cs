@@ -286,8 +286,7 @@ namespace ScheduleActiveXCtrl
 		/// <param name="wParam"></param>
 		/// <param name="lParam"></param>
 		/// <returns></returns>
-		[DllImport("user32.dll", EntryPoint="SendMessage", SetLastError=false)]
-		public static unsafe extern Int32 SendBarInfo(HandleRef hwnd, UInt32 wMsg, BarInfo* wParam, IntPtr  lParam);
+		public static unsafe Int32 SendBarInfo(HandleRef hwnd, UInt32 wMsg, BarInfo* wParam, IntPtr  lParam) => (Int32)SendMessage(hwnd, wMsg, (IntPtr)wParam, lParam);
 
 		/// <summary>
 		/// SendMessage User32 API - Send a string as WParam
@@ -297,8 +296,7 @@ namespace ScheduleActiveXCtrl
 		/// <param name="wParam"></param>
 		/// <param name="lParam"></param>
 		/// <returns></returns>
-		[DllImport("user32.dll", EntryPoint="SendMessage", SetLastError=false)]
-		public static extern Int32 SendStringMessage(HandleRef hwnd, UInt32 wMsg, [MarshalAs(UnmanagedType.LPWStr)] StringBuilder wParam, Int32 lParam);
+		public static Int32 SendStringMessage(HandleRef hwnd, UInt32 wMsg, StringBuilder wParam, Int32 lParam) => SendTextBuffer(hwnd, wMsg, wParam, lParam);
 
 		#endregion
 
@@ -2533,7 +2531,7 @@ namespace ScheduleActiveXCtrl
 		/// <returns></returns>
 		[AmbientValue(null)]
 		[Localizable(true)]
-		[DispId(NativeMethods.DISPID_FONT)]
+		[DispId(-512)] // DISPID_FONT
 		public override Font Font
 		{
 			get
@@ -2920,6 +2918,11 @@ namespace ScheduleActiveXCtrl
 		{
 			int iDifferenceBestTimeDistanceAndNewDistance = iBestTimeDistance;
 			int iTimeDistanceGridFrequencyDivider = 0;
+			// A grid frequency truncated to 0 has no divider; distance and grid stay as they are.
+			if (iBestGridFrequency == 0)
+			{
+				return;
+			}
 			int iMinNewGridFrequency = iBestTimeDistance / iBestGridFrequency;
 			if (bHourUnits)
 			{
@@ -2952,6 +2955,11 @@ namespace ScheduleActiveXCtrl
 						}
 					}
 				}
+			}
+			// No divider is as large as the steps per unit: distance and grid stay as they are.
+			if (iTimeDistanceGridFrequencyDivider == 0)
+			{
+				return;
 			}
 			int iMaxTimeDistance = (iBestTimeDistance / iTimeDistanceGridFrequencyDivider) * iTimeDistanceGridFrequencyDivider;
 			iBestTimeDistance = iMaxTimeDistance;
