@@ -154,7 +154,6 @@ namespace ScheduleHost
         {
             Log.Add(text);
             logBox.Items.Insert(0, text);
-            Console.WriteLine(text);
         }
 
         private sealed class Sink : Control
