@@ -8,10 +8,11 @@ export MANAGED_SMTP_PORT=18200 MANAGED_SMTP_MAILDIR="$(mktemp -d)/mail"
 /usr/bin/python3 -m aiosmtpd -n -l "127.0.0.1:$MANAGED_SMTP_PORT" -c aiosmtpd.handlers.Mailbox "$MANAGED_SMTP_MAILDIR" & smtp=$!
 trap 'kill $smtp' EXIT
 if ! dotnet build All.sln -nologo -v q; then echo "0 passed, 1 failed"; exit 1; fi
-# CUPS with a PDF printer for the planning board's print test (001_SelleNo)
+# CUPS with a PDF printer, the default one, for the print tests of 001_SelleNo and 008 (files in ~/PDF)
 if [ -x /usr/sbin/cupsd ]; then
   lpstat -r 2>/dev/null | grep -q "is running" || { /usr/sbin/cupsd; for i in 1 2 3 4 5; do lpstat -r 2>/dev/null | grep -q "is running" && break; sleep 1; done; }
   lpstat -v PDF >/dev/null 2>&1 || /usr/sbin/lpadmin -p PDF -E -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd -o printer-is-shared=false 2>/dev/null
+  lpstat -d 2>/dev/null | grep -q PDF || /usr/sbin/lpadmin -d PDF
 fi
 runner="$(dotnet nuget locals global-packages --list | sed 's/^global-packages: //')xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 passed=0; failed=0
