@@ -356,10 +356,12 @@ namespace TXManaged
                         this._btnRedo.ExecuteEvent += new EventHandler<ExecuteEventArgs>(this.BtnRedo_ExecuteEvent);
                 }
 
+#if BTNEXIT_OF_FORMMAIN_IS_BUILT_INSTEAD
                 private void BtnExit_ExecuteEvent(object sender, ExecuteEventArgs e)
                 {
                         base.Close();
                 }
+#endif
 
                 public FormMain()
                 {

@@ -287,6 +287,7 @@ namespace TXManaged
         #endregion
 
         #region Font panel handlers
+#if FONTCONTROLSTATE_OF_FORMMAIN_9_IS_BUILT_INSTEAD
         struct FontControlState
         {
             public enum Difference : ushort
@@ -333,6 +334,7 @@ namespace TXManaged
             public Color BackgroundColor {get; private set;}
             public Color ForegroundColor { get; private set; }
         }
+#endif
 
         void FntCntrl_ExecuteEvent(object sender, ExecuteEventArgs e)
         {

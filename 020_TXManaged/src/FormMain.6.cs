@@ -60,40 +60,40 @@ namespace TXManaged
       {
          if (_textControl.InputFormat.LeftAligned ?? false)
          {
-            _tglBtnsHorAlign[(int)HorAlignButton.LeftAlign].BooleanValue = true;
+            _tglBtnsHorAlign[(int)HorAlignButton.Left].BooleanValue = true;
          }
          else if (_textControl.InputFormat.Centered ?? false)
          {
-            _tglBtnsHorAlign[(int)HorAlignButton.Centered].BooleanValue = true;
+            _tglBtnsHorAlign[(int)HorAlignButton.Center].BooleanValue = true;
          }
          else if (_textControl.InputFormat.RightAligned ?? false)
          {
-            _tglBtnsHorAlign[(int)HorAlignButton.RightAlign].BooleanValue = true;
+            _tglBtnsHorAlign[(int)HorAlignButton.Right].BooleanValue = true;
          }
          else if (_textControl.InputFormat.Justified ?? false)
          {
-            _tglBtnsHorAlign[(int)HorAlignButton.Justified].BooleanValue = true;
+            _tglBtnsHorAlign[(int)HorAlignButton.Justify].BooleanValue = true;
          }
 
          switch (_textControl.InputFormat.LineSpacing ?? -1)
          {
             case 100:
-               _chkBoxesLineSpace[(int)LineSpaceChkBox.LineSpace100].BooleanValue = true;
+               _chkBoxesLineSpace[(int)LineSpaceChkBox._1_00].BooleanValue = true;
                break;
             case 115:
-               _chkBoxesLineSpace[(int)LineSpaceChkBox.LineSpace115].BooleanValue = true;
+               _chkBoxesLineSpace[(int)LineSpaceChkBox._1_15].BooleanValue = true;
                break;
             case 150:
-               _chkBoxesLineSpace[(int)LineSpaceChkBox.LineSpace150].BooleanValue = true;
+               _chkBoxesLineSpace[(int)LineSpaceChkBox._1_50].BooleanValue = true;
                break;
             case 200:
-               _chkBoxesLineSpace[(int)LineSpaceChkBox.LineSpace200].BooleanValue = true;
+               _chkBoxesLineSpace[(int)LineSpaceChkBox._2_00].BooleanValue = true;
                break;
             case 250:
-               _chkBoxesLineSpace[(int)LineSpaceChkBox.LineSpace250].BooleanValue = true;
+               _chkBoxesLineSpace[(int)LineSpaceChkBox._2_50].BooleanValue = true;
                break;
             case 300:
-               _chkBoxesLineSpace[(int)LineSpaceChkBox.LineSpace300].BooleanValue = true;
+               _chkBoxesLineSpace[(int)LineSpaceChkBox._3_00].BooleanValue = true;
                break;
          }
       }

@@ -127,7 +127,7 @@ namespace TXManaged {
                 TooltipTitle = GetTranslation("«i7.4.0»Ränder und Papier"),
                 TooltipDescription = GetTranslation("«i7.4.0»Auswahl der Seitenränder und / oder Seitengrößen des gesamten Dokuments bzw. des aktuellen Abschnitts, Ändern der Spalteneinstellungen oder Kopf- und Fußzeilen zum Dokument hinzufügen. ")
             };
-            _btnOrientation = new RibbonButton(_ribbonMain, (uint)RibbonMarkupCommand_TabPageLayout.cmdBtnOrientation) {
+            _btnOrientation = new RibbonButton(_ribbonMain, (uint)RibbonMarkupCommand_TabPageLayout.cmdDrpDnBtnPageOrientation) {
                 Label = GetTranslation("«i7.4.0»Ausrichtung"),
                 TooltipTitle = GetTranslation("«i7.4.0»Seitenausrichtung"),
                 TooltipDescription = GetTranslation("«i7.4.0»Die Seitenausrichtung der aktuellen Sektion ändern.")
@@ -164,13 +164,13 @@ namespace TXManaged {
                 LabelDescription = GetTranslation("«i7.4.0»Öffnet die Registerkarte 'Spalten' im Dialogfenster 'Seite einrichten'.")
             };
 
-            _drpDwnGlryBreaks = new RibbonDropDownGallery(_ribbonMain, (uint)RibbonMarkupCommand_TabPageLayout.cmdDrpDwnGlryBreaks) {
+            _drpDwnGlryBreaks = new RibbonDropDownGallery(_ribbonMain, (uint)RibbonMarkupCommand_TabPageLayout.cmdDrpDnGlryBreaks) {
                 Label = GetTranslation("«i7.4.0»Umbrüche"),
                 TooltipTitle = GetTranslation("«i7.4.0»Seiten- und Abschnittsumbrüche einfügen"),
                 TooltipDescription = GetTranslation("«i7.4.0»Seiten-, Abschnitts- oder Spaltenumbrüche im Dokument einfügen.")
             };
 
-            _btnPageBorders = new RibbonButton(_ribbonMain, (uint)RibbonMarkupCommand_TabPageLayout.cmdBtnBorders) {
+            _btnPageBorders = new RibbonButton(_ribbonMain, (uint)RibbonMarkupCommand_TabPageLayout.cmdBtnPageBorders) {
                 Label = GetTranslation("«i7.4.0»Seitenränder"),
                 TooltipTitle = GetTranslation("«i7.4.0»Seitenränder"),
                 TooltipDescription = GetTranslation("«i7.4.0»Hinzufügen oder Ändern von Seitenrändern.")
@@ -350,7 +350,7 @@ namespace TXManaged {
             };
 
             /// group view
-            _grpDocumentViews = new RibbonGroup(_ribbonMain, (uint)RibbonMarkupCommand_TabView.cmdGrpDocumentViews) {
+            _grpDocumentViews = new RibbonGroup(_ribbonMain, (uint)RibbonMarkupCommand_TabView.cmdGrpDocumentView) {
                 Label = GetTranslation("«i7.4.0»Dokumentansichten")
             };
             _grpShow = new RibbonGroup(_ribbonMain, (uint)RibbonMarkupCommand_TabView.cmdGrpShow) {
@@ -370,7 +370,7 @@ namespace TXManaged {
                 TooltipDescription = GetTranslation("«i7.4.0»Zeigt das Dokument in der Entwurfsansicht, um den Text schnell zu bearbeiten. Bestimmte Elemente wie Kopf- und Fußzeilen sind in dieser Ansicht nicht sichtbar.")
             };
 
-            _btnDrpDwnZoom = new RibbonDropDownButton(_ribbonMain, (uint)RibbonMarkupCommand_TabView.cmdBtnZoom) {
+            _btnDrpDwnZoom = new RibbonDropDownButton(_ribbonMain, (uint)RibbonMarkupCommand_TabView.cmdDrpDnBtnZoom) {
                 Label = GetTranslation("«i7.4.0»Zoom"),
                 TooltipTitle = GetTranslation("«i7.4.0»Zoom"),
                 TooltipDescription = GetTranslation("«i7.4.0»Gibt den Zoomfaktor des Dokuments an.")
@@ -401,7 +401,7 @@ namespace TXManaged {
                 TooltipDescription = GetTranslation("«i7.4.0»Die Statusbar anzeigen.")
             };
 
-            _tglBtnFormLayout = new RibbonToggleButton(_ribbonMain, (uint)RibbonMarkupCommand_TabView.cmdChkFormLayout) {
+            _tglBtnFormLayout = new RibbonToggleButton(_ribbonMain, (uint)RibbonMarkupCommand_TabView.cmdTglBtnFormLayoutRTL) {
                 Label = GetTranslation("«i7.4.0»Rechts nach Links")
             };
 

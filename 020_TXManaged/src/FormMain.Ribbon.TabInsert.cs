@@ -7,6 +7,7 @@ using RibbonLib;
 using RibbonLib.Controls;
 using RibbonLib.Controls.Events;
 using RibbonLib.Interop;
+using TXManaged.ConstDefinitions;
 
 namespace TXManaged
 {
@@ -338,7 +339,7 @@ namespace TXManaged
         {
             if (_textControl != null)
             {
-                TxImageHelper.Add(Clipboard.GetImage(), ref _textControl, _rtfEditorOptions.bAutoEmbedImages);
+                TxImageHelper.Add(image, ref _textControl, _rtfEditorOptions.bAutoEmbedImages);
             }
         }
         

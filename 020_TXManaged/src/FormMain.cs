@@ -594,7 +594,7 @@ namespace TXManaged
         /// </summary>
         /// <param name="strImagePath">Name of the image within the embedded image resources</param>
         /// <returns>Bitmap of image</returns>
-        private static Bitmap GetEmbeddedBitmap(string strImagePath)
+        private Bitmap GetEmbeddedBitmap(string strImagePath)
         {
             Bitmap bitmap;
             using (MemoryStream memStream = new MemoryStream(GetBinaryResourceByName("TXManaged.Images." + strImagePath + ".png")))
@@ -657,7 +657,7 @@ namespace TXManaged
                 else
                 {
                     // local files and other link types are handed to the shell only after the user agrees
-                    if (MessageBox.Show("Do you want to open \"" + strTarget + "\"?", "Hyperlink", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
+                    if (MessageBox.Show("Do you want to open \"" + strTarget + "\"?", "Hyperlink", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != System.Windows.Forms.DialogResult.Yes)
                         return;
 
                     Process.Start(strTarget);

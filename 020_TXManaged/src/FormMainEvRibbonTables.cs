@@ -13,6 +13,7 @@ namespace TXManaged {
 
         // The exact type of alignment buttons affects (which part
         // of the table is aligned).
+#if TBLCELLALIGNBUTTON_OF_FORMMAIN_9_IS_BUILT_INSTEAD
         private enum TblCellAlignButton {
             TopLeft,
             TopCenter,
@@ -27,6 +28,7 @@ namespace TXManaged {
             BotRight,
             BotJust,
         }
+#endif
 
         //
         // Table Cell Alignment buttons (toggles)

@@ -29,7 +29,7 @@ namespace TXManaged
             // These rendering settings must be applied before the first window is created.
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new FormMain());
+            Application.Run(new FormMain(args));
         }
     }
 }

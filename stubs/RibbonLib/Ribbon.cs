@@ -165,10 +165,20 @@ namespace RibbonLib
                 return null;
             }
             var cmd = GetCommand(Id(elem));
-            if (cmd == null)
-                return null;
-            ToolStripItem item;
             var children = Children(elem).ToList();
+            if (cmd == null)
+            {
+                // a menu of the markup without a command object of its own
+                if (children.Count == 0)
+                    return null;
+                ToolStripDropDownItem menu = inMenu ? (ToolStripDropDownItem)new ToolStripMenuItem() : new ToolStripDropDownButton();
+                menu.Text = elem.GetAttribute("Label");
+                menu.Name = "cmd" + elem.GetAttribute("Id");
+                foreach (XmlElement c in children) AddItem(menu.DropDownItems, c, true);
+                items.Add(menu);
+                return menu;
+            }
+            ToolStripItem item;
             if (cmd is RibbonFontControl)
             {
                 AddFontItems(items, (RibbonFontControl)cmd);
@@ -229,7 +239,8 @@ namespace RibbonLib
         {
             EventHandler update = (s, a) =>
             {
-                item.Text = string.IsNullOrEmpty(cmd.Label) ? (cmd is RibbonRecentItems ? ((RibbonRecentItems)cmd).Keytip : "#" + cmd.CommandID) : cmd.Label;
+                item.Text = !string.IsNullOrEmpty(cmd.Label) ? cmd.Label : cmd is RibbonRecentItems ? ((RibbonRecentItems)cmd).Keytip
+                    : cmd is RibbonHelpButton ? "?" : "#" + cmd.CommandID;
                 item.ToolTipText = string.IsNullOrEmpty(cmd.TooltipDescription) ? cmd.TooltipTitle : cmd.TooltipDescription;
                 item.Enabled = cmd.Enabled;
                 var toggle = cmd as RibbonToggleButton;
