@@ -64,7 +64,7 @@ namespace RibbonLib
 
         protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
         {
-            base.SetBoundsCore(x, y, width, Minimized ? 28 : 150, specified);
+            base.SetBoundsCore(x, y, width, Minimized ? 28 : 165, specified);
         }
 
         protected override void OnHandleCreated(EventArgs e)
@@ -143,14 +143,15 @@ namespace RibbonLib
             var cmd = GetCommand(Id(elem));
             var strip = new ToolStrip
             {
+                Font = new Font(SystemFonts.MenuFont.FontFamily, 8f),
                 Name = "cmd" + elem.GetAttribute("Id"), GripStyle = ToolStripGripStyle.Hidden, Dock = DockStyle.Fill,
                 LayoutStyle = ToolStripLayoutStyle.Flow, CanOverflow = false
             };
             foreach (XmlElement c in Children(elem))
                 AddItem(strip.Items, c, false);
-            int columns = Math.Max(1, (strip.Items.Count + 2) / 3);
+            int width = strip.Items.Cast<ToolStripItem>().Sum(i => i.GetPreferredSize(Size.Empty).Width + 4);
             var caption = new Label { Dock = DockStyle.Bottom, Height = 14, TextAlign = ContentAlignment.MiddleCenter, Text = cmd != null ? cmd.Label : string.Empty };
-            var panel = new Panel { Width = Math.Max(90, columns * 120), Height = 96, Margin = new Padding(1) };
+            var panel = new Panel { Width = Math.Max(90, Math.Min(width + 12, width / 3 + 60)), Height = 100, Margin = new Padding(1) };
             panel.Controls.Add(strip);
             panel.Controls.Add(caption);
             return panel;
