@@ -156,8 +156,8 @@ namespace TXManaged
         }
 
         /// <summary>
-        /// Asks for a file name, the given format preselected; the file type chosen in the dialog decides
-        /// the format. PDF is an export: the document keeps its own file name.
+        /// Asks for a file name, the given format preselected; the extension of the name, else the file
+        /// type chosen in the dialog, decides the format. PDF is an export: the document keeps its own file name.
         /// </summary>
         public void FileSaveAs(StreamType streamType)
         {
@@ -174,8 +174,9 @@ namespace TXManaged
                 {
                     return;
                 }
-                StreamType chosen = SaveTypes[Math.Max(0, Math.Min(SaveTypes.Length - 1, dialog.FilterIndex - 1))];
                 string fileName = dialog.FileName;
+                int known = Array.FindIndex(SaveFilters, f => f.EndsWith("|*" + Path.GetExtension(fileName).ToLowerInvariant()));
+                StreamType chosen = known >= 0 ? SaveTypes[known] : SaveTypes[Math.Max(0, Math.Min(SaveTypes.Length - 1, dialog.FilterIndex - 1))];
                 if (Path.GetExtension(fileName).Length == 0)
                 {
                     fileName += SaveFilters[Array.IndexOf(SaveTypes, chosen)].Split('|')[1].TrimStart('*');

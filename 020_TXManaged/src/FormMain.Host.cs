@@ -10,10 +10,12 @@ namespace TXManaged
     public partial class FormMain
     {
         /// <summary>
-        /// Opens the file named by the first argument when the form loads.
+        /// Opens the file named by the first argument when the form loads; the content has no limit.
         /// </summary>
         public FormMain(string[] args) : this()
         {
+            // started as a program there is no host that limits the content
+            _iMaxContentLen = -1;
             if (args != null && args.Length > 0 && args[0].Trim().Length > 0)
             {
                 _fileHandler.DocumentFileName = args[0];

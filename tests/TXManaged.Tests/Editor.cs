@@ -1,0 +1,164 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using TXManaged;
+using TXTextControl;
+
+/// <summary>
+/// Starts the editor as Program.Main does (FormMain with the command line), clicks its ribbon items by
+/// command id and answers the dialogs it opens.
+/// </summary>
+public sealed class Editor : IDisposable
+{
+    public readonly FormMain Form;
+    public readonly string Folder;
+    private readonly Queue<Action<Form>> _dialogs = new Queue<Action<Form>>();
+    private readonly System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer { Interval = 100 };
+    public readonly List<string> Messages = new List<string>();
+
+    public Editor(params string[] args) : this(false, args) { }
+
+    /// <summary>With expectMessage, a message box shown while the editor starts is closed and kept.</summary>
+    public Editor(bool expectMessage, params string[] args)
+    {
+        Folder = Path.Combine(Path.GetTempPath(), "txm-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+        Directory.CreateDirectory(Folder);
+        typeof(FormMain).Assembly.GetType("TXManaged.FileHandler").GetField("RecentFilesPath", BindingFlags.NonPublic | BindingFlags.Static)
+            .SetValue(null, Path.Combine(Folder, "recent.txt"));
+        _timer.Tick += (s, e) => AnswerDialog();
+        if (expectMessage) OnMessage();
+        _timer.Start();
+        Form = new FormMain(args);
+        Form.Show();
+        Pump(() => Find("cmd1003") != null);
+    }
+
+    public TextControl Text { get { return (TextControl)typeof(FormMain).GetField("_textControl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form); } }
+
+    public object Field(string name) { return typeof(FormMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form); }
+
+    public string Path2(string name) { return Path.Combine(Folder, name); }
+
+    /// <summary>Runs the message loop until the condition holds (or 10 s have passed).</summary>
+    public void Pump(Func<bool> until = null, int ms = 200)
+    {
+        var end = DateTime.Now.AddMilliseconds(until == null ? ms : 10000);
+        while (DateTime.Now < end)
+        {
+            Application.DoEvents();
+            if (until != null && until()) return;
+            Thread.Sleep(10);
+        }
+    }
+
+    /// <summary>The next modal form (dialog or message box) is handed to the action.</summary>
+    public void OnDialog(Action<Form> action) { _dialogs.Enqueue(action); }
+
+    /// <summary>Closes the next message box, keeping its text, with the given answer.</summary>
+    public void OnMessage(DialogResult answer = DialogResult.OK)
+    {
+        OnDialog(f =>
+        {
+            // the message box draws its text itself: read it from the form's fields
+            var texts = f.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(x => x.FieldType == typeof(string)).Select(x => (string)x.GetValue(f));
+            Messages.Add(string.Join(" ", texts.Concat(Controls(f).Select(c => c.Text)).Where(t => !string.IsNullOrEmpty(t)).Concat(new[] { f.Text })));
+            f.DialogResult = answer;
+        });
+    }
+
+    private readonly HashSet<Form> _answering = new HashSet<Form>();
+
+    private void AnswerDialog()
+    {
+        // a dialog may open another (a message box) while it is answered: that one is answered too
+        var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != Form && f.Visible && f.Modal && !_answering.Contains(f));
+        if (dialog == null || _dialogs.Count == 0) return;
+        _answering.Add(dialog);
+        var action = _dialogs.Dequeue();
+        // answered from the dialog's own message loop, so that the timer goes on for a dialog it opens
+        dialog.BeginInvoke((MethodInvoker)(() =>
+        {
+            try { action(dialog); }
+            finally { _answering.Remove(dialog); }
+        }));
+    }
+
+    public static IEnumerable<Control> Controls(Control root)
+    {
+        foreach (Control c in root.Controls)
+        {
+            yield return c;
+            foreach (var d in Controls(c)) yield return d;
+        }
+    }
+
+    public static T Named<T>(Control root, string name) where T : Control { return Controls(root).OfType<T>().First(c => c.Name == name); }
+
+    /// <summary>Types a file name into the save or open file dialog and confirms it.</summary>
+    public static void ChooseFile(Form dialog, string path)
+    {
+        var box = Controls(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+        box.Text = path;
+        var button = Controls(dialog).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save" || b.Text.Replace("&", "") == "Open");
+        button.PerformClick();
+    }
+
+    private ToolStripItem Find(string name)
+    {
+        return Controls(Form).OfType<ToolStrip>().SelectMany(s => All(s.Items)).FirstOrDefault(i => i.Name == name);
+    }
+
+    private static IEnumerable<ToolStripItem> All(ToolStripItemCollection items)
+    {
+        foreach (ToolStripItem i in items)
+        {
+            yield return i;
+            var dd = i as ToolStripDropDownItem;
+            if (dd != null) foreach (var c in All(dd.DropDownItems)) yield return c;
+        }
+    }
+
+    /// <summary>Uses the ribbon item of a command (opening the menus that hold it).</summary>
+    public void Click(uint commandId, string suffix = "")
+    {
+        string name = "cmd" + commandId + suffix;
+        var item = Find(name);
+        if (item == null)
+        {
+            // items of galleries appear when their menu opens
+            foreach (var dd in Controls(Form).OfType<ToolStrip>().SelectMany(s => All(s.Items)).OfType<ToolStripDropDownItem>().ToList())
+            {
+                dd.ShowDropDown();
+                Pump(null, 30);
+                item = Find(name);
+                dd.HideDropDown();
+                if (item != null) break;
+            }
+        }
+        if (item == null) throw new InvalidOperationException("No ribbon item " + name);
+        var split = item as ToolStripSplitButton;
+        if (split != null) split.PerformButtonClick(); else item.PerformClick();
+        Pump();
+    }
+
+    public string Rtf { get { string s; Text.Save(out s, StringStreamType.RichTextFormat); return s; } }
+
+    public string Plain { get { string s; Text.Save(out s, StringStreamType.PlainText); return s; } }
+
+    public void Dispose()
+    {
+        _timer.Stop();
+        if (!Form.IsDisposed)
+        {
+            OnMessage(DialogResult.No);
+            Form.Close();
+            Pump();
+            Form.Dispose();
+        }
+        try { Directory.Delete(Folder, true); } catch (IOException) { }
+    }
+}

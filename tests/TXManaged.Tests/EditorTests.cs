@@ -1,0 +1,357 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using TXManaged;
+using TXTextControl;
+using Xunit;
+
+/// <summary>The jobs of the editor, each driven from the program's start through its ribbon.</summary>
+public class EditorTests
+{
+    private const string Letter = @"{\rtf1\ansi{\fonttbl{\f0 Arial;}}\f0\fs24 Sehr geehrte Damen und Herren,\par wir liefern zwei Kisten.\par}";
+
+    private static string WriteLetter()
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "txm-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+        Directory.CreateDirectory(folder);
+        string rtf = Path.Combine(folder, "brief.rtf");
+        File.WriteAllText(rtf, Letter);
+        return rtf;
+    }
+
+    [Fact]
+    public void FileJobs_OpenSaveSaveAsRecentAndNew()
+    {
+        string rtf = WriteLetter();
+        using (var e = new Editor(rtf))
+        {
+            Assert.Contains("wir liefern zwei Kisten.", e.Plain);
+            Assert.Contains("brief.rtf", e.Form.Text);
+
+            e.Text.Select(e.Text.Text.IndexOf("zwei"), 4);
+            e.Text.Selection.Text = "drei";
+            e.Click(5003); // save
+            Assert.Contains("drei Kisten", File.ReadAllText(rtf));
+
+            foreach (var saveAs in new[] { Tuple.Create(11041u, "brief.docx"), Tuple.Create(11043u, "brief.pdf"), Tuple.Create(11044u, "brief.html"), Tuple.Create(11045u, "brief.txt") })
+            {
+                string target = e.Path2(saveAs.Item2);
+                e.OnDialog(d => Editor.ChooseFile(d, target));
+                e.Click(saveAs.Item1);
+                Assert.True(File.Exists(target), saveAs.Item2);
+            }
+            Assert.StartsWith("%PDF", File.ReadAllText(e.Path2("brief.pdf")));
+            Assert.Contains("drei Kisten", File.ReadAllText(e.Path2("brief.html")));
+            Assert.Equal("Sehr geehrte Damen und Herren,\r\nwir liefern drei Kisten.\r\n", File.ReadAllText(e.Path2("brief.txt")));
+            using (var docx = new Editor(e.Path2("brief.docx")))
+                Assert.Contains("wir liefern drei Kisten.", docx.Plain);
+
+            // the recent list: the text file saved last comes first, the letter after the DOCX
+            e.Click(5009, "_2");
+            Assert.Contains("brief.rtf", e.Form.Text);
+            Assert.Contains("drei Kisten", e.Plain);
+
+            e.Text.Selection.Text = "Neu: ";
+            e.OnMessage(DialogResult.No);
+            e.Click(5001); // new: asks to save the change, then the blank template
+            Assert.Single(e.Messages);
+            Assert.Equal("", e.Plain);
+            Assert.Contains("TocTitle", e.Text.InputFormat.StyleNames);
+        }
+    }
+
+    [Fact]
+    public void FileJobs_AMissingFileIsReportedAndOptionsAreKept()
+    {
+        string missing = Path.Combine(Path.GetTempPath(), "txm-fehlt.rtf");
+        using (var e = new Editor(true, missing))
+        {
+            Assert.Contains("existiert nicht", e.Messages.Single());
+            Assert.Equal("", e.Plain);
+
+            e.OnDialog(d => { Editor.Named<TextBox>(d, "_txtWatermark").Text = "ENTWURF"; Editor.Named<TextBox>(d, "_txtPageSize").Text = "595 x 842"; Editor.Named<Button>(d, "_btnOK").PerformClick(); });
+            e.Click(5006);
+            Assert.Equal("ENTWURF", e.Form.GetRtfEditorOptions().sWatermark);
+            Assert.Equal(842, e.Form.GetRtfEditorOptions().pageSize.Height);
+
+            e.OnDialog(d => { Editor.Named<TextBox>(d, "_txtPageSize").Text = "A4"; Editor.Named<Button>(d, "_btnOK").PerformClick(); });
+            e.OnMessage();
+            e.OnDialog(d => Editor.Named<Button>(d, "_btnCancel").PerformClick());
+            e.Click(5006);
+            Assert.Contains("Breite x Höhe", e.Messages.Last());
+            Assert.Equal("595 x 842", e.Form.GetRtfEditorOptions().sPageSize);
+
+            e.Click(5007); // exit
+            e.Pump(() => e.Form.IsDisposed || !e.Form.Visible);
+            Assert.False(e.Form.Visible);
+        }
+    }
+
+    [Fact]
+    public void HomeJobs_FormatsListsParagraphsStylesAndEditing()
+    {
+        using (var e = new Editor(WriteLetter()))
+        {
+            var tc = e.Text;
+            tc.Select(0, 4); // "Sehr"
+            e.Click(1052, "_Bold");
+            e.Click(1052, "_Italic");
+            e.Click(1052, "_Underline");
+            Assert.Contains(@"\b\i\ul Sehr}", e.Rtf);
+            tc.Select(5, 8); // "geehrte "
+            tc.InputFormat.TextColor = Color.Red;
+            Assert.Contains(@"\red255\green0\blue0", e.Rtf);
+
+            tc.Select(0, 0);
+            e.Click(1032); // centered
+            e.Click(1038); // line spacing 1.5
+            e.Click(1021); // indent
+            Assert.Contains(@"\qc\li720\sl360\slmult1", e.Rtf);
+            e.Click(1054); // right to left
+            Assert.Contains(@"\rtlpar", e.Rtf);
+            e.Click(1053);
+
+            tc.Select(tc.Text.IndexOf("wir"), 0);
+            e.Click(1009); // bullets
+            Assert.Contains(@"\pnlvlblt", e.Rtf);
+            e.Click(1010, "_2"); // numbering a, b, c
+            Assert.Contains(@"\pnlcltr", e.Rtf);
+            Assert.Equal(NumberFormat.Letters, tc.InputFormat.NumberedListFormat);
+
+            e.Click(1024, "_" + Array.IndexOf(tc.InputFormat.StyleNames, "heading 1"));
+            Assert.Equal("heading 1", tc.InputFormat.StyleName);
+
+            e.Click(1057); // select all
+            Assert.Equal(tc.Text.Replace("\r\n", "\n").Length, tc.Selection.Length);
+            e.Click(1005); // copy
+            tc.Select(tc.Selection.Length, 0);
+            e.Click(1003); // paste
+            Assert.Equal(2, e.Plain.Split(new[] { "Kisten" }, StringSplitOptions.None).Length - 1);
+            e.Click(5010); // undo
+            Assert.Equal(1, e.Plain.Split(new[] { "Kisten" }, StringSplitOptions.None).Length - 1);
+            e.Click(5011); // redo
+            Assert.Equal(2, e.Plain.Split(new[] { "Kisten" }, StringSplitOptions.None).Length - 1);
+
+            // replace all, and an empty search text is refused
+            e.OnDialog(d => { Editor.Named<TextBox>(d, "FindText").Text = "Kisten"; Editor.Named<TextBox>(d, "ReplaceText").Text = "Paletten"; Editor.Named<Button>(d, "ReplaceAll").PerformClick(); });
+            e.OnMessage();
+            e.OnDialog(d => { Editor.Named<TextBox>(d, "FindText").Text = ""; Editor.Named<Button>(d, "FindNext").PerformClick(); });
+            e.OnMessage();
+            e.OnDialog(d => d.Close());
+            tc.Select(0, 0);
+            e.Click(1029);
+            e.Pump(() => e.Messages.Count == 2);
+            Assert.Contains("2 Ersetzung", e.Messages[0]);
+            Assert.Contains("Suchtext", e.Messages[1]);
+            Assert.DoesNotContain("Kisten", e.Plain);
+
+            e.Click(1023); // control characters
+            Assert.True(tc.ControlChars);
+        }
+    }
+
+    [Fact]
+    public void InsertJobs_BreaksTablesLinksBookmarksHeadersFramesSymbolsAndContents()
+    {
+        using (var e = new Editor(WriteLetter()))
+        {
+            var tc = e.Text;
+            tc.Select(tc.Text.Replace("\r\n", "\n").IndexOf("wir"), 0);
+            e.Click(2021); // page break
+            Assert.Contains(@"\page", e.Rtf);
+            Assert.Equal(2, tc.Pages);
+
+            e.Click(2022); // table
+            Assert.Equal(3, tc.Tables.GetItem().Rows.Count);
+            Assert.Contains(@"\cell", e.Rtf);
+            tc.Select(tc.Text.Replace("\r\n", "\n").Length, 0);
+
+            e.OnDialog(d => { Editor.Named<TextBox>(d, "_txtValue").Text = "Lieferung"; Editor.Named<Button>(d, "_btnOK").PerformClick(); });
+            e.Click(2028); // bookmark
+            Assert.Contains(@"{\*\bkmkstart Lieferung}", e.Rtf);
+            e.OnDialog(d => { Editor.Named<TextBox>(d, "_txtValue").Text = ""; Editor.Named<Button>(d, "_btnOK").PerformClick(); });
+            e.OnMessage();
+            e.Click(2028); // an empty name is refused
+            Assert.Single(tc.DocumentTargets.Cast<DocumentTarget>());
+
+            e.OnDialog(d => { Editor.Named<TextBox>(d, "LinkText").Text = "Katalog"; Editor.Named<ComboBox>(d, "LinkTarget").Text = "http://127.0.0.1/katalog"; Editor.Named<Button>(d, "OK").PerformClick(); });
+            e.Click(2025); // hyperlink
+            Assert.Contains(@"HYPERLINK ""http://127.0.0.1/katalog""", e.Rtf);
+
+            e.Click(2038); // text frame
+            Assert.Equal(1, tc.TextFrames.Count);
+            e.Click(11072); // euro, from the symbol gallery
+            Assert.Contains("€", tc.Text);
+
+            e.Click(2032); // edit header
+            Assert.IsType<HeaderFooter>(tc.TextParts.GetItem());
+            tc.Selection.Text = "Firma";
+            e.Click(2057); // page number "Seite x von y"
+            Assert.Contains(@"{\header ", e.Rtf);
+            Assert.Contains("NUMPAGES", e.Rtf);
+            ((HeaderFooter)tc.TextParts.GetItem()).Deactivate();
+            e.Click(2059); // remove page numbers
+            Assert.DoesNotContain("NUMPAGES", e.Rtf);
+
+            tc.Select(0, 0);
+            tc.InputFormat.StyleName = "heading 1";
+            e.Click(2079); // table of contents
+            Assert.Contains(@"HYPERLINK \\l", e.Rtf);
+            Assert.StartsWith("«i7.4.0»Inhaltsverzeichnis\r\nSehr geehrte Damen und Herren,\t1", e.Plain);
+        }
+    }
+
+    [Fact]
+    public void PageLayoutAndViewJobs()
+    {
+        using (var e = new Editor(WriteLetter()))
+        {
+            var tc = e.Text;
+            e.Click(3023); // landscape
+            Assert.True(tc.Selection.SectionFormat.Landscape);
+            e.Click(3026); // two columns
+            Assert.Contains(@"\lndscpsxn\cols2", e.Rtf);
+            tc.Select(10, 0);
+            e.Click(11033); // section break, next page
+            Assert.Equal(2, tc.Sections.Count);
+            Assert.Contains(@"\sect", e.Rtf);
+
+            e.Click(4021); // draft
+            Assert.Equal(ViewMode.DraftView, tc.ViewMode);
+            e.Click(4027); // zoom 150 %
+            Assert.Equal(150, tc.ZoomFactor);
+            e.Click(4030); // horizontal ruler off
+            e.Click(4032); // status bar off
+            Assert.False(((Control)e.Field("_rulerBarHor")).Visible);
+            Assert.False(((Control)e.Field("_statusBar")).Visible);
+        }
+    }
+
+    [Fact]
+    public void ContextualTabJobs_TableLayoutObjectsAndShapes()
+    {
+        using (var e = new Editor())
+        {
+            var tc = e.Text;
+            e.Click(2022);
+            Assert.Equal(RibbonLib.Interop.ContextAvailability.Available, ((RibbonLib.Controls.RibbonTabGroup)e.Field("_tabGroupTableTools")).ContextAvailable);
+            var table = tc.Tables.GetItem();
+            e.Click(6023); // row below
+            e.Click(6025); // column right
+            Assert.Equal(4, table.Rows.Count);
+            Assert.Equal(4, table.Columns.Count);
+            tc.Select(table.Cells.GetItem(1, 1).Start - 1, 0);
+            e.Click(6036); // middle center
+            Assert.Equal(VerticalAlignment.Center, table.Cells.GetItem(1, 1).CellFormat.VerticalAlignment);
+            tc.Select(table.Cells.GetItem(1, 1).Start - 1, table.Cells.GetItem(1, 3).Start - table.Cells.GetItem(1, 1).Start);
+            e.Click(6026); // merge
+            Assert.Equal(15, table.Cells.Count);
+            e.Click(6027); // split
+            Assert.Equal(16, table.Cells.Count);
+            e.Click(6020); // delete rows
+            Assert.Equal(3, table.Rows.Count);
+            e.Click(6011); // grid lines
+            Assert.False(tc.Tables.GridLines);
+            e.Click(6011);
+
+            tc.Select(tc.Text.Replace("\r\n", "\n").Length, 0);
+            e.Click(11100 + (uint)TXTextControl.Drawing.ShapeType.Rectangle); // a shape from the gallery
+            var drawing = tc.Drawings.GetActivatedItem();
+            Assert.NotNull(drawing);
+            Assert.Equal(RibbonLib.Interop.ContextAvailability.Available, ((RibbonLib.Controls.RibbonTabGroup)e.Field("_tabGroupShapeTools")).ContextAvailable);
+            e.Click(10100 + 16); // fill colour
+            e.Click(10014); // outline 1 pt
+            var shape = ((TXTextControl.Drawing.TXDrawingControl)drawing.Drawing).Shapes.Cast<TXTextControl.Drawing.Shape>().Single();
+            Assert.Equal(Color.FromArgb(unchecked((int)4294901760u)).ToArgb(), shape.ShapeFill.Color.ToArgb());
+            Assert.Equal(20, shape.ShapeOutline.Width);
+            Assert.Contains("txDrawing", e.Rtf);
+
+            e.Click(2061); // image placeholder, then the object tools
+            var image = tc.Images.Cast<TXTextControl.Image>().Single();
+            typeof(TextControl).GetMethod("SelectFrame", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(tc, new object[] { image });
+            e.Pump();
+            Assert.Equal(RibbonLib.Interop.ContextAvailability.Available, ((RibbonLib.Controls.RibbonTabGroup)e.Field("_tabGroupObjectTools")).ContextAvailable);
+            e.Click(9016); // wrap square
+            Assert.Equal(FrameInsertionMode.DisplaceText, image.InsertionMode & ~(FrameInsertionMode.FixedOnPage | FrameInsertionMode.MoveWithText));
+            e.Click(9012); // align right
+            Assert.Equal(TXTextControl.HorizontalAlignment.Right, image.Alignment);
+            e.OnDialog(d => { Editor.Named<TextBox>(d, "_txtValue").Text = "sieben"; Editor.Named<Button>(d, "_btnOK").PerformClick(); });
+            e.OnMessage();
+            e.Click(9022); // an object id that is no number is refused
+            Assert.Contains("Integerwert", e.Messages.Single());
+        }
+    }
+
+    [Fact]
+    public void ExtrasJobs_SumsAttributesAndSpellCheck()
+    {
+        using (var e = new Editor(WriteLetter()))
+        {
+            var tc = e.Text;
+            tc.Select(0, 0);
+            e.Click(21151);
+            e.Click(21153);
+            Assert.StartsWith("«sum_total»\r\n\r\n«/sum_total»«sum_pagetotal»\r\n\r\n«/sum_pagetotal»", e.Plain);
+
+            int asked = 0;
+            e.Form.EvtSelectAttributeDialog += () => asked++;
+            e.Click(21101);
+            Assert.Equal(1, asked);
+
+            tc.Select(0, tc.Text.Length);
+            tc.Selection.Text = "Die Lieferrung kommt morgen.";
+            e.Click(21202); // enable spell checking
+            Assert.True(tc.IsSpellCheckingEnabled);
+            e.OnDialog(d =>
+            {
+                Assert.Equal("Lieferrung", Editor.Named<TextBox>(d, "Word").Text);
+                Assert.Contains("Lieferung", Editor.Named<ListBox>(d, "Suggestions").Items.Cast<string>());
+                Editor.Named<TextBox>(d, "ChangeTo").Text = "Lieferung";
+                Editor.Named<Button>(d, "Change").PerformClick();
+                d.Close();
+            });
+            e.Click(21201);
+            Assert.Equal("Die Lieferung kommt morgen.", e.Plain);
+        }
+    }
+
+    [Fact]
+    public void DropAndHyperlinkJobs()
+    {
+        string rtf = WriteLetter();
+        using (var e = new Editor())
+        {
+            var tc = e.Text;
+            Drop(tc, rtf);
+            Assert.Contains("zwei Kisten", e.Plain);
+            Assert.Contains("brief.rtf", e.Form.Text);
+
+            string png = Path.Combine(Path.GetDirectoryName(rtf), "logo.png");
+            using (var bmp = new Bitmap(20, 10)) bmp.Save(png);
+            Drop(tc, png);
+            Assert.Equal(1, tc.Images.Count);
+
+            // a link to a document that does not exist is reported
+            tc.Select(0, 4);
+            tc.HypertextLinks.Add(new HypertextLink("Sehr", new Uri(Path.Combine(Path.GetDirectoryName(rtf), "fehlt.rtf")).AbsoluteUri));
+            e.OnMessage();
+            var clicked = typeof(TextControl).GetField("HypertextLinkClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(tc) as HypertextLinkEventHandler;
+            clicked(tc, (HypertextLinkEventArgs)Activator.CreateInstance(typeof(HypertextLinkEventArgs), System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, new object[] { tc.HypertextLinks.GetItem() }, null));
+            e.Pump(() => e.Messages.Count > 0);
+            Assert.Contains("existiert nicht", e.Messages.Single());
+        }
+    }
+
+    private static void Drop(TextControl tc, string file)
+    {
+        var data = new DataObject(DataFormats.FileDrop, new[] { file });
+        var args = new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
+        var raise = typeof(Control).GetMethod("OnDragEnter", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+        raise.Invoke(tc, new object[] { args });
+        typeof(Control).GetMethod("OnDragOver", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(tc, new object[] { args });
+        Assert.Equal(DragDropEffects.Copy, args.Effect);
+        typeof(Control).GetMethod("OnDragDrop", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(tc, new object[] { args });
+    }
+}
