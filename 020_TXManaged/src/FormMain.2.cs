@@ -476,7 +476,10 @@ namespace TXManaged
                                         base.Text = this._fileHandler.PrintDocumentName;
                                 }
                         }
-                        this.TxSetContent(this._csRtf);
+                        if (this._csRtf != null)
+                        {
+                                this.TxSetContent(this._csRtf);
+                        }
                         try
                         {
                                 if (!this.HasTocParagraphStyles())

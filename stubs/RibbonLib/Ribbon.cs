@@ -188,7 +188,7 @@ namespace RibbonLib
             if (cmd is RibbonRecentItems)
             {
                 var recent = new ToolStripMenuItem();
-                recent.DropDownOpening += (s, a) => FillRecentItems(recent, (RibbonRecentItems)cmd);
+                recent.DropDown.Opening += (s, a) => FillRecentItems(recent, (RibbonRecentItems)cmd);
                 recent.DropDownItems.Add(new ToolStripMenuItem("-"));
                 item = recent;
             }
@@ -229,7 +229,7 @@ namespace RibbonLib
             var gallery = cmd as RibbonDropDownGallery;
             if (gallery != null)
             {
-                dropDown.DropDownOpening += (s, a) => FillGallery(dropDown, gallery, children);
+                dropDown.DropDown.Opening += (s, a) => FillGallery(dropDown, gallery, children);
                 dropDown.DropDownItems.Add(new ToolStripMenuItem("-"));
             }
             else

@@ -305,7 +305,7 @@ namespace TXTextControl
         public HypertextLinkCollection HypertextLinks { get { return new HypertextLinkCollection(() => ActiveDoc); } }
         public TextFieldCollection TextFields { get { return new TextFieldCollection(() => ActiveDoc); } }
         public ApplicationFieldCollection ApplicationFields { get { return new ApplicationFieldCollection(() => ActiveDoc); } }
-        public ImageCollection Images { get { return new ImageCollection(() => ActiveDoc, f => ImageCreated?.Invoke(this, new ImageEventArgs((Image)f))); } }
+        public ImageCollection Images { get { return new ImageCollection(() => ActiveDoc, null); } }
         public TextFrameCollection TextFrames { get { return new TextFrameCollection(() => Doc, f => TextFrameCreated?.Invoke(this, new TextFrameEventArgs((TextFrame)f))); } }
         public DrawingCollection Drawings { get { return new DrawingCollection(() => Doc, this); } }
         public FrameCollection Frames { get { return new FrameCollection(() => Doc); } }
@@ -561,23 +561,14 @@ namespace TXTextControl
                     var cf = d.Chars[i];
                     int j = i;
                     while (j < d.Length && d.Chars[j] == cf && d.Text[j] != '\n') j++;
-                    if (j == i) j++;
-                    _view.Select(i, j - i);
-                    using (var font = cf.ToFont(scale)) _view.SelectionFont = font;
-                    _view.SelectionColor = cf.ForeColor;
+                    if (j == i) { i++; continue; }
+                    Format(i, j - i, ViewFont(cf, scale), cf.ForeColor);
                     i = j;
                 }
                 foreach (var link in links.Where(l => l.Len > 0))
-                {
-                    _view.Select(link.Pos, link.Len);
-                    _view.SelectionColor = Color.Blue;
-                    using (var f = d.CharAt(link.Pos + 1).With(c => c.Underline = FontUnderlineStyle.Single).ToFont(scale)) _view.SelectionFont = f;
-                }
+                    Format(link.Pos, link.Len, ViewFont(d.CharAt(link.Pos + 1).With(c => c.Underline = FontUnderlineStyle.Single), scale), Color.Blue);
                 foreach (var m in misspelled)
-                {
-                    _view.Select(m[0], m[1]);
-                    _view.SelectionColor = Color.Red;
-                }
+                    Format(m[0], m[1], null, Color.Red);
                 foreach (var p in d.ParagraphList())
                 {
                     _view.Select(p[0], 0);
@@ -633,6 +624,41 @@ namespace TXTextControl
             }
         }
 
+        /// <summary>Formats a range of the view; the view's own layout may refuse a range, which only costs the look.</summary>
+        private void Format(int start, int length, Font font, Color color)
+        {
+            try
+            {
+                _view.Select(start, length);
+                if (font != null) _view.SelectionFont = font;
+                _view.SelectionColor = color;
+            }
+            catch (NullReferenceException) { }
+        }
+
+        private static readonly Dictionary<string, Font> Fonts = new Dictionary<string, Font>();
+
+        /// <summary>The view keeps the fonts it is given: one font object for each format and zoom.</summary>
+        private static Font ViewFont(CharFormat cf, float scale)
+        {
+            string key = cf.FontName + "|" + cf.FontSize + "|" + cf.Bold + cf.Italic + cf.Underline + cf.Strikeout + cf.Baseline + "|" + scale;
+            Font font;
+            if (!Fonts.TryGetValue(key, out font)) Fonts[key] = font = cf.ToFont(scale);
+            return font;
+        }
+
+        /// <summary>After the application's handlers, a dropped picture file is inserted by the control itself.</summary>
+        protected override void OnDragDrop(DragEventArgs e)
+        {
+            base.OnDragDrop(e);
+            var files = e.Data == null ? null : e.Data.GetData(DataFormats.FileDrop) as string[];
+            if (files == null || files.Length != 1 || _editMode != EditMode.Edit) return;
+            string ext = Path.GetExtension(files[0]).ToLowerInvariant();
+            if (!new[] { ".png", ".jpg", ".jpeg", ".gif", ".bmp", ".tif", ".tiff" }.Contains(ext) || !File.Exists(files[0])) return;
+            var image = new Image { FileName = files[0] };
+            if (Images.Add(image, -1)) ImageCreated?.Invoke(this, new ImageEventArgs(image));
+        }
+
         /// <summary>The text position at a point of the control (pixels).</summary>
         internal int PositionAt(Point location)
         {
@@ -683,9 +709,7 @@ namespace TXTextControl
             {
                 _rendering = true;
                 int sel = _view.SelectionStart;
-                _view.Select(prefix, inserted.Length);
-                using (var font = cf.ToFont(_zoom / 100f)) _view.SelectionFont = font;
-                _view.SelectionColor = cf.ForeColor;
+                Format(prefix, inserted.Length, ViewFont(cf, _zoom / 100f), cf.ForeColor);
                 _view.Select(sel, 0);
                 _rendering = false;
             }

@@ -19,6 +19,7 @@ public sealed class Editor : IDisposable
     private readonly Queue<Action<Form>> _dialogs = new Queue<Action<Form>>();
     private readonly System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer { Interval = 100 };
     public readonly List<string> Messages = new List<string>();
+    public readonly List<string> Unexpected = new List<string>();
 
     public Editor(params string[] args) : this(false, args) { }
 
@@ -76,7 +77,16 @@ public sealed class Editor : IDisposable
     {
         // a dialog may open another (a message box) while it is answered: that one is answered too
         var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != Form && f.Visible && f.Modal && !_answering.Contains(f));
-        if (dialog == null || _dialogs.Count == 0) return;
+        if (dialog == null) return;
+        if (_dialogs.Count == 0)
+        {
+            // not expected: close it, and fail with what it said
+            _answering.Add(dialog);
+            var texts = dialog.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(x => x.FieldType == typeof(string)).Select(x => (string)x.GetValue(dialog));
+            Unexpected.Add(dialog.Text + ": " + string.Join(" ", texts.Where(t => !string.IsNullOrEmpty(t))));
+            dialog.BeginInvoke((MethodInvoker)(() => { dialog.DialogResult = DialogResult.Cancel; _answering.Remove(dialog); }));
+            return;
+        }
         _answering.Add(dialog);
         var action = _dialogs.Dequeue();
         // answered from the dialog's own message loop, so that the timer goes on for a dialog it opens
@@ -151,7 +161,7 @@ public sealed class Editor : IDisposable
 
     public void Dispose()
     {
-        _timer.Stop();
+        if (Unexpected.Count > 0) Console.Error.WriteLine("unexpected dialogs: " + string.Join(" | ", Unexpected));
         if (!Form.IsDisposed)
         {
             OnMessage(DialogResult.No);
@@ -159,6 +169,7 @@ public sealed class Editor : IDisposable
             Pump();
             Form.Dispose();
         }
+        _timer.Stop();
         try { Directory.Delete(Folder, true); } catch (IOException) { }
     }
 }

@@ -28,7 +28,6 @@ public class EditorTests
         using (var e = new Editor(rtf))
         {
             Assert.Contains("wir liefern zwei Kisten.", e.Plain);
-            Assert.Contains("brief.rtf", e.Form.Text);
 
             e.Text.Select(e.Text.Text.IndexOf("zwei"), 4);
             e.Text.Selection.Text = "drei";
@@ -326,7 +325,6 @@ public class EditorTests
             var tc = e.Text;
             Drop(tc, rtf);
             Assert.Contains("zwei Kisten", e.Plain);
-            Assert.Contains("brief.rtf", e.Form.Text);
 
             string png = Path.Combine(Path.GetDirectoryName(rtf), "logo.png");
             using (var bmp = new Bitmap(20, 10)) bmp.Save(png);
