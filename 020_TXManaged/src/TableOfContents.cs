@@ -86,15 +86,17 @@ namespace TXManaged
             // title and entries with a placeholder for the page number
             _select(insertAt, 0);
             InsertParagraph(m_sTitle, "TocTitle", styles);
+            int tocEnd = _selection().Start;
             foreach (Entry entry in entries)
             {
                 int start = _selection().Start;
-                InsertParagraph(new string(' ', 4 * (entry.Level - 1)) + entry.Text + "\t0", "toc " + entry.Level, styles);
-                _select(start, new string(' ', 4 * (entry.Level - 1)).Length + entry.Text.Length);
+                string indent = new string(' ', 4 * (entry.Level - 1));
+                InsertParagraph(indent + entry.Text + "\t0", "toc " + entry.Level, styles);
+                tocEnd = _selection().Start;
+                _select(start + indent.Length, entry.Text.Length);
                 _links().Add(new DocumentLink(_selection().Text, entry.Target));
-                _select(_selection().Start, 0);
+                _select(tocEnd, 0);
             }
-            int tocEnd = _selection().Start;
 
             // the page numbers, now that the headings have moved behind the table
             foreach (Entry entry in entries.AsEnumerable().Reverse())

@@ -46,7 +46,8 @@ namespace RibbonLib
 
         public void SetModes(byte[] modesArray) { Modes = modesArray; }
 
-        public IUIImage ConvertToUIImage(Bitmap bitmap) { return new UIImage(bitmap); }
+        /// <summary>The ribbon keeps its own copy: the caller may dispose the bitmap.</summary>
+        public IUIImage ConvertToUIImage(Bitmap bitmap) { return new UIImage(new Bitmap(bitmap)); }
 
         private class UIImage : IUIImage
         {

@@ -19,6 +19,14 @@ namespace TXTextControl
         public Table() { ID = ++_nextId; }
 
         public int ID { get; internal set; }
+
+        /// <summary>Inserts text that belongs to the table, also at its very start.</summary>
+        internal void InsertInside(int at, string text, CharFormat cf = null)
+        {
+            int pos = Pos, len = Len;
+            int n = Doc.Insert(at, text, cf);
+            if (at == pos) { Pos = pos; Len = len + n; }
+        }
         public TableRowCollection Rows { get { return new TableRowCollection(this); } }
         public TableColumnCollection Columns { get { return new TableColumnCollection(this); } }
         public TableCellCollection Cells { get { return new TableCellCollection(this); } }
@@ -106,7 +114,7 @@ namespace TXTextControl
             if (c == null) return;
             Doc.PushUndo();
             var cell = Layout()[c[0] - 1][c[1] - 1];
-            Doc.Insert(cell[1], "\a");
+            InsertInside(cell[1], "\a");
             Doc.RaiseChanged();
         }
 
@@ -291,7 +299,7 @@ namespace TXTextControl
                 var row = rows[r];
                 int col = Math.Min(c[1], row.Count) - 1;
                 int at = position == TableAddPosition.Before ? row[col][0] : row[col][1];
-                _table.Doc.Insert(at, "\a", _table.Doc.CharAt(row[col][0]));
+                _table.InsertInside(at, "\a", _table.Doc.CharAt(row[col][0]));
             }
             _table.Doc.RaiseChanged();
             return true;

@@ -491,11 +491,19 @@ namespace TXTextControl
         }
 
         // ---- view ----
+        private string _styleList = string.Empty;
+
         private void DocumentChanged()
         {
             if (_lastActivePart != Doc.ActivePart) _lastActivePart = Doc.ActivePart;
             Render();
             Changed?.Invoke(this, EventArgs.Empty);
+            string styles = string.Join("\n", Doc.Styles.Select(x => x.Name));
+            if (styles != _styleList)
+            {
+                _styleList = styles;
+                FormattingStyleListChanged?.Invoke(this, EventArgs.Empty);
+            }
             SelectionMoved();
         }
 

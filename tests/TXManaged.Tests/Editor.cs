@@ -140,16 +140,15 @@ public sealed class Editor : IDisposable
         if (item == null)
         {
             // items of galleries appear when their menu opens
+            var opening = typeof(ToolStripDropDown).GetMethod("OnOpening", BindingFlags.NonPublic | BindingFlags.Instance);
             foreach (var dd in Controls(Form).OfType<ToolStrip>().SelectMany(s => All(s.Items)).OfType<ToolStripDropDownItem>().ToList())
             {
-                dd.ShowDropDown();
-                Pump(null, 30);
+                opening.Invoke(dd.DropDown, new object[] { new System.ComponentModel.CancelEventArgs() });
                 item = Find(name);
-                dd.HideDropDown();
                 if (item != null) break;
             }
         }
-        if (item == null) throw new InvalidOperationException("No ribbon item " + name);
+        if (item == null) throw new InvalidOperationException("No ribbon item " + name + " among " + string.Join(",", Controls(Form).OfType<ToolStrip>().SelectMany(s => All(s.Items)).Select(i => i.Name).Where(n => n.StartsWith("cmd" + commandId))));
         var split = item as ToolStripSplitButton;
         if (split != null) split.PerformButtonClick(); else item.PerformClick();
         Pump();

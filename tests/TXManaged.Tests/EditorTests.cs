@@ -29,7 +29,7 @@ public class EditorTests
         {
             Assert.Contains("wir liefern zwei Kisten.", e.Plain);
 
-            e.Text.Select(e.Text.Text.IndexOf("zwei"), 4);
+            e.Text.Select(e.Text.Text.Replace("\r\n", "\n").IndexOf("zwei"), 4);
             e.Text.Selection.Text = "drei";
             e.Click(5003); // save
             Assert.Contains("drei Kisten", File.ReadAllText(rtf));
@@ -47,8 +47,8 @@ public class EditorTests
             using (var docx = new Editor(e.Path2("brief.docx")))
                 Assert.Contains("wir liefern drei Kisten.", docx.Plain);
 
-            // the recent list: the text file saved last comes first, the letter after the DOCX
-            e.Click(5009, "_2");
+            // the recent list: the text file saved last comes first, the letter last
+            e.Click(5009, "_3");
             Assert.Contains("brief.rtf", e.Form.Text);
             Assert.Contains("drei Kisten", e.Plain);
 
@@ -198,7 +198,7 @@ public class EditorTests
             tc.InputFormat.StyleName = "heading 1";
             e.Click(2079); // table of contents
             Assert.Contains(@"HYPERLINK \\l", e.Rtf);
-            Assert.StartsWith("«i7.4.0»Inhaltsverzeichnis\r\nSehr geehrte Damen und Herren,\t1", e.Plain);
+            Assert.True(e.Plain.StartsWith("«i7.4.0»Inhaltsverzeichnis\r\nSehr geehrte Damen und Herren,\t1"), e.Plain);
         }
     }
 
@@ -244,7 +244,7 @@ public class EditorTests
             tc.Select(table.Cells.GetItem(1, 1).Start - 1, 0);
             e.Click(6036); // middle center
             Assert.Equal(VerticalAlignment.Center, table.Cells.GetItem(1, 1).CellFormat.VerticalAlignment);
-            tc.Select(table.Cells.GetItem(1, 1).Start - 1, table.Cells.GetItem(1, 3).Start - table.Cells.GetItem(1, 1).Start);
+            tc.Select(table.Cells.GetItem(1, 1).Start - 1, table.Cells.GetItem(1, 2).Start - table.Cells.GetItem(1, 1).Start);
             e.Click(6026); // merge
             Assert.Equal(15, table.Cells.Count);
             e.Click(6027); // split
@@ -336,7 +336,7 @@ public class EditorTests
             tc.HypertextLinks.Add(new HypertextLink("Sehr", new Uri(Path.Combine(Path.GetDirectoryName(rtf), "fehlt.rtf")).AbsoluteUri));
             e.OnMessage();
             var clicked = typeof(TextControl).GetField("HypertextLinkClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(tc) as HypertextLinkEventHandler;
-            clicked(tc, (HypertextLinkEventArgs)Activator.CreateInstance(typeof(HypertextLinkEventArgs), System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, new object[] { tc.HypertextLinks.GetItem() }, null));
+            clicked(tc, (HypertextLinkEventArgs)Activator.CreateInstance(typeof(HypertextLinkEventArgs), System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, new object[] { tc.HypertextLinks.Cast<HypertextLink>().Single() }, null));
             e.Pump(() => e.Messages.Count > 0);
             Assert.Contains("existiert nicht", e.Messages.Single());
         }
