@@ -76,7 +76,7 @@ public sealed class Editor : IDisposable
     private void AnswerDialog()
     {
         // a dialog may open another (a message box) while it is answered: that one is answered too
-        var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != Form && f.Visible && f.Modal && !_answering.Contains(f));
+        var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != Form && f.Visible && !_answering.Contains(f));
         if (dialog == null) return;
         if (_dialogs.Count == 0)
         {
