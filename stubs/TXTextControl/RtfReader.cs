@@ -781,7 +781,8 @@ namespace TXTextControl
 
         private Color ColorAt(int index)
         {
-            return index > 0 && index <= _colors.Count ? _colors[index - 1] : Color.Empty;
+            // entry 0 of the colour table is the automatic colour
+            return index > 0 && index < _colors.Count ? _colors[index] : Color.Empty;
         }
 
         private void Text(State st, string s)
