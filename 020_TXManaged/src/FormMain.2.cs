@@ -356,10 +356,12 @@ namespace TXManaged
                         this._btnRedo.ExecuteEvent += new EventHandler<ExecuteEventArgs>(this.BtnRedo_ExecuteEvent);
                 }
 
+#if BTNEXIT_OF_FORMMAIN_IS_BUILT_INSTEAD
                 private void BtnExit_ExecuteEvent(object sender, ExecuteEventArgs e)
                 {
                         base.Close();
                 }
+#endif
 
                 public FormMain()
                 {
@@ -474,7 +476,10 @@ namespace TXManaged
                                         base.Text = this._fileHandler.PrintDocumentName;
                                 }
                         }
-                        this.TxSetContent(this._csRtf);
+                        if (this._csRtf != null)
+                        {
+                                this.TxSetContent(this._csRtf);
+                        }
                         try
                         {
                                 if (!this.HasTocParagraphStyles())
