@@ -459,6 +459,30 @@ namespace SolroFen.Designer.Controls
 		{
 		}
 
+        /// <summary>
+        /// Shows the control descriptor: the control's place, texts, flags, unit and attribute come from
+        /// it, and the control's changes go to it from now on.
+        /// </summary>
+        public void InitControl(IDesignModeControlDescriptor desc, ref IDesignerHost host)
+        {
+            _host = host;
+            _dataStruct = new PitDataList(string.Empty);
+            Descriptor = desc;
+            Util.SetPosition(desc, this);
+            DisplayedText = desc.Label;
+            Tooltip = desc.HelpText;
+            TabPosition = desc.TabPosition;
+            Visibel = desc.Visible;
+            OnlyRead = desc.ReadOnly;
+            Needed = desc.Needed;
+            Unit = desc.Unit;
+            if (desc.ComplexAttributeDesc != null)
+                ComplexAttribute = desc.ComplexAttributeDesc;
+            Attribute = desc.ComplexAttributeDesc != null ? desc.ComplexAttributeDesc.SelAttributeDesc : desc.AttributeDesc;
+            MainControl = desc.MainControlDesc;
+            IsDerived = desc.BaseControlDesc != null;
+        }
+
         #endregion
 
         private void InitializeProperties()

@@ -703,6 +703,14 @@ namespace SolroFen.Designer.Controls
     {
       RemoveToolboxItem(toolboxItem, null);                             // Clear category
     }
+    /// <summary>Adds a tool of the type to the category of that text, made when missing.</summary>
+    public void AddItem(Type toolType, string category)
+    {
+      Toolbox.Tab tab = Categories[category];                         // Query for tab
+      if (tab == null)
+        Categories.Add(tab = CreateNewTab(category));                 // New category
+      tab.Items.Add(new HostItem(new ToolboxItem(toolType)));         // Tool of the type
+    }
     /// <summary>Generates the toolbox items from current selected mode.</summary>
     public void GenerateToolboxItems()
     {

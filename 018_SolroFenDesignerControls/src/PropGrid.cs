@@ -35,7 +35,8 @@ namespace SolroFen.Designer.Controls
 						if (RO_attribute != null)
 						{
 							FieldInfo isReadOnly = RO_attribute.GetType().GetField("isReadOnly",
-								BindingFlags.NonPublic | BindingFlags.Instance);
+								BindingFlags.NonPublic | BindingFlags.Instance) ?? RO_attribute.GetType().GetField("<IsReadOnly>k__BackingField",
+								BindingFlags.NonPublic | BindingFlags.Instance); // Mono's name
 
 							isReadOnly.SetValue(RO_attribute, redonly, BindingFlags.NonPublic | BindingFlags.Instance,
 								null, null);

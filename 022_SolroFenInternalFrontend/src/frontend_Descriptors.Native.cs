@@ -91,6 +91,12 @@ namespace SolroFen.Internal.Frontend
         public unsafe DesignModePropertyPageDescriptor(CSolroFenFrontend_DesignModePropertyPageDescriptor* pUnmanaged)
             : base((CSolroFenFrontend_PropertyPageDescriptor*)pUnmanaged) { }
 
+        /// <summary>A new page of the front end, on no sheet yet (a sheet's Add takes it).</summary>
+        public static unsafe DesignModePropertyPageDescriptor NewPage(string sName)
+        {
+            return GetObject((CSolroFenFrontend_DesignModePropertyPageDescriptor*)NativeMethods.Front_CreatePage(null, sName));
+        }
+
         string IDesignModePropertyPageDescriptor.Name
         {
             get { return Name; }
@@ -204,6 +210,12 @@ namespace SolroFen.Internal.Frontend
     {
         public unsafe DesignModeControlDescriptor(CSolroFenFrontend_DesignModeControlDescriptor* pUnmanaged)
             : base((CSolroFenFrontend_ControlDescriptor*)pUnmanaged) { }
+
+        /// <summary>A new control of the front end, on no page yet (a page's AddControl takes it).</summary>
+        public static unsafe DesignModeControlDescriptor NewControl(IControlDescriptor.Type type, string sName)
+        {
+            return GetObject((CSolroFenFrontend_DesignModeControlDescriptor*)NativeMethods.Front_CreateControl(null, (int)type, sName));
+        }
 
         unsafe void Set(string sKey, object value) { NativeMethods.Front_Set(m_pUnmanaged, sKey, value); }
 

@@ -4,8 +4,8 @@
  * (Module1.al*, am*, an*) its CAD descriptors call. The forms come from the <frontend> part of
  * kernel.xml: each sheet belongs to a kernel class, its pages hold controls bound to attributes.
  * Every native descriptor is a handle on one front-end object; design-mode setters change it.
- * Also the namespaces of the front end's other managed assemblies that 022 names in using directives
- * without using any of their members.
+ * Also the namespaces of the front end's other managed assemblies that 022 and the form designer
+ * (018) name in using directives without using any of their members.
  */
 using System;
 using System.Collections.Generic;
@@ -152,7 +152,8 @@ public static unsafe partial class NativeMethods
     public static void Front_SetAttributeDesc(void* p, CSolroFen_AttributeDescriptor* a) { Front.Get(p).Attribute = Front.Attribute(a); Front.Set(p, "attribute", a == null ? "" : a->K.Name); }
     public static void Front_GetRect(void* p, CRect* rc)
     {
-        string[] r = (Front.Get(p).Str("rect") + ",0,0,0,0").Split(',');
+        string sRect = Front.Get(p).Str("rect");
+        string[] r = (sRect.Length == 0 ? "0,0,0,0" : sRect).Split(',');
         rc->left = int.Parse(r[0]); rc->top = int.Parse(r[1]); rc->right = int.Parse(r[2]); rc->bottom = int.Parse(r[3]);
     }
     public static void Front_SetRect(void* p, int nLeft, int nTop, int nRight, int nBottom) { Front.Set(p, "rect", nLeft + "," + nTop + "," + nRight + "," + nBottom); }
@@ -275,3 +276,15 @@ namespace SolroFen.Internal.Dotnet.Controls.Dialogs { internal class NamespaceOn
 namespace SolroFen.Internal.Dotnet.Controls.Models.Enumerators { internal class NamespaceOnly { } }
 namespace SolroFen.Internal.Dotnet.Controls.Models.Descriptors { internal class NamespaceOnly { } }
 namespace SolroFen.Internal.Dotnet.Model.Descriptors { internal class NamespaceOnly { } }
+namespace SolroFen.Internal.Common { internal class NamespaceOnly { } }
+namespace SolroFen.Internal.CodeGeneration { internal class NamespaceOnly { } }
+namespace SolroFen.Helper { internal class NamespaceOnly { } }
+namespace SolroFen.Frontend.Interfaces { internal class NamespaceOnly { } }
+namespace SolroFen.Designer.Core.Services { internal class NamespaceOnly { } }
+namespace SolroFen.Designer.IF.Types { internal class NamespaceOnly { } }
+namespace SolroFen.Designer.Library.Controls { internal class NamespaceOnly { } }
+namespace CLI.Common { internal class NamespaceOnly { } }
+namespace CLI.Core { internal class NamespaceOnly { } }
+namespace CLI.Model.Descriptor { internal class NamespaceOnly { } }
+namespace CLI.Frontend.Interface { internal class NamespaceOnly { } }
+namespace Conflict { internal class NamespaceOnly { } }

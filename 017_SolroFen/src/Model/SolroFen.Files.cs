@@ -10,7 +10,8 @@ namespace SolroFen.Model
       eSystem         = 3,
       eProject        = 4,
       eFirstArea      = 1,
-      eLastArea       = 4
+      eLastArea       = 4,
+      Project         = eProject
     }
 
     public enum Section
@@ -36,7 +37,8 @@ namespace SolroFen.Model
       eCadFiles         = 18,
       eSystemFiles      = 19,
       eFirstSection     = 0,
-      eLastSection      = 19
+      eLastSection      = 19,
+      Templates         = 20
     }
 
     private FileSystem()

@@ -5,6 +5,7 @@ using SolroFen.Internal.Model.Interfaces;
 using SolroFen.Internal.Model.Descriptor;
 using SolroFen.Designer.Controls.Design;
 using SolroFen.Designer.Controls.Properties;
+using ComplexAttributeDescriptor = SolroFen.Designer.Controls.Design.ComplexAttributeDescriptor;
 
 namespace SolroFen.Designer.Controls.ComponentModel
 {

@@ -86,7 +86,7 @@ namespace SolroFen.Designer.Controls.Design
         public override void Initialize(IComponent component)
         {
             base.Initialize (component);
-            AutoResizeHandles = true;     // enable autoresizing for designer
+            try { AutoResizeHandles = true; } catch (NotImplementedException) { } // enable autoresizing for designer (Mono has none)
 
             SheetControl tc = component as SheetControl;
 
@@ -171,7 +171,7 @@ namespace SolroFen.Designer.Controls.Design
             // is instantiated correctly (specifically the UserControl
             // constructors are executed and you can add controls
             // based on their settings)
-            if ( e.Control != null && ! e.Control.IsHandleCreated )
+            if ( e.Control != null && ! e.Control.IsHandleCreated && Control.IsHandleCreated ) // Mono parks a handle made before its parent's for good
                 // we don't actually use it just get access to make
                 // the handle create right now
                 { IntPtr hdl = e.Control.Handle; }

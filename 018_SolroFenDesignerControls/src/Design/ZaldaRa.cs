@@ -248,6 +248,49 @@ namespace SolroFen.Designer.Controls.Design
 		}
 
 
+		public override void Initialize(IComponent component)
+		{
+			base.Initialize(component);
+			// Mono's ControlDesigner leaves the inner controls to take the mouse (its HookChildControls
+			// would also keep them from painting): their mouse messages go to this designer.
+			foreach (Control child in Control.Controls)
+				child.WindowTarget = new MouseRouter(this, child);
+		}
+
+		/// <summary>Passes an inner control's mouse messages to the designer, the others to the control.</summary>
+		private class MouseRouter : IWindowTarget
+		{
+			private readonly ZaldaRa _designer;
+			private readonly Control _child;
+			private readonly IWindowTarget _target;
+
+			public MouseRouter(ZaldaRa designer, Control child)
+			{
+				_designer = designer;
+				_child = child;
+				_target = child.WindowTarget;
+			}
+
+			public void OnHandleChange(IntPtr newHandle)
+			{
+				_target.OnHandleChange(newHandle);
+			}
+
+			public void OnMessage(ref Message m)
+			{
+				if (m.Msg < 0x200 || m.Msg > 0x20D)
+				{
+					_target.OnMessage(ref m);
+					return;
+				}
+				int xy = m.LParam.ToInt32();
+				Point p = _designer.Control.PointToClient(_child.PointToScreen(new Point((short)xy, (short)(xy >> 16))));
+				m.HWnd = _designer.Control.Handle;
+				m.LParam = (IntPtr)((p.Y << 16) | (p.X & 0xFFFF));
+				_designer.WndProc(ref m);
+			}
+		}
+
 		public override bool ParticipatesWithSnapLines
 		{
 			get{
@@ -302,7 +345,7 @@ namespace SolroFen.Designer.Controls.Design
 			base.PreFilterProperties (properties);
 
 
-			Control ctrl = (Control)ParentComponent;
+			Control ctrl = Control.Parent ?? (Control)((IDesignerHost)GetService(typeof(IDesignerHost))).RootComponent; // ParentComponent, which Mono reads through TypeDescriptor: that calls this filter again
 			if(!(ctrl is SolroFen.Designer.Controls.MainForm))
 			{
 				ctrl = Control;

@@ -108,7 +108,12 @@ namespace SolroFen.Internal.Frontend.Interfaces
             Blob                    = 56,
             AttributeList           = 57,
             DbmsComboBox            = 59,
-            Frame                   = 46
+            Frame                   = 46,
+
+            // The names the form designer (018) uses, with values of their own (a value with two names
+            // would print as either, and the designer makes a control's class from the name)
+            VLineControl = 1001, HLineControl, RectangleControl, FrameControl, TreeControl, DWGViewer,
+            Text, Attribute, Checkbox, Calendar, Picture, Photo
 
 
         }

@@ -1,0 +1,135 @@
+using System;
+using System.ComponentModel;
+using System.ComponentModel.Design;
+using System.Drawing;
+using System.Drawing.Design;
+using System.Windows.Forms;
+using System.Windows.Forms.Design;
+
+using SolroFen.Model;
+using SolroFen.Internal.Frontend;
+using SolroFen.Internal.Frontend.Interfaces;
+using SolroFen.Designer.Controls.Properties;
+
+namespace SolroFen.Designer.Controls
+{
+    /// <summary>
+    /// A property page of the sheet being designed. A control placed on it from a toolbox gets a new
+    /// control descriptor of the page; one placed from the attribute toolbox is bound to that tool's
+    /// attribute. The attribute toolbox (a service of the designer host) offers the attributes that no
+    /// control of the page shows.
+    /// </summary>
+    [Designer(typeof(ParentControlDesigner))]
+    [ToolboxItem(false)]
+    public class PropertyPageControl : TabPage
+    {
+        private IDesignerHost _host;
+        private IDesignModePropertyPageDescriptor _descriptor;
+
+        public PropertyPageControl()
+        {
+        }
+
+        [Browsable(false)]
+        public IDesignerHost Host
+        {
+            get { return _host; }
+            set { _host = value; }
+        }
+
+        [Browsable(false)]
+        [SRDisplayName("SRPropPageDescriptorName"), SRDescription("SRPropPageDescriptorDesc")]
+        public IDesignModePropertyPageDescriptor Descriptor
+        {
+            get { return _descriptor; }
+            set
+            {
+                _descriptor = value;
+                if (value != null)
+                    base.Text = value.Title;
+            }
+        }
+
+        [SRDisplayName("SRPropPageTextName"), SRDescription("SRPropPageTextDesc"), SRCategory("SRGenerallyCategory")]
+        public override string Text
+        {
+            get { return base.Text; }
+            set
+            {
+                base.Text = value;
+                if (_descriptor != null && _descriptor.Title != value)
+                    _descriptor.Title = value;
+            }
+        }
+
+        [SRDisplayName("SRPropPageTabPositionName"), SRDescription("SRPropPageTabPositionDesc"), SRCategory("SRGenerallyCategory")]
+        public int TabPosition
+        {
+            get { return _descriptor == null ? 0 : _descriptor.TabPosition; }
+            set { _descriptor.TabPosition = value; }
+        }
+
+        /// <summary>Gives the control a label of its own on the page, as its main control.</summary>
+        internal void InitialLabelControl(ObvoTia control)
+        {
+            IDesignerHost host = _host;
+            ObvoTia label = (ObvoTia)host.CreateComponent(typeof(StaticTextControl));
+            IDesignModeControlDescriptor desc = DesignModeControlDescriptor.NewControl(IControlDescriptor.Type.StaticText, ((Control)label).Site.Name);
+            _descriptor.AddControl(desc);
+            label.InitControl(desc, ref host);
+            label.DisplayedText = Locale.GetTranslation(Resources.LabelName);
+
+            Control owner = (Control)control;
+            Control labelControl = (Control)label;
+            labelControl.Location = new Point(Math.Max(0, owner.Left - labelControl.Width - 6), owner.Top);
+            label.Position = label.Position;
+            Controls.Add(labelControl);
+
+            control.MainControl = desc;
+            control.NeedNewLable = false;
+        }
+
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            ObvoTia control = e.Control as ObvoTia;
+            if (control == null || _host == null || _descriptor == null)
+                return;
+
+            // A control that the designer places from the selected tool of a toolbox
+            IToolboxService service = (IToolboxService)_host.GetService(typeof(IToolboxService));
+            if (control.Descriptor == null && service != null && service.GetSelectedToolboxItem() != null)
+            {
+                IDesignerHost host = _host;
+                IDesignModeControlDescriptor desc = DesignModeControlDescriptor.NewControl(control.Type, e.Control.Site == null ? e.Control.Name : e.Control.Site.Name);
+                desc.Location = new Point(Util.XPixelToDiaolgBox(e.Control.Left), Util.YPixelToDiaolgBox(e.Control.Top));
+                desc.SizeProp = new Size(Util.XPixelToDiaolgBox(e.Control.Width), Util.YPixelToDiaolgBox(e.Control.Height));
+                _descriptor.AddControl(desc);
+                control.NeedNewLable = true;
+                control.InitControl(desc, ref host);
+
+                AttributeToolbox.TBService attributes = service as AttributeToolbox.TBService;
+                if (attributes != null && attributes.Toolbox.SelectedItem is AttributeToolbox.AttributeItem)
+                    control.ComplexAttribute = attributes.GetComplexAttributeDescriptor();
+            }
+            EnableAttributeTool(control, false);
+        }
+
+        protected override void OnControlRemoved(ControlEventArgs e)
+        {
+            base.OnControlRemoved(e);
+            ObvoTia control = e.Control as ObvoTia;
+            if (control == null || control.Descriptor == null || _descriptor == null || control.TypeIsChanged)
+                return;
+            _descriptor.RemoveControl(control.Descriptor);
+            EnableAttributeTool(control, true);
+        }
+
+        private void EnableAttributeTool(ObvoTia control, bool enabled)
+        {
+            AttributeToolbox toolbox = _host == null ? null : _host.GetService(typeof(AttributeToolbox)) as AttributeToolbox;
+            if (toolbox != null && control.ComplexAttribute != null)
+                toolbox.EnableItem(control.ComplexAttribute, enabled);
+        }
+    }
+}
