@@ -9,6 +9,7 @@ using System.Windows.Forms.Design;
 using SolroFen.Model;
 using SolroFen.Internal.Frontend;
 using SolroFen.Internal.Frontend.Interfaces;
+using SolroFen.Internal.Model.Interfaces;
 using SolroFen.Designer.Controls.Properties;
 
 namespace SolroFen.Designer.Controls
@@ -69,21 +70,20 @@ namespace SolroFen.Designer.Controls
             set { _descriptor.TabPosition = value; }
         }
 
-        /// <summary>Gives the control a label of its own on the page, as its main control.</summary>
+        /// <summary>Gives the control a label of its own on the page, on its left, as its main control.</summary>
         internal void InitialLabelControl(ObvoTia control)
         {
             IDesignerHost host = _host;
+            Control owner = (Control)control;
             ObvoTia label = (ObvoTia)host.CreateComponent(typeof(StaticTextControl));
             IDesignModeControlDescriptor desc = DesignModeControlDescriptor.NewControl(IControlDescriptor.Type.StaticText, ((Control)label).Site.Name);
+            Rectangle bounds = new Rectangle(Math.Max(0, owner.Left - 106), owner.Top, 100, owner.Height);
+            desc.Location = new Point(Util.XPixelToDiaolgBox(bounds.Left), Util.YPixelToDiaolgBox(bounds.Top));
+            desc.SizeProp = new Size(Util.XPixelToDiaolgBox(bounds.Width), Util.YPixelToDiaolgBox(bounds.Height));
             _descriptor.AddControl(desc);
             label.InitControl(desc, ref host);
             label.DisplayedText = Locale.GetTranslation(Resources.LabelName);
-
-            Control owner = (Control)control;
-            Control labelControl = (Control)label;
-            labelControl.Location = new Point(Math.Max(0, owner.Left - labelControl.Width - 6), owner.Top);
-            label.Position = label.Position;
-            Controls.Add(labelControl);
+            Controls.Add((Control)label);
 
             control.MainControl = desc;
             control.NeedNewLable = false;
@@ -96,22 +96,44 @@ namespace SolroFen.Designer.Controls
             if (control == null || _host == null || _descriptor == null)
                 return;
 
-            // A control that the designer places from the selected tool of a toolbox
+            // A control that the designer places from the selected tool of a toolbox: it is set up when
+            // the designer's transaction of placing it closes, as then it has its place on the page.
             IToolboxService service = (IToolboxService)_host.GetService(typeof(IToolboxService));
             if (control.Descriptor == null && service != null && service.GetSelectedToolboxItem() != null)
             {
-                IDesignerHost host = _host;
-                IDesignModeControlDescriptor desc = DesignModeControlDescriptor.NewControl(control.Type, e.Control.Site == null ? e.Control.Name : e.Control.Site.Name);
-                desc.Location = new Point(Util.XPixelToDiaolgBox(e.Control.Left), Util.YPixelToDiaolgBox(e.Control.Top));
-                desc.SizeProp = new Size(Util.XPixelToDiaolgBox(e.Control.Width), Util.YPixelToDiaolgBox(e.Control.Height));
-                _descriptor.AddControl(desc);
-                control.NeedNewLable = true;
-                control.InitControl(desc, ref host);
-
                 AttributeToolbox.TBService attributes = service as AttributeToolbox.TBService;
-                if (attributes != null && attributes.Toolbox.SelectedItem is AttributeToolbox.AttributeItem)
-                    control.ComplexAttribute = attributes.GetComplexAttributeDescriptor();
+                IComplexAttributeDescriptor attribute = attributes != null && attributes.Toolbox.SelectedItem is AttributeToolbox.AttributeItem
+                    ? attributes.GetComplexAttributeDescriptor() : null;
+                if (!_host.InTransaction)
+                {
+                    InitNewControl(control, attribute);
+                    return;
+                }
+                DesignerTransactionCloseEventHandler placed = null;
+                placed = delegate
+                {
+                    _host.TransactionClosed -= placed;
+                    InitNewControl(control, attribute);
+                };
+                _host.TransactionClosed += placed;
+                return;
             }
+            EnableAttributeTool(control, false);
+        }
+
+        /// <summary>Gives a new control a new control descriptor of the page, bound to the attribute if one is given.</summary>
+        private void InitNewControl(ObvoTia control, IComplexAttributeDescriptor attribute)
+        {
+            IDesignerHost host = _host;
+            Control c = (Control)control;
+            IDesignModeControlDescriptor desc = DesignModeControlDescriptor.NewControl(control.Type, c.Site == null ? c.Name : c.Site.Name);
+            desc.Location = new Point(Util.XPixelToDiaolgBox(c.Left), Util.YPixelToDiaolgBox(c.Top));
+            desc.SizeProp = new Size(Util.XPixelToDiaolgBox(c.Width), Util.YPixelToDiaolgBox(c.Height));
+            _descriptor.AddControl(desc);
+            control.NeedNewLable = true;
+            control.InitControl(desc, ref host);
+            if (attribute != null)
+                control.ComplexAttribute = attribute;
             EnableAttributeTool(control, false);
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.Design;
+using System.ComponentModel.Design.Serialization;
 using System.Drawing;
 using System.Drawing.Design;
 using System.IO;
@@ -22,7 +23,7 @@ namespace SolroFen.Designer.PageDesigner
     /// a design surface rooted at MainForm; the toolbox of the design type and the attribute toolbox on
     /// the left, the property grid on the right.
     /// </summary>
-    public class PageDesigner : Form
+    public class PageDesigner : Form, IMessageFilter
     {
         private readonly ServiceContainer _services = new ServiceContainer();
         private readonly DesignSurface _surface;
@@ -40,6 +41,7 @@ namespace SolroFen.Designer.PageDesigner
             _services.AddService(typeof(IMenuCommandService), new MenuCommandService(_surface));
             _services.AddService(typeof(IToolboxService), _toolbox.Service);
             _services.AddService(typeof(AttributeToolbox), _attributes);
+            _services.AddService(typeof(INameCreationService), new NameCreationService());
 
             // The toolbox clicked last serves the design surface.
             _toolbox.MouseDown += delegate { UseToolbox(_toolbox.Service); };
@@ -82,6 +84,7 @@ namespace SolroFen.Designer.PageDesigner
             Controls.Add(view);
             Controls.Add(_propGrid);
             Controls.Add(tools);
+            Application.AddMessageFilter(this);
         }
 
         public IDesignerHost Host
@@ -139,10 +142,49 @@ namespace SolroFen.Designer.PageDesigner
             }
         }
 
+        /// <summary>Names a new component by its type, lower case first, and the first free number.</summary>
+        private class NameCreationService : INameCreationService
+        {
+            public string CreateName(IContainer container, Type dataType)
+            {
+                string name = char.ToLower(dataType.Name[0]) + dataType.Name.Substring(1);
+                int number = 1;
+                while (container.Components[name + number] != null)
+                    number++;
+                return name + number;
+            }
+
+            public bool IsValidName(string name)
+            {
+                return !string.IsNullOrEmpty(name) && !char.IsDigit(name[0]) && name.All(c => char.IsLetterOrDigit(c) || c == '_');
+            }
+
+            public void ValidateName(string name)
+            {
+                if (!IsValidName(name))
+                    throw new ArgumentException(name);
+            }
+        }
+
+        /// <summary>
+        /// A right click on the designed form shows the context menu of the selection (Mono's designers
+        /// take the click for selecting only).
+        /// </summary>
+        public bool PreFilterMessage(ref Message m)
+        {
+            Control target = Control.FromHandle(m.HWnd);
+            if (m.Msg == 0x205 && target != null && ((Control)_surface.View).Contains(target))   // WM_RBUTTONUP
+                ((IMenuCommandService)_host.GetService(typeof(IMenuCommandService))).ShowContextMenu(MenuCommands.SelectionMenu, MousePosition.X, MousePosition.Y);
+            return false;
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing)
+            {
+                Application.RemoveMessageFilter(this);
                 _surface.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -26,9 +26,19 @@ namespace SolroFen.Designer.Controls.Design
             return path;
         }
 
+		private string _pickedFile;
+
+		protected override System.Drawing.Image LoadFromStream(System.IO.Stream stream)
+		{
+			System.IO.FileStream file = stream as System.IO.FileStream;
+			_pickedFile = file == null ? null : file.Name;
+			return base.LoadFromStream(stream);
+		}
+
 		public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
 		{
-             string pathOfImage = base.EditValue(context,provider, value) as string;
+             // the editor gives the picked picture, whose file is meant
+             string pathOfImage = base.EditValue(context,provider, value) as string ?? _pickedFile;
              return Util.RelativePathTo(_absolutePath, pathOfImage);
 		}
 

@@ -320,7 +320,9 @@ namespace SolroFen.Designer.Controls.Design
 				}
 
 
-				ArrayList snaplines = (ArrayList)base.SnapLines;
+				ArrayList snaplines;
+				try { snaplines = (ArrayList)base.SnapLines; }
+				catch (NotImplementedException) { snaplines = new ArrayList(); } // Mono's designers have none of their own
 
 				if(Control.GetType() != typeof(SolroFen.Designer.Controls.GroupBoxControl))
 				{

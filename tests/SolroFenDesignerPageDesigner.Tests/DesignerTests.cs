@@ -1,0 +1,405 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.ComponentModel.Design;
+using System.Drawing;
+using System.Drawing.Design;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Windows.Forms.Design;
+using System.Windows.Forms.Design.Behavior;
+using SolroFen.Designer.Controls;
+using SolroFen.Designer.PageDesigner;
+using SolroFen.Designer.PageDesigner.ContextMenu;
+using SolroFen.Internal.Frontend.Interfaces;
+using SolroFen.Internal.Model.Descriptor;
+using SolroFen.Internal.Model.Interfaces;
+using SolroFen.Model;
+using MenuCommandService = SolroFen.Designer.PageDesigner.MenuCommandService;
+using Xunit;
+
+[CollectionDefinition("designer", DisableParallelization = true)]
+public class DesignerCollection { }
+
+// The page designer on the Person sheet of the kernel stand-in, shown as the program shows it. The
+// kernel keeps one store for the process: each test works on controls and pages of its own.
+[Collection("designer")]
+public class DesignerTests
+{
+    static PageDesigner Open(DesignType type = DesignType.FM)
+    {
+        PageDesigner designer = new PageDesigner(type, "Person");
+        designer.Show();
+        Pump();
+        return designer;
+    }
+
+    static void Pump()
+    {
+        for (int i = 0; i < 10; i++)
+            Application.DoEvents();
+    }
+
+    static IEnumerable<T> All<T>(Control parent)
+    {
+        foreach (Control c in parent.Controls)
+        {
+            if (c is T)
+                yield return (T)(object)c;
+            foreach (T t in All<T>(c))
+                yield return t;
+        }
+    }
+
+    static IEnumerable<Toolbox.Item> Tools(IEnumerable<Toolbox.Tab> tabs)
+    {
+        return tabs.SelectMany(t => t.Items.Concat(Tools(t.Categories)));
+    }
+
+    static T Named<T>(PageDesigner designer, string name)
+    {
+        return (T)designer.Host.Container.Components[name];
+    }
+
+    static PropertyPageControl General(PageDesigner designer)
+    {
+        return Named<PropertyPageControl>(designer, "General");
+    }
+
+    static void Select(PageDesigner designer, params object[] components)
+    {
+        ((ISelectionService)designer.Host.GetService(typeof(ISelectionService))).SetSelectedComponents(components);
+    }
+
+    // Clicks the tool in the toolbox and places it on the page, as the designer does with a picked tool.
+    static Control Place(PageDesigner designer, Toolbox toolbox, string tool, PropertyPageControl page)
+    {
+        Toolbox.Item item = Tools(toolbox.Categories).First(i => i.Text == tool);
+        item.EnsureVisible();
+        toolbox.Refresh();
+        Pump();
+        int y = Enumerable.Range(0, 2000).First(i => toolbox.HitTest(new Point(30, i)) == item);
+        typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+            .Invoke(toolbox, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 30, y, 0) });
+        Control[] before = page.Controls.Cast<Control>().ToArray();
+        Select(designer, page);
+        IToolboxService service = (IToolboxService)designer.Host.GetService(typeof(IToolboxService));
+        ((IToolboxUser)designer.Host.GetDesigner(designer.Host.RootComponent)).ToolPicked(service.GetSelectedToolboxItem());
+        Pump();
+        return page.Controls.Cast<Control>().Except(before).First();
+    }
+
+    // Runs the action, closing the message boxes it shows; their count.
+    static int CloseMessageBoxes(Action action)
+    {
+        int count = 0;
+        Timer timer = new Timer { Interval = 300 };
+        timer.Tick += delegate
+        {
+            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+            {
+                count++;
+                box.Close();
+            }
+        };
+        timer.Start();
+        try { action(); }
+        finally { timer.Stop(); }
+        return count;
+    }
+
+    static void Click(DesignerContextMenu menu, string name)
+    {
+        Func<ToolStripItemCollection, IEnumerable<ToolStripItem>> all = null;
+        all = items => items.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripMenuItem ? all(((ToolStripMenuItem)i).DropDownItems) : new ToolStripItem[0]));
+        all(menu.Items).Single(i => i.Name == name).PerformClick();
+    }
+
+    class Context : ITypeDescriptorContext
+    {
+        public Context(object instance) { Instance = instance; }
+        public object Instance { get; }
+        public IContainer Container { get { return null; } }
+        public PropertyDescriptor PropertyDescriptor { get { return null; } }
+        public object GetService(Type serviceType) { return null; }
+        public bool OnComponentChanging() { return true; }
+        public void OnComponentChanged() { }
+    }
+
+    [Fact]
+    public void ToolPlacedOnAPageGetsAControlDescriptorOfThePage()
+    {
+        using (PageDesigner designer = Open())
+        {
+            HostToolbox toolbox = All<HostToolbox>(designer).Single();
+            ObvoTia control = (ObvoTia)Place(designer, toolbox, "MultiLineEditControl", General(designer));
+
+            Assert.Equal(IControlDescriptor.Type.MultiLineEdit, control.Descriptor.Controltype);
+            Assert.True(General(designer).Descriptor.IsControlAdded(control.Descriptor));
+            Assert.Null(toolbox.GetSelectedToolboxItem());
+            designer.Host.DestroyComponent((IComponent)control);
+        }
+    }
+
+    [Fact]
+    public void ToolboxOffersTheControlsOfTheDesignType()
+    {
+        using (PageDesigner designer = Open())
+        {
+            HostToolbox toolbox = All<HostToolbox>(designer).Single();
+            Assert.Equal(10, toolbox.Categories.Count);
+            Assert.Equal(new[] { "EditControl", "MultiLineEditControl", "PasswordEditControl", "EntityIdEditControl", "UnitEditControl" },
+                toolbox.Categories["ToolboxCategoryEdit"].Items.Select(i => i.Text));
+        }
+        using (PageDesigner designer = Open(DesignType.MDD))
+        {
+            HostToolbox toolbox = All<HostToolbox>(designer).Single();
+            Assert.Equal(new[] { "EditControl", "StaticTextControl", "ReferenceControl", "GroupBoxControl", "CheckBoxControl" },
+                Tools(toolbox.Categories).Select(i => i.Text));
+        }
+    }
+
+    [Fact]
+    public void ToolboxLayoutIsSavedLoadedAtTheStartAndReset()
+    {
+        string path = FileSystem.ConstructPath(FileSystem.Area.Project, FileSystem.Section.Templates, "fm", "designer");
+        try
+        {
+            using (PageDesigner designer = Open())
+            {
+                HostToolbox toolbox = All<HostToolbox>(designer).Single();
+                Tools(toolbox.Categories).First(i => i.Text == "EditControl").Text = "Name field";
+                toolbox.Categories[0].Opened = true;
+                toolbox.ContextMenuStrip.Items[1].PerformClick();
+                Assert.Contains("Text=\"Name field\"", File.ReadAllText(path));
+
+                toolbox.ContextMenuStrip.Items[0].PerformClick();
+                Assert.DoesNotContain(Tools(toolbox.Categories), i => i.Text == "Name field");
+            }
+            using (PageDesigner designer = Open())
+            {
+                HostToolbox toolbox = All<HostToolbox>(designer).Single();
+                HostToolbox.HostItem loaded = (HostToolbox.HostItem)Tools(toolbox.Categories).First(i => i.Text == "Name field");
+                Assert.Equal("EditControl", loaded.ToolboxItem.DisplayName);
+                Assert.True(toolbox.Categories[0].Opened);
+            }
+        }
+        finally
+        {
+            File.Delete(path);
+        }
+    }
+
+    [Fact]
+    public void AttributeToolPlacesABoundControlWithALabelAndIsOfferedOnlyWhileUnused()
+    {
+        using (PageDesigner designer = Open())
+        {
+            AttributeToolbox attributes = All<AttributeToolbox>(designer).Single();
+            Func<string, Toolbox.Item> tool = name => Tools(attributes.Categories).Single(i => i.Text == name);
+            Assert.False(tool("NAME").Enabled);
+            Assert.True(tool("SALARY").Enabled);
+
+            ObvoTia control = (ObvoTia)Place(designer, attributes, "AGE", General(designer));
+            Assert.Equal("AGE", control.Descriptor.ComplexAttributeDesc.Name);
+            ObvoTia label = General(designer).Controls.OfType<ObvoTia>().Single(c => c.Descriptor == control.MainControl);
+            Assert.Equal(((Control)control).Top, ((Control)label).Top);
+            Assert.Equal("LabelName", label.DisplayedText);
+            Assert.False(tool("AGE").Enabled);
+
+            designer.Host.DestroyComponent((IComponent)control);
+            Assert.True(tool("AGE").Enabled);
+            designer.Host.DestroyComponent((IComponent)label);
+        }
+    }
+
+    [Fact]
+    public void PropertyGridShowsThePropertiesOfTheDesignTypeAndTheControlsOwn()
+    {
+        using (PageDesigner designer = Open())
+        {
+            PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(Named<object>(designer, "edName"));
+            Assert.True(properties["ComplexAttribute"].IsBrowsable);
+            Assert.False(properties["Anchor"].IsBrowsable);
+            Assert.Contains(properties.Cast<PropertyDescriptor>(), p => p.DisplayName == "PropDrillDownLevelName");
+        }
+        using (PageDesigner designer = Open(DesignType.MDD))
+            Assert.False(TypeDescriptor.GetProperties(Named<object>(designer, "edName"))["ComplexAttribute"].IsBrowsable);
+    }
+
+    [Fact]
+    public void PropertyGridConvertsUnitsPositionsTypesAndAttributePaths()
+    {
+        using (PageDesigner designer = Open())
+        {
+            ObvoTia height = Named<ObvoTia>(designer, "edHeight");
+            PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(height);
+            Context context = new Context(height);
+
+            TypeConverter units = properties["Unit"].Converter;
+            Assert.Equal(new[] { "Millimetre [mm]", "Centimetre [cm]", "Metre [m]" },
+                units.GetStandardValues(context).Cast<object>().Select(u => units.ConvertToString(context, u)));
+            properties["Unit"].SetValue(height, units.ConvertFromString(context, "Millimetre [mm]"));
+            Assert.Equal("mm", height.Descriptor.Unit.Label);
+            properties["Unit"].SetValue(height, units.ConvertFromString(context, "Centimetre [cm]"));
+
+            PitPosition position = height.Position;
+            properties["Position"].SetValue(height, properties["Position"].Converter.ConvertFromInvariantString("100, 50, 210, 20"));
+            Assert.Equal(new Point(Util.XDiaolgBoxToPixel(100), Util.YDiaolgBoxToPixel(50)), ((Control)height).Location);
+            height.Position = position;
+
+            IComplexAttributeDescriptor city = (IComplexAttributeDescriptor)properties["ComplexAttribute"].Converter.ConvertFrom(context, null, "COMPANY.CITY");
+            Assert.Equal("CITY", city.SelAttributeDesc.Name);
+            Assert.Equal("UIComplexAttributeEditor", properties["ComplexAttribute"].GetEditor(typeof(UITypeEditor)).GetType().Name);
+        }
+        using (PageDesigner designer = Open(DesignType.MDD))
+        {
+            object name = Named<object>(designer, "edName");
+            Assert.Equal(new[] { "Attribute", "Calendar", "Checkbox", "Photo", "Picture", "Text" },
+                TypeDescriptor.GetProperties(name)["Type"].Converter.GetStandardValues(new Context(name)).Cast<object>().Select(t => t.ToString()).OrderBy(t => t));
+        }
+    }
+
+    [Fact]
+    public void PropertyGridPicksBitmapAndFilterFiles()
+    {
+        using (PageDesigner designer = Open())
+        {
+            Control reference = Place(designer, All<HostToolbox>(designer).Single(), "ReferenceControl", General(designer));
+            PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(reference);
+            Func<string, string> editor = name => properties.Cast<PropertyDescriptor>().Single(p => p.DisplayName == name).GetEditor(typeof(UITypeEditor)).GetType().Name;
+            Assert.Equal("BmpEditor", editor("PropBitmapName"));
+            Assert.Equal("FilterNameEditor", editor("PropFilterName"));
+            designer.Host.DestroyComponent((IComponent)reference);
+        }
+    }
+
+    [Fact]
+    public void PropertyGridShowsDerivedControlsReadOnly()
+    {
+        using (PageDesigner designer = Open())
+        {
+            PropGrid grid = All<PropGrid>(designer).Single();
+            ObvoTia name = Named<ObvoTia>(designer, "edName");
+            name.IsDerived = true;
+            grid.SelectedObject = name;
+            Assert.True(TypeDescriptor.GetProperties(name)["Tooltip"].IsReadOnly);
+
+            name.IsDerived = false;
+            object height = Named<object>(designer, "edHeight");
+            grid.SelectedObject = height;
+            Assert.False(TypeDescriptor.GetProperties(height)["Tooltip"].IsReadOnly);
+        }
+    }
+
+    [Fact]
+    public void ControlTypeChangeRecreatesTheControlOnItsDescriptor()
+    {
+        using (PageDesigner designer = Open())
+        {
+            ObvoTia edit = (ObvoTia)Place(designer, All<HostToolbox>(designer).Single(), "EditControl", General(designer));
+            IDesignModeControlDescriptor desc = edit.Descriptor;
+            TypeDescriptor.GetProperties(edit)["Type"].SetValue(edit, IControlDescriptor.Type.PasswordEdit);
+
+            ObvoTia password = General(designer).Controls.OfType<ObvoTia>().Single(c => c.Descriptor == desc);
+            Assert.Equal("PasswordEditControl", password.GetType().Name);
+            Assert.Null(((Control)edit).Parent);
+            Assert.Equal(IControlDescriptor.Type.PasswordEdit, desc.Controltype);
+            designer.Host.DestroyComponent((IComponent)password);
+        }
+    }
+
+    [Fact]
+    public void ControlsWithoutWhatTheyNeedKeepTheDesignerOpen()
+    {
+        using (PageDesigner designer = Open())
+        {
+            ObvoTia edit = (ObvoTia)Place(designer, All<HostToolbox>(designer).Single(), "EditControl", General(designer));
+            Assert.Equal(1, CloseMessageBoxes(() => Assert.False(edit.CheckControl())));
+            Assert.Equal(1, CloseMessageBoxes(designer.Close));
+            Assert.True(designer.Visible);
+
+            edit.ComplexAttribute = ((PropertyPageControl)((Control)edit).Parent).Descriptor.EntityDesc.GetComplexAttributeDesc("STATUS");
+            Assert.True(edit.CheckControl());
+            designer.Host.DestroyComponent((IComponent)edit);
+        }
+    }
+
+    [Fact]
+    public void SheetDesignerAddsAndRemovesPages()
+    {
+        using (PageDesigner designer = Open())
+        {
+            SheetControl sheet = All<SheetControl>(designer).Single();
+            Select(designer, sheet);
+            DesignerVerbCollection verbs = designer.Host.GetDesigner(sheet).Verbs;
+            int pages = sheet.Descriptor.PropertyPages.Count;
+
+            verbs.Cast<DesignerVerb>().Single(v => v.Text == "SheetDesignerAddPage").Invoke();
+            PropertyPageControl page = (PropertyPageControl)sheet.SelectedTab;
+            Assert.Equal(pages + 1, sheet.Descriptor.PropertyPages.Count);
+            Assert.Contains(page.Descriptor, sheet.Descriptor.PropertyPages);
+
+            verbs.Cast<DesignerVerb>().Single(v => v.Text == "SheetDesignerRemovePage").Invoke();
+            Assert.Equal(pages, sheet.Descriptor.PropertyPages.Count);
+            Assert.DoesNotContain(page, sheet.TabPages.Cast<TabPage>());
+        }
+    }
+
+    [Fact]
+    public void ContextMenuAlignsSizesSpacesCentersOrdersAndRedefines()
+    {
+        using (PageDesigner designer = Open())
+        {
+            HostToolbox toolbox = All<HostToolbox>(designer).Single();
+            PropertyPageControl page = General(designer);
+            Control first = Place(designer, toolbox, "EditControl", page);
+            Control second = Place(designer, toolbox, "EditControl", page);
+            second.Bounds = new Rectangle(first.Left + 60, first.Bottom + 40, first.Width + 30, first.Height);
+            Select(designer, first, second);
+            DesignerContextMenu menu = new DesignerContextMenu((MenuCommandService)designer.Host.GetService(typeof(IMenuCommandService)));
+            Action<string> click = name => Click(menu, name);
+
+            click("alignLeft");
+            Assert.Equal(first.Left, second.Left);
+            click("sizeToControlWidth");
+            Assert.Equal(first.Width, second.Width);
+            click("vertSpaceConcatenate");
+            Assert.Equal(first.Bottom, second.Top);
+            click("centerHorizontally");
+            Assert.InRange(first.Left + first.Width / 2 - page.ClientSize.Width / 2, -3, 3);
+            click("tabOrder");
+            Assert.True(((ObvoTia)first).TabPosition < ((ObvoTia)second).TabPosition);
+            click("sendToBack");
+            Assert.Equal(page.Controls.Count - 1, page.Controls.GetChildIndex(second));
+
+            ((ObvoTia)first).IsDerived = true;
+            click("redefine");
+            Assert.False(((ObvoTia)first).IsDerived);
+
+            click("delete");
+            Assert.Null(first.Parent);
+            Assert.Null(second.Parent);
+        }
+    }
+
+    [Fact]
+    public void GridIsShownOnDemandAndSnapLinesAsSet()
+    {
+        using (PageDesigner designer = Open())
+        {
+            object root = designer.Host.RootComponent;
+            bool grid = (bool)TypeDescriptor.GetProperties(root)["DrawGrid"].GetValue(root);
+            Click(new DesignerContextMenu((MenuCommandService)designer.Host.GetService(typeof(IMenuCommandService))), "SizeToGrid");
+            Assert.NotEqual(grid, (bool)TypeDescriptor.GetProperties(root)["DrawGrid"].GetValue(root));
+
+            ControlDesigner name = (ControlDesigner)designer.Host.GetDesigner(Named<IComponent>(designer, "edName"));
+            Assert.Contains(name.SnapLines.Cast<SnapLine>(), s => s.SnapLineType == SnapLineType.Baseline);
+            PropertyService.Set("PitDesigner.UseSnaplines", false);
+            Assert.Empty(name.SnapLines);
+            PropertyService.Set("PitDesigner.UseSnaplines", true);
+        }
+    }
+}
