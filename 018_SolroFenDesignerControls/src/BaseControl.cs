@@ -791,13 +791,14 @@ namespace SolroFen.Designer.Controls
 		{
 			if(null != _descriptor)
 			{
-				if(_descriptor.Location != this.Location)
+				// the descriptor keeps dialog units, as Position shows them (not pixels)
+				if(_descriptor.Location != new Point(_position.Left, _position.Top))
 				{
-					_descriptor.Location = this.Location;
+					_descriptor.Location = new Point(_position.Left, _position.Top);
                 }
-                if (_descriptor.SizeProp != this.Size)
+                if (_descriptor.SizeProp != new Size(_position.Width, _position.Height))
                 {
-                    _descriptor.SizeProp = this.Size;
+                    _descriptor.SizeProp = new Size(_position.Width, _position.Height);
                 }
 			}
 		}

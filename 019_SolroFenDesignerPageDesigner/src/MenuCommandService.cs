@@ -29,6 +29,8 @@ namespace SolroFen.Designer.PageDesigner
         }
 
         private readonly IServiceProvider _provider;
+        private readonly List<ToolStripItem> _verbItems = new List<ToolStripItem>();
+        private DesignerContextMenu _menu;
         private readonly Dictionary<CommandID, Action<List<Control>, Control>> _commands = new Dictionary<CommandID, Action<List<Control>, Control>>();
 
         public MenuCommandService(IServiceProvider serviceProvider) : base(serviceProvider)
@@ -64,16 +66,22 @@ namespace SolroFen.Designer.PageDesigner
         /// <summary>Shows the designer's context menu, followed by the verbs of the selection's designer.</summary>
         public override void ShowContextMenu(CommandID menuID, int x, int y)
         {
-            DesignerContextMenu menu = new DesignerContextMenu(this);
-            DesignerVerbCollection verbs = Verbs;
-            if (verbs.Count > 0)
-                menu.Items.Add(new ToolStripSeparator());
-            foreach (DesignerVerb verb in verbs)
+            if (_menu == null)
+                _menu = new DesignerContextMenu(this);
+            if (_menu.Visible)
+                return;
+            foreach (ToolStripItem item in _verbItems)
+                _menu.Items.Remove(item);
+            _verbItems.Clear();
+            if (Verbs.Count > 0)
+                _verbItems.Add(new ToolStripSeparator());
+            foreach (DesignerVerb verb in Verbs)
             {
                 DesignerVerb command = verb;
-                menu.Items.Add(command.Text, null, delegate { command.Invoke(); }).Enabled = command.Enabled;
+                _verbItems.Add(new ToolStripMenuItem(command.Text, null, delegate { command.Invoke(); }) { Enabled = command.Enabled });
             }
-            menu.Show(x, y);
+            _menu.Items.AddRange(_verbItems.ToArray());
+            _menu.Show(x, y);
         }
 
         /// <summary>Invokes the command that a designer added, else the service's own command.</summary>
@@ -123,16 +131,19 @@ namespace SolroFen.Designer.PageDesigner
             TypeDescriptor.GetProperties(control)[property].SetValue(control, value);
         }
 
+        // Places and sizes go to whole dialog units, the units of the form.
         private static void Move(Control control, int x, int y)
         {
-            if (control.Location != new Point(x, y))
-                Set(control, "Location", new Point(x, y));
+            Point location = new Point(Util.XDiaolgBoxToPixel(Util.XPixelToDiaolgBox(x)), Util.YDiaolgBoxToPixel(Util.YPixelToDiaolgBox(y)));
+            if (control.Location != location)
+                Set(control, "Location", location);
         }
 
         private static void Resize(Control control, int width, int height)
         {
-            if (control.Size != new Size(width, height))
-                Set(control, "Size", new Size(width, height));
+            Size size = new Size(Util.XDiaolgBoxToPixel(Util.XPixelToDiaolgBox(width)), Util.YDiaolgBoxToPixel(Util.YPixelToDiaolgBox(height)));
+            if (control.Size != size)
+                Set(control, "Size", size);
         }
 
         /// <summary>Equal gaps: the free room between the first and the last control shared out.</summary>

@@ -167,15 +167,22 @@ namespace SolroFen.Designer.PageDesigner
         }
 
         /// <summary>
-        /// A right click on the designed form shows the context menu of the selection (Mono's designers
-        /// take the click for selecting only).
+        /// A right click on the designed form shows the context menu of the selection; on a selected
+        /// control it keeps the selection (Mono's designers take the click for selecting it alone).
         /// </summary>
         public bool PreFilterMessage(ref Message m)
         {
             Control target = Control.FromHandle(m.HWnd);
-            if (m.Msg == 0x205 && target != null && ((Control)_surface.View).Contains(target))   // WM_RBUTTONUP
+            if ((m.Msg != 0x204 && m.Msg != 0x205) || target == null || !((Control)_surface.View).Contains(target))
+                return false;
+            if (m.Msg == 0x205)   // WM_RBUTTONUP
+            {
                 ((IMenuCommandService)_host.GetService(typeof(IMenuCommandService))).ShowContextMenu(MenuCommands.SelectionMenu, MousePosition.X, MousePosition.Y);
-            return false;
+                return false;
+            }
+            while (target != null && target.Site == null)
+                target = target.Parent;
+            return target != null && ((ISelectionService)_host.GetService(typeof(ISelectionService))).GetComponentSelected(target);
         }
 
         protected override void Dispose(bool disposing)

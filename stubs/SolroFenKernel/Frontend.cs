@@ -63,6 +63,8 @@ namespace SolroFen.Kernel
             }
             foreach (KFront c in Objects.Where(o => o.Props.ContainsKey("main")))
                 c.Main = Objects.FirstOrDefault(o => o.Kind == "control" && o.Str("name") == c.Str("main"));
+            foreach (KFront c in Objects.Where(o => o.Props.ContainsKey("base")))
+                c.Base = Objects.FirstOrDefault(o => o.Kind == "control" && o.Str("name") == c.Str("base"));
         }
 
         static KFront Load(XmlElement e, KFront parent)

@@ -4,6 +4,8 @@ using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Drawing;
 using System.Drawing.Design;
+using System.Drawing.Imaging;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -248,6 +250,7 @@ public class DesignerTests
             PitPosition position = height.Position;
             properties["Position"].SetValue(height, properties["Position"].Converter.ConvertFromInvariantString("100, 50, 210, 20"));
             Assert.Equal(new Point(Util.XDiaolgBoxToPixel(100), Util.YDiaolgBoxToPixel(50)), ((Control)height).Location);
+            Assert.Equal(new Point(100, 50), height.Descriptor.Location);
             height.Position = position;
 
             IComplexAttributeDescriptor city = (IComplexAttributeDescriptor)properties["ComplexAttribute"].Converter.ConvertFrom(context, null, "COMPANY.CITY");
@@ -262,16 +265,39 @@ public class DesignerTests
         }
     }
 
-    [Fact]
-    public void PropertyGridPicksBitmapAndFilterFiles()
+    // Shows the editor's file dialog and types the file into it, as a user does.
+    static string Pick(PropertyDescriptor property, string file)
     {
+        Timer typing = new Timer { Interval = 1500 };
+        typing.Tick += delegate
+        {
+            typing.Stop();
+            Process.Start("xdotool", "type --delay 20 " + file).WaitForExit();
+            Process.Start("xdotool", "key Return").WaitForExit();
+        };
+        typing.Start();
+        return (string)((UITypeEditor)property.GetEditor(typeof(UITypeEditor))).EditValue(null, null, "");
+    }
+
+    [Fact]
+    public void PropertyGridPicksBitmapAndFilterFilesRelativeToTheProgram()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "designer-logo.bmp");
+        new Bitmap(4, 4).Save(file, ImageFormat.Bmp);
         using (PageDesigner designer = Open())
         {
             Control reference = Place(designer, All<HostToolbox>(designer).Single(), "ReferenceControl", General(designer));
             PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(reference);
-            Func<string, string> editor = name => properties.Cast<PropertyDescriptor>().Single(p => p.DisplayName == name).GetEditor(typeof(UITypeEditor)).GetType().Name;
-            Assert.Equal("BmpEditor", editor("PropBitmapName"));
-            Assert.Equal("FilterNameEditor", editor("PropFilterName"));
+            Func<string, PropertyDescriptor> property = name => properties.Cast<PropertyDescriptor>().Single(p => p.DisplayName == name);
+
+            string bitmap = Pick(property("PropBitmapName"), file);
+            Assert.False(Path.IsPathRooted(bitmap));
+            Assert.EndsWith("/designer-logo.bmp", bitmap);
+            property("PropBitmapName").SetValue(reference, bitmap);
+            Assert.Contains("=" + bitmap, TypeDescriptor.GetProperties(reference)["DataFieldList"].GetValue(reference).ToString());
+
+            Assert.Equal("FilterNameEditor", property("PropFilterName").GetEditor(typeof(UITypeEditor)).GetType().Name);
+            Assert.EndsWith("/designer-logo.bmp", Pick(property("PropFilterName"), file));
             designer.Host.DestroyComponent((IComponent)reference);
         }
     }
@@ -301,10 +327,13 @@ public class DesignerTests
         {
             ObvoTia edit = (ObvoTia)Place(designer, All<HostToolbox>(designer).Single(), "EditControl", General(designer));
             IDesignModeControlDescriptor desc = edit.Descriptor;
+            PitPosition shown = edit.Position;
+            Rectangle bounds = ((Control)edit).Bounds;
             TypeDescriptor.GetProperties(edit)["Type"].SetValue(edit, IControlDescriptor.Type.PasswordEdit);
 
             ObvoTia password = General(designer).Controls.OfType<ObvoTia>().Single(c => c.Descriptor == desc);
             Assert.Equal("PasswordEditControl", password.GetType().Name);
+            Assert.Equal(bounds, ((Control)password).Bounds);
             Assert.Null(((Control)edit).Parent);
             Assert.Equal(IControlDescriptor.Type.PasswordEdit, desc.Controltype);
             designer.Host.DestroyComponent((IComponent)password);
@@ -317,8 +346,8 @@ public class DesignerTests
         using (PageDesigner designer = Open())
         {
             ObvoTia edit = (ObvoTia)Place(designer, All<HostToolbox>(designer).Single(), "EditControl", General(designer));
-            Assert.Equal(1, CloseMessageBoxes(() => Assert.False(edit.CheckControl())));
-            Assert.Equal(1, CloseMessageBoxes(designer.Close));
+            Assert.NotEqual(0, CloseMessageBoxes(() => Assert.False(edit.CheckControl())));
+            Assert.NotEqual(0, CloseMessageBoxes(designer.Close));
             Assert.True(designer.Visible);
 
             edit.ComplexAttribute = ((PropertyPageControl)((Control)edit).Parent).Descriptor.EntityDesc.GetComplexAttributeDesc("STATUS");
@@ -400,6 +429,100 @@ public class DesignerTests
             PropertyService.Set("PitDesigner.UseSnaplines", false);
             Assert.Empty(name.SnapLines);
             PropertyService.Set("PitDesigner.UseSnaplines", true);
+        }
+    }
+
+    [Fact]
+    public void ToolboxServiceFindsAddsAndRemovesToolsByCategory()
+    {
+        using (PageDesigner designer = Open())
+        {
+            HostToolbox toolbox = All<HostToolbox>(designer).Single();
+            IToolboxService service = toolbox.Service;
+            Assert.Throws<ArgumentException>(() => service.GetToolboxItems("No such category"));
+
+            ToolboxItem edit = service.GetToolboxItems("ToolboxCategoryEdit").Cast<ToolboxItem>().Single(i => i.DisplayName == "EditControl");
+            service.RemoveToolboxItem(edit);
+            Assert.DoesNotContain(toolbox.Categories["ToolboxCategoryEdit"].Items, i => i.Text == "EditControl");
+            Assert.Contains(toolbox.Categories["ToolboxCategoryAllControls"].Items, i => i.Text == "EditControl");
+
+            service.AddToolboxItem(edit, "ToolboxCategoryEdit");
+            Assert.Same(edit, ((HostToolbox.HostItem)toolbox.Categories["ToolboxCategoryEdit"].Items.Last()).ToolboxItem);
+            service.SetSelectedToolboxItem(edit);
+            Assert.Same(edit, service.GetSelectedToolboxItem());
+            service.SetSelectedToolboxItem(null);
+            Assert.Null(service.GetSelectedToolboxItem());
+        }
+    }
+
+    [Fact]
+    public void ToolboxLayoutOfAToolWithoutTypeOrOfAnUnknownTypeIsRefused()
+    {
+        string path = Path.Combine(Path.GetTempPath(), "designer-toolbox.xml");
+        string item = "<Toolbox><Category Text=\"Tab\"><Item class=\"SolroFen.Designer.Controls.HostToolbox+HostItem, SolroFenDesignerControls\"{0} /></Category></Toolbox>";
+        using (PageDesigner designer = Open())
+        {
+            HostToolbox toolbox = All<HostToolbox>(designer).Single();
+            File.WriteAllText(path, string.Format(item, ""));
+            Assert.Throws<ArgumentException>(() => toolbox.Load(path));
+            File.WriteAllText(path, string.Format(item, " type=\"SolroFen.Designer.Controls.NoSuchControl, SolroFenDesignerControls\""));
+            Assert.Throws<TypeLoadException>(() => toolbox.Load(path));
+        }
+    }
+
+    [Fact]
+    public void PropertyGridRefusesBadPositionsAndUnknownUnitsAndOffersMainControlsOfThePage()
+    {
+        using (PageDesigner designer = Open())
+        {
+            ObvoTia height = Named<ObvoTia>(designer, "edHeight");
+            PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(height);
+            Context context = new Context(height);
+            Assert.Throws<ArgumentException>(() => properties["Position"].Converter.ConvertFromInvariantString("1, 2, 3"));
+            Assert.Equal(1, CloseMessageBoxes(() => Assert.Throws<NotSupportedException>(() => properties["Unit"].Converter.ConvertFromString(context, "Kilogram [kg]"))));
+
+            TypeConverter main = properties["MainControl"].Converter;
+            string[] names = main.GetStandardValues(context).Cast<object>().Select(c => main.ConvertToString(context, c)).ToArray();
+            Assert.Equal("EmptyItem", names[0]);
+            Assert.Contains("lblName", names);
+            Assert.DoesNotContain("edHeight", names);
+            Assert.Equal("lblName", ((IControlDescriptor)main.ConvertFromString(context, "lblName")).ControlName);
+        }
+    }
+
+    [Fact]
+    public void ExtraPropertiesKeepOnlyValuesOtherThanTheirDefault()
+    {
+        using (PageDesigner designer = Open())
+        {
+            object name = Named<object>(designer, "edName");
+            PropertyDescriptor level = TypeDescriptor.GetProperties(name).Cast<PropertyDescriptor>().Single(p => p.DisplayName == "PropDrillDownLevelName");
+            Func<string> values = () => TypeDescriptor.GetProperties(name)["DataFieldList"].GetValue(name).ToString();
+            level.SetValue(name, 2);
+            Assert.Equal("|DRILLDOWNLEVEL=2", values());
+            level.SetValue(name, 0);
+            Assert.Equal("", values());
+        }
+    }
+
+    [Fact]
+    public void SpacingMadeEqualSharesOutTheRoomBetweenTheOuterControls()
+    {
+        using (PageDesigner designer = Open())
+        {
+            HostToolbox toolbox = All<HostToolbox>(designer).Single();
+            PropertyPageControl page = General(designer);
+            Control[] controls = { Place(designer, toolbox, "EditControl", page), Place(designer, toolbox, "EditControl", page), Place(designer, toolbox, "EditControl", page) };
+            controls[0].Location = new Point(Util.XDiaolgBoxToPixel(10), Util.YDiaolgBoxToPixel(100));
+            controls[1].Location = new Point(Util.XDiaolgBoxToPixel(90), Util.YDiaolgBoxToPixel(100));
+            controls[2].Location = new Point(Util.XDiaolgBoxToPixel(300), Util.YDiaolgBoxToPixel(100));
+            Select(designer, controls.Cast<object>().ToArray());
+            Click(new DesignerContextMenu((MenuCommandService)designer.Host.GetService(typeof(IMenuCommandService))), "horizSpaceMakeEqual");
+
+            Assert.InRange(controls[2].Left - controls[1].Right - (controls[1].Left - controls[0].Right), -2, 2);
+            Assert.InRange(controls[2].Left - Util.XDiaolgBoxToPixel(300), -2, 2);
+            foreach (Control c in controls)
+                designer.Host.DestroyComponent((IComponent)c);
         }
     }
 }

@@ -278,7 +278,7 @@ namespace SolroFen.Designer.Controls.Design
 
 			public void OnMessage(ref Message m)
 			{
-				if (m.Msg < 0x200 || m.Msg > 0x20D)
+				if (m.Msg < 0x200 || m.Msg > 0x20D || _designer.Control == null)
 				{
 					_target.OnMessage(ref m);
 					return;
