@@ -459,6 +459,30 @@ namespace SolroFen.Designer.Controls
 		{
 		}
 
+        /// <summary>
+        /// Shows the control descriptor: the control's place, texts, flags, unit and attribute come from
+        /// it, and the control's changes go to it from now on.
+        /// </summary>
+        public void InitControl(IDesignModeControlDescriptor desc, ref IDesignerHost host)
+        {
+            _host = host;
+            _dataStruct = new PitDataList(string.Empty);
+            Descriptor = desc;
+            Util.SetPosition(desc, this);
+            DisplayedText = desc.Label;
+            Tooltip = desc.HelpText;
+            TabPosition = desc.TabPosition;
+            Visibel = desc.Visible;
+            OnlyRead = desc.ReadOnly;
+            Needed = desc.Needed;
+            Unit = desc.Unit;
+            if (desc.ComplexAttributeDesc != null)
+                ComplexAttribute = desc.ComplexAttributeDesc;
+            Attribute = desc.ComplexAttributeDesc != null ? desc.ComplexAttributeDesc.SelAttributeDesc : desc.AttributeDesc;
+            MainControl = desc.MainControlDesc;
+            IsDerived = desc.BaseControlDesc != null;
+        }
+
         #endregion
 
         private void InitializeProperties()
@@ -767,13 +791,14 @@ namespace SolroFen.Designer.Controls
 		{
 			if(null != _descriptor)
 			{
-				if(_descriptor.Location != this.Location)
+				// the descriptor keeps dialog units, as Position shows them (not pixels)
+				if(_descriptor.Location != new Point(_position.Left, _position.Top))
 				{
-					_descriptor.Location = this.Location;
+					_descriptor.Location = new Point(_position.Left, _position.Top);
                 }
-                if (_descriptor.SizeProp != this.Size)
+                if (_descriptor.SizeProp != new Size(_position.Width, _position.Height))
                 {
-                    _descriptor.SizeProp = this.Size;
+                    _descriptor.SizeProp = new Size(_position.Width, _position.Height);
                 }
 			}
 		}
