@@ -85,6 +85,7 @@ namespace TXManaged
             frmMain.EvtTranslateDialog += new DelegateEvtTranslateDialog(_dialog_EvtTranslateDialog);
             _pDialog.TxSetEnabled(bReadOnly);
             _pDialog.TxSetTitle(sTitle);
+            _pDialog.TxSetMaxContentLen(nMaxLen);
             _pDialog.Translate();
             _pDialog.SetCulture(sCurrentCulture);
         }

@@ -11,7 +11,7 @@ using System.Windows.Forms;
 
 namespace TXTextControl
 {
-    public class Line
+    public partial class Line
     {
         internal Line(int number, PageLayout.LineBox box) { Number = number; Start = box.Start + 1; Length = box.Length; Page = box.Page; }
         public int Number { get; private set; }
@@ -30,7 +30,7 @@ namespace TXTextControl
             get
             {
                 var boxes = PageLayout.Of(_doc()).Lines.Where(l => l.Label == null || !l.Label.StartsWith("\arow")).OrderBy(l => l.Start).ToList();
-                return boxes.Select((b, i) => new Line(i + 1, b)).ToList();
+                return Line.Of(_doc(), boxes);
             }
         }
         public int Count { get { return Items.Count; } }

@@ -7,7 +7,7 @@ namespace TXTextControl
 {
     public enum StringStreamType { RichTextFormat, PlainText, HTMLFormat, CascadingStylesheet, XMLFormat }
 
-    public enum StreamType { RichTextFormat, PlainText, HTMLFormat, MSWord, WordprocessingML, AdobePDF, InternalUnicodeFormat, InternalFormat, XMLFormat }
+    public enum StreamType { RichTextFormat, PlainText, HTMLFormat, MSWord, WordprocessingML, AdobePDF, InternalUnicodeFormat, InternalFormat, XMLFormat, All }
 
     public enum BinaryStreamType { InternalUnicodeFormat, InternalFormat, MSWord, WordprocessingML, AdobePDF }
 
@@ -38,7 +38,7 @@ namespace TXTextControl
 
     public enum SectionBreakKind { BeginAtNewPage, BeginAtNewLine }
 
-    public enum TableAddPosition { Before, After }
+    public enum TableAddPosition { Before, After, Right = After }
 
     [Flags]
     public enum FrameInsertionMode { AsCharacter = 1, DisplaceText = 2, DisplaceCompleteLines = 4, AboveTheText = 8, BelowTheText = 16, FixedOnPage = 32, MoveWithText = 64, CenterHorizontally = 128 }

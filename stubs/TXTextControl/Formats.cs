@@ -284,7 +284,7 @@ namespace TXTextControl
             string linkHref = null;
             int linkStart = 0;
             bool inCell = false;
-            html = Regex.Replace(html ?? "", @"<(script|style|head)[^>]*>.*?</\1>", "", RegexOptions.Singleline | RegexOptions.IgnoreCase);
+            html = Regex.Replace(html ?? "", @"<(script|style|head)[^>]*>.*?</\1>|<!--.*?-->|<![^>]*>", "", RegexOptions.Singleline | RegexOptions.IgnoreCase);
             foreach (Match m in Regex.Matches(html, @"<(/?)([a-zA-Z0-9]+)([^>]*)>|([^<]+)"))
             {
                 if (m.Groups[4].Success)

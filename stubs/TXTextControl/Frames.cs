@@ -114,7 +114,7 @@ namespace TXTextControl
     }
 
     /// <summary>A frame with text of its own.</summary>
-    public class TextFrame : FrameBase, IFormattedText
+    public partial class TextFrame : FrameBase, IFormattedText
     {
         internal readonly Document Content;
         private Selection _selection;
@@ -130,7 +130,7 @@ namespace TXTextControl
         }
 
         internal Document Doc2 { get { return Content; } }
-        public Selection Selection { get { return _selection ?? (_selection = new Selection(() => Content)); } }
+        public Selection Selection { get { return _selection ?? (_selection = new Selection(() => Content)); } set { SetSelection(value); } }
         public string Text { get { return Content.Plain; } }
         public bool Activate() { if (Doc != null) Doc.Root.ActivePart = this; Doc?.RaiseChanged(); return true; }
         public bool Deactivate() { if (Doc != null && Doc.Root.ActivePart == this) Doc.Root.ActivePart = null; Doc?.RaiseChanged(); return true; }

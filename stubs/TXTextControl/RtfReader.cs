@@ -40,6 +40,7 @@ namespace TXTextControl
         private readonly List<VerticalAlignment> _rowAlign = new List<VerticalAlignment>();
         private VerticalAlignment _nextCellAlign = VerticalAlignment.Top;
         private readonly Dictionary<string, int> _bookmarks = new Dictionary<string, int>();
+        private DocumentTarget _lastTarget;
         private SectionFormatData _section;
         private bool _titlePage;
         private ListType _pnType;
@@ -255,7 +256,15 @@ namespace TXTextControl
                         if (!_bookmarks.TryGetValue(name, out start)) start = _doc.Length;
                         var target = new DocumentTarget(name) { Pos = start, Len = _doc.Length - start };
                         _doc.Add(target);
+                        _lastTarget = target;
                     }
+                    return true;
+                }
+                case "txbkmkid":
+                {
+                    SkipToWordEnd();
+                    int id;
+                    if (int.TryParse(ReadGroupText().Trim(), out id) && _lastTarget != null) _lastTarget.ID = id;
                     return true;
                 }
                 case "header": case "footer": case "headerf": case "footerf": case "headerl": case "headerr": case "footerl": case "footerr":

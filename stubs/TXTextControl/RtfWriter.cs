@@ -280,11 +280,12 @@ namespace TXTextControl
                 var target = o as DocumentTarget;
                 if (target != null)
                 {
-                    if (target.Pos + target.Len == pos && target.Len > 0) sb.Append("{\\*\\bkmkend ").Append(Escape(target.TargetName)).Append('}');
+                    // the id follows the end of a bookmark in a destination of the stand-in's own, which other readers skip
+                    if (target.Pos + target.Len == pos && target.Len > 0) sb.Append("{\\*\\bkmkend ").Append(Escape(target.TargetName)).Append("}{\\*\\txbkmkid ").Append(target.ID).Append('}');
                     if (target.Pos == pos)
                     {
                         sb.Append("{\\*\\bkmkstart ").Append(Escape(target.TargetName)).Append('}');
-                        if (target.Len == 0) sb.Append("{\\*\\bkmkend ").Append(Escape(target.TargetName)).Append('}');
+                        if (target.Len == 0) sb.Append("{\\*\\bkmkend ").Append(Escape(target.TargetName)).Append("}{\\*\\txbkmkid ").Append(target.ID).Append('}');
                     }
                 }
                 var frame = o as FrameBase;

@@ -130,7 +130,7 @@ namespace TXTextControl
     }
 
     /// <summary>The selection of a text part: its text, formats, loading and saving.</summary>
-    public class Selection
+    public partial class Selection
     {
         private readonly Func<Document> _doc;
         internal Selection(Func<Document> doc) { _doc = doc; }
@@ -138,14 +138,14 @@ namespace TXTextControl
 
         public int Start
         {
-            get { return Doc.SelStart; }
-            set { var d = Doc; d.SelStart = Math.Max(0, Math.Min(value, d.Length)); d.SelLength = Math.Min(d.SelLength, d.Length - d.SelStart); d.PendingFormat = null; d.RaiseSelection(); }
+            get { return _range != null ? _range[0] : Doc.SelStart; }
+            set { var d = Doc; d.SelStart = Math.Max(0, Math.Min(value, d.Length)); d.SelLength = Math.Min(d.SelLength, d.Length - d.SelStart); d.PendingFormat = null; d.RaiseSelection(); Keep(d); }
         }
 
         public int Length
         {
-            get { return Doc.SelLength; }
-            set { var d = Doc; d.SelLength = Math.Max(0, Math.Min(value, d.Length - d.SelStart)); d.RaiseSelection(); }
+            get { return _range != null ? _range[1] : Doc.SelLength; }
+            set { var d = Doc; d.SelLength = Math.Max(0, Math.Min(value, d.Length - d.SelStart)); d.RaiseSelection(); Keep(d); }
         }
 
         /// <summary>The selected text (paragraph ends as \r\n); setting replaces the selection.</summary>
@@ -155,6 +155,7 @@ namespace TXTextControl
             set
             {
                 var d = Doc;
+                if (value == "\b" && d.SelLength == 0) { Backspace(d); return; }
                 d.PushUndo();
                 var cf = d.PendingFormat ?? d.CharAt(d.SelLength > 0 ? d.SelStart + 1 : d.SelStart);
                 d.Delete(d.SelStart, d.SelLength);
@@ -215,10 +216,11 @@ namespace TXTextControl
             d.RaiseChanged();
         }
 
+        /// <summary>Saves the selected text; with nothing selected, the whole text.</summary>
         public void Save(out string data, StringStreamType type)
         {
             var d = Doc;
-            data = Formats.Write(d, d.SelStart, d.SelLength, type, false);
+            data = d.SelLength == 0 ? Formats.Write(d, 0, d.Length, type, true) : Formats.Write(d, d.SelStart, d.SelLength, type, false);
         }
     }
 }

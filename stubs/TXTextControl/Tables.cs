@@ -159,7 +159,11 @@ namespace TXTextControl
         private int[] Range { get { return _table.Layout()[Row - 1][Column - 1]; } }
         public int Start { get { return Range[0] + 1; } }
         public int Length { get { var r = Range; return r[1] - r[0]; } }
-        public string Text { get { var r = Range; return _table.Doc.Plain.Substring(r[0], r[1] - r[0]); } }
+        public string Text
+        {
+            get { var r = Range; return _table.Doc.Plain.Substring(r[0], r[1] - r[0]); }
+            set { var r = Range; _table.Doc.PushUndo(); _table.Doc.Delete(r[0], r[1] - r[0]); _table.InsertInside(r[0], value); _table.Doc.RaiseChanged(); }
+        }
         public TableCellFormat CellFormat { get { return _table.GetCellFormat(Row, Column); } }
         public void Select() { var r = Range; _table.Doc.SelStart = r[0]; _table.Doc.SelLength = r[1] - r[0]; _table.Doc.RaiseChanged(); }
     }
@@ -258,11 +262,11 @@ namespace TXTextControl
             return true;
         }
 
-        /// <summary>Removes the rows of the selection; the table goes when its last row goes.</summary>
-        public void Remove()
+        /// <summary>Removes the rows of the selection; the table goes when its last row goes. False outside the table.</summary>
+        public bool Remove()
         {
             var range = _table.SelectedCellRange;
-            if (range == null) return;
+            if (range == null) return false;
             _table.Doc.PushUndo();
             var rows = _table.Layout();
             int start = rows[range[0] - 1][0][0];
@@ -274,6 +278,7 @@ namespace TXTextControl
             _table.Doc.Delete(start, end - start);
             if (all) _table.Doc.Objects.Remove(_table);
             _table.Doc.RaiseChanged();
+            return true;
         }
     }
 

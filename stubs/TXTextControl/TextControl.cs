@@ -783,35 +783,38 @@ namespace TXTextControl
     public class ServerTextControl : Component
     {
         internal readonly Document Doc = new Document();
+        // an activated header or footer takes the selection, the search and the objects, as in TextControl
+        internal Document ActiveDoc { get { var hf = Doc.ActivePart as HeaderFooter; return hf != null ? hf.Doc : Doc; } }
         public void Create() { }
-        public void Clear() { Selection.Text = string.Empty; }
-        public Selection Selection { get { return new Selection(() => Doc); } }
+        /// <summary>Deletes the selection, or with nothing selected the character at the input position.</summary>
+        public void Clear() { var d = ActiveDoc; if (d.SelLength == 0 && d.SelStart < d.Length) d.SelLength = 1; Selection.Text = string.Empty; }
+        public Selection Selection { get { return Selection.Snapshot(() => ActiveDoc); } }
         public InputPosition InputPosition
         {
-            get { return new InputPosition(Doc, Doc.SelStart); }
-            set { Doc.SelStart = Math.Max(0, Math.Min(value.TextPosition, Doc.Length)); Doc.SelLength = 0; }
+            get { return new InputPosition(ActiveDoc, ActiveDoc.SelStart); }
+            set { var d = ActiveDoc; d.SelStart = Math.Max(0, Math.Min(value.TextPosition, d.Length)); d.SelLength = 0; }
         }
-        public TableCollection Tables { get { return new TableCollection(() => Doc); } }
+        public TableCollection Tables { get { return new TableCollection(() => ActiveDoc); } }
         public SectionCollection Sections { get { return new SectionCollection(() => Doc); } }
         public HeaderFooterCollection HeadersAndFooters { get { return new HeaderFooterCollection(Doc, null); } }
         public TextPartCollection TextParts { get { return new TextPartCollection(Doc); } }
-        public DocumentTargetCollection DocumentTargets { get { return new DocumentTargetCollection(() => Doc); } }
+        public DocumentTargetCollection DocumentTargets { get { return new DocumentTargetCollection(() => ActiveDoc); } }
         public DocumentLinkCollection DocumentLinks { get { return new DocumentLinkCollection(() => Doc); } }
         public HypertextLinkCollection HypertextLinks { get { return new HypertextLinkCollection(() => Doc); } }
         public TextFieldCollection TextFields { get { return new TextFieldCollection(() => Doc); } }
         public ApplicationFieldCollection ApplicationFields { get { return new ApplicationFieldCollection(() => Doc); } }
         public ImageCollection Images { get { return new ImageCollection(() => Doc, null); } }
-        public TextFrameCollection TextFrames { get { return new TextFrameCollection(() => Doc, null); } }
-        public LineCollection Lines { get { return new LineCollection(() => Doc); } }
+        public TextFrameCollection TextFrames { get { return new TextFrameCollection(() => ActiveDoc, null); } }
+        public LineCollection Lines { get { return new LineCollection(() => ActiveDoc); } }
         public ParagraphCollection Paragraphs { get { return new ParagraphCollection(() => Doc, null); } }
         public InputFormat InputFormat { get { return new InputFormat(() => Doc); } }
         public PageCollection GetPages() { return new PageCollection(() => Doc); }
         public int Pages { get { return PageLayout.Of(Doc).Pages; } }
         public MeasuringUnit PageUnit { get; set; }
         public string Text { get { return Formats.PlainText(Doc, 0, Doc.Length); } }
-        public void Select(int start, int length) { Doc.SelStart = Math.Max(0, Math.Min(start, Doc.Length)); Doc.SelLength = Math.Max(0, Math.Min(length, Doc.Length - Doc.SelStart)); }
-        public void SelectAll() { Select(0, Doc.Length); }
-        public int Find(string text, int start, FindOptions options) { int f = Doc.Find(text, start, options); if (f >= 0) Select(f, text.Length); return f; }
+        public void Select(int start, int length) { var d = ActiveDoc; d.SelStart = Math.Max(0, Math.Min(start, d.Length)); d.SelLength = Math.Max(0, Math.Min(length, d.Length - d.SelStart)); }
+        public void SelectAll() { Select(0, ActiveDoc.Length); }
+        public int Find(string text, int start, FindOptions options) { int f = ActiveDoc.Find(text, start, options); if (f >= 0) Select(f, text.Length); return f; }
         public void Load(string data, StringStreamType type) { Engine.Load(Doc, data, type); }
         public void Load(string data, StringStreamType type, LoadSettings settings) { Engine.Load(Doc, data, type); }
         public void Load(string path, StreamType type) { using (var fs = File.OpenRead(path)) Engine.Load(Doc, fs, type); }
