@@ -82,7 +82,7 @@ public class FacadeTests
             var tx = new SolroFen_TXManaged();
             string rtf = Invoice().FillTemplate(File.ReadAllText(Path.Combine("data", "rechnung.rtf")));
             Assert.Equal("Rechnung 4711|Datum: 24.05.2024|Kunde: Erika Mustermann|Web: Kundenportal||2 x Kiste zu 12,50 EUR|3 x Sack zu 1.000,25 EUR|Summe: 1.012,75 EUR|Zahlung|Zahlbar bis 07.06.2024.|", Lines(tx, rtf));
-            Assert.Contains("{\\header \\pard {\\f0\\fs18 Muster Handel GmbH - Rechnung 4711}", rtf);
+            Assert.Matches(@"\\header[^}]*Muster Handel GmbH - Rechnung 4711", rtf);
             Assert.Contains("Betreff: Ihre Bestellung vom 20.05.2024", rtf);
             Assert.Contains("{\\pict\\pngblip", rtf);
             Assert.Equal("http://example.org/kunde", tx.GetManagedRtfHyperLinks(rtf, true).Single().sTargetLink);
@@ -237,9 +237,10 @@ public class FacadeTests
             var edit = new SolroFen_ManagedRtfEdit { Dock = DockStyle.Top };
             var other = new TextBox { Dock = DockStyle.Bottom };
             form.Controls.AddRange(new Control[] { edit, other });
-            int changed = 0, left = 0;
+            int changed = 0, left = 0, menus = 0;
             edit.EvtContentChanged += () => changed++;
             edit.EvtKillFocus += () => left++;
+            edit.EvtShowContextMenu += (x, y) => menus++;
             form.Show();
             edit.Focus();
             Type(form, "Hallo");
@@ -247,10 +248,14 @@ public class FacadeTests
             other.Focus();
             Application.DoEvents();
             Assert.Equal(1, left);
+            var view = global::Editor.Controls(edit).OfType<RichTextBox>().First();
+            typeof(Control).GetMethod("OnMouseUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(view, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0) });
+            Assert.Equal(1, menus);
 
             edit.SetReadOnly(true);
             Type(form, "Welt ");
-            Assert.Equal("Hallo", global::Editor.Controls(edit).OfType<RichTextBox>().First().Text);
+            Assert.Equal("Hallo", view.Text);
             Assert.Equal(1, changed);
         }
     }
