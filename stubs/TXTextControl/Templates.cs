@@ -60,9 +60,8 @@ namespace TXTextControl
 
         internal void ApplyTo(Document d)
         {
-            int start = _range != null ? _range[0] : Start, length = _range != null ? _range[1] : Length;
-            d.SelStart = Math.Max(0, Math.Min(start, d.Length));
-            d.SelLength = Math.Max(0, Math.Min(length, d.Length - d.SelStart));
+            d.SelStart = Math.Max(0, Math.Min(Start, d.Length));
+            d.SelLength = Math.Max(0, Math.Min(Length, d.Length - d.SelStart));
         }
     }
 
