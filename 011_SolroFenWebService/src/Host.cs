@@ -300,8 +300,8 @@ namespace SolroFen.Web.Service
                 serviceEndpoint.Behaviors.Add(new System.ServiceModel.Description.WebHttpBehavior { DefaultBodyStyle = System.ServiceModel.Web.WebMessageBodyStyle.WrappedRequest });
             } else if( m_bEnableDuplexBinding ) {
                 System.ServiceModel.NetTcpBinding netTcpBinding = new System.ServiceModel.NetTcpBinding();
-                netTcpBinding.SendTimeout = System.TimeSpan.MaxValue;
-                netTcpBinding.ReceiveTimeout = System.TimeSpan.MaxValue;
+                netTcpBinding.SendTimeout = System.TimeSpan.FromDays(1); // Mono: finite (its sockets take int milliseconds)
+                netTcpBinding.ReceiveTimeout = System.TimeSpan.FromDays(1);
                 if( !m_bEnableSSL ) {
                     netTcpBinding.Security.Mode = System.ServiceModel.SecurityMode.None;
                 }
@@ -403,7 +403,18 @@ namespace SolroFen.Web.Service
             m_serviceHost.Opening += new EventHandler( OnOpening );
             m_serviceHost.Opened += new EventHandler( OnOpened );
             m_serviceHost.Description.Behaviors.Add( new Extensions.ServiceLogBehavior( bDebug, sLogFilePath ) );
-            CreateServiceEndpoint( false, false );
+            // A service with message certificates names the class that hands them out (in its own assembly)
+            bool bUseReplicationCertificate = false;
+            foreach( Extensions.SecurityMessageCertificateAttribute attribute in m_serviceInstanceType.GetCustomAttributes( typeof(Extensions.SecurityMessageCertificateAttribute), true ) ) {
+                Extensions.ISecurityMessageCertificate certificate = (Extensions.ISecurityMessageCertificate)Activator.CreateInstance( m_serviceInstanceType.Assembly.GetType( attribute.FullInterfaceName, true ) );
+                if( certificate.IsEnabled() ) {
+                    m_serviceHost.Credentials.ServiceCertificate.Certificate = certificate.GetServerCertificate( null );
+                    m_serviceHost.Credentials.ClientCertificate.Authentication.CertificateValidationMode = System.ServiceModel.Security.X509CertificateValidationMode.Custom;
+                    m_serviceHost.Credentials.ClientCertificate.Authentication.CustomCertificateValidator = certificate.GetClientCertificateValidator();
+                    bUseReplicationCertificate = true;
+                }
+            }
+            CreateServiceEndpoint( false, bUseReplicationCertificate );
             m_serviceHost.Open();
         }
         public void Stop() {

@@ -11,9 +11,10 @@ namespace WeltaRo.Web.Replication
     public delegate void DoStartReplicationEventHandler(object sender, System.EventArgs e);
 
 
+    [ServiceContract] // Mono: builds a callback contract from inherited interfaces only when it is marked
     public interface ICallback : WeltaRo.Web.Replication.IReplication, SolroFen.Web.Service.IModel
     {
-        [OperationContract]
+        [OperationContract(IsOneWay = true)] // Mono: two-way, the client closes before its answer is sent and the server waits for it
         void OnEndServerReplication(Exception ex);
     }
 

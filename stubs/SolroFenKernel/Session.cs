@@ -43,7 +43,7 @@ public unsafe struct CSolroFen_Session
     static char* Chars(string s) { NativeChar c = NHeap.Str(s); return NHeap.Chars(c.m_nId); }
 
     public static CSolroFen_Session* Logon(string sUser, string sPassword, string sNewPassword, int nTimeout, int bMetadataMode, int nFlags)
-    { return Native(Kernel.Logon(sUser, sPassword, sNewPassword, nTimeout, bMetadataMode != 0, nFlags)); }
+    { return t_pCurrent = Native(Kernel.Logon(sUser, sPassword, sNewPassword, nTimeout, bMetadataMode != 0, nFlags)); }
     public static CSolroFen_Session* Find(string sSessionId) { return Native(Kernel.Find(sSessionId)); }
     public static CSolroFen_Session* GetCurrent() { return t_pCurrent; }
     public static char* GetSessionId(CSolroFen_Session* p) { return Chars((string)NHeap.Value(p->m_nSlot)); }

@@ -198,7 +198,7 @@ namespace WeltaRo.Web.Replication.Client
 
                 // Close the proxy connection to the wcf service
                 try
-                { m_ServerProxy.Close(); }
+                { ((ICommunicationObject)m_ServerProxy).Close(TimeSpan.FromSeconds(1)); } // Mono: a duplex channel waits out its close timeout
                 catch (Exception exX)
                 {
                     System.Diagnostics.Trace.WriteLine(exX.Message);
@@ -218,8 +218,8 @@ namespace WeltaRo.Web.Replication.Client
             NetTcpBinding binding = new NetTcpBinding();
             binding.MaxReceivedMessageSize = Int32.MaxValue;
             binding.ReaderQuotas = System.Xml.XmlDictionaryReaderQuotas.Max;
-            binding.SendTimeout = TimeSpan.MaxValue;
-            binding.ReceiveTimeout = TimeSpan.MaxValue;
+            binding.SendTimeout = TimeSpan.FromDays(1); // Mono: finite (its sockets take int milliseconds)
+            binding.ReceiveTimeout = TimeSpan.FromDays(1);
             
             if (data.bSSLConnection == false)
             {
