@@ -314,6 +314,8 @@ namespace TXManaged
                         this._spltBtnGlrySaveAs = new RibbonSplitButtonGallery(this._ribbonMain, 5004u);
                         this._spltBtnGlrySaveAs.Label = FormMain.GetTranslation("«i7.4.0»Speichern unter...");
                         this._spltBtnGlrySaveAs.TooltipTitle = FormMain.GetTranslation("«i7.4.0»Dokument speichern unter...");
+                        this._drpDnGlryLoadTemplate = new RibbonDropDownGallery(this._ribbonMain, 5012u);
+                        this._drpDnGlryLoadTemplate.Label = FormMain.GetTranslation("«i7.4.0»Vorlage laden");
                         this._spltBtnGlryPrint = new RibbonSplitButtonGallery(this._ribbonMain, 5005u);
                         this._spltBtnGlryPrint.Label = FormMain.GetTranslation("«i7.4.0»Drucken");
                         this._spltBtnGlryPrint.TooltipTitle = FormMain.GetTranslation("«i7.4.0»Dokument drucken");
@@ -345,6 +347,7 @@ namespace TXManaged
                         this._btnExit.ExecuteEvent += new EventHandler<ExecuteEventArgs>(this.BtnExit_ExecuteEvent);
                         this._spltBtnGlrySaveAs.ExecuteEvent += new EventHandler<ExecuteEventArgs>(this.SplitBtnGallerySaveAs_ExecuteEvent);
                         this._spltBtnGlrySaveAs.ItemsSourceReady += new EventHandler<EventArgs>(this.BtnGlrySaveAs_ItemsSourceReady);
+                        this._drpDnGlryLoadTemplate.ItemsSourceReady += new EventHandler<EventArgs>(this.DrpDnGlryLoadTemplate_ItemsSourceReady);
                         this._spltBtnGlryPrint.ExecuteEvent += new EventHandler<ExecuteEventArgs>(this.SpltBtnGlryPrint_ExecuteEvent);
                         this._spltBtnGlryPrint.ItemsSourceReady += new EventHandler<EventArgs>(this.SplitBtnGalleryPrint_ItemsSourceReady);
                         this._btnNew.ExecuteEvent += new EventHandler<ExecuteEventArgs>(this.BtnNew_ExecuteEvent);

@@ -104,6 +104,8 @@ namespace TXTextControl
             int page = from;
             PrintPageEventHandler handler = (s, e) =>
             {
+                // the application's own handlers ran first and may have left a transform (a watermark)
+                e.Graphics.ResetTransform();
                 e.Graphics.PageUnit = GraphicsUnit.Display;
                 var canvas = new GdiCanvas(e.Graphics, 100f / 1440f);
                 layout.Draw(canvas, page);
@@ -412,6 +414,7 @@ namespace TXTextControl
             int page = 1;
             PrintPageEventHandler handler = (s, e) =>
             {
+                e.Graphics.ResetTransform();
                 layout.Draw(new GdiCanvas(e.Graphics, 100f / 1440f), page);
                 page++;
                 e.HasMorePages = page <= layout.Pages;

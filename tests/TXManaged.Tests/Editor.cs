@@ -117,9 +117,11 @@ public sealed class Editor : IDisposable
         button.PerformClick();
     }
 
-    private ToolStripItem Find(string name)
+    public ToolStripItem Find(string name) { return Find(Form, name); }
+
+    internal static ToolStripItem Find(Form form, string name)
     {
-        return Controls(Form).OfType<ToolStrip>().SelectMany(s => All(s.Items)).FirstOrDefault(i => i.Name == name);
+        return Controls(form).OfType<ToolStrip>().SelectMany(s => All(s.Items)).FirstOrDefault(i => i.Name == name);
     }
 
     private static IEnumerable<ToolStripItem> All(ToolStripItemCollection items)
@@ -135,23 +137,28 @@ public sealed class Editor : IDisposable
     /// <summary>Uses the ribbon item of a command (opening the menus that hold it).</summary>
     public void Click(uint commandId, string suffix = "")
     {
+        Click(Form, commandId, suffix);
+        Pump();
+    }
+
+    public static void Click(Form form, uint commandId, string suffix = "")
+    {
         string name = "cmd" + commandId + suffix;
-        var item = Find(name);
+        var item = Find(form, name);
         if (item == null)
         {
             // items of galleries appear when their menu opens
             var opening = typeof(ToolStripDropDown).GetMethod("OnOpening", BindingFlags.NonPublic | BindingFlags.Instance);
-            foreach (var dd in Controls(Form).OfType<ToolStrip>().SelectMany(s => All(s.Items)).OfType<ToolStripDropDownItem>().ToList())
+            foreach (var dd in Controls(form).OfType<ToolStrip>().SelectMany(s => All(s.Items)).OfType<ToolStripDropDownItem>().ToList())
             {
                 opening.Invoke(dd.DropDown, new object[] { new System.ComponentModel.CancelEventArgs() });
-                item = Find(name);
+                item = Find(form, name);
                 if (item != null) break;
             }
         }
-        if (item == null) throw new InvalidOperationException("No ribbon item " + name + " among " + string.Join(",", Controls(Form).OfType<ToolStrip>().SelectMany(s => All(s.Items)).Select(i => i.Name).Where(n => n.StartsWith("cmd" + commandId))));
+        if (item == null) throw new InvalidOperationException("No ribbon item " + name + " among " + string.Join(",", Controls(form).OfType<ToolStrip>().SelectMany(s => All(s.Items)).Select(i => i.Name).Where(n => n.StartsWith("cmd" + commandId))));
         var split = item as ToolStripSplitButton;
         if (split != null) split.PerformButtonClick(); else item.PerformClick();
-        Pump();
     }
 
     public string Rtf { get { string s; Text.Save(out s, StringStreamType.RichTextFormat); return s; } }
@@ -170,5 +177,90 @@ public sealed class Editor : IDisposable
         }
         _timer.Stop();
         try { Directory.Delete(Folder, true); } catch (IOException) { }
+    }
+}
+
+/// <summary>
+/// Runs Program.Main in an application domain of its own, where the program is the entry assembly: what it
+/// starts again (a template, a linked document) is then the program itself, in a new process.
+/// </summary>
+public sealed class StartedProgram : IDisposable
+{
+    private readonly AppDomain _domain;
+    private readonly Runner _runner;
+
+    public StartedProgram(params string[] args)
+    {
+        string exe = typeof(FormMain).Assembly.Location;
+        _domain = AppDomain.CreateDomain("TXManaged", null, new AppDomainSetup { ApplicationBase = Path.GetDirectoryName(exe) });
+        _runner = (Runner)_domain.CreateInstanceFromAndUnwrap(typeof(Runner).Assembly.Location, typeof(Runner).FullName);
+        _runner.Start(exe, args, Path.Combine(Path.GetTempPath(), "txm-recent-" + Guid.NewGuid().ToString("N") + ".txt"));
+    }
+
+    /// <summary>Runs a static method on the thread of the program's main window.</summary>
+    public void Do(Action<Form> action) { _runner.Do(action); }
+
+    /// <summary>
+    /// Waits for the window (by its title) of the program the editor started again with the file; ends that
+    /// program by its id and answers whether the window came.
+    /// </summary>
+    public static bool StartedAgainWith(string file, string title)
+    {
+        bool shown = false;
+        for (int i = 0; i < 150 && !shown; i++, Thread.Sleep(200))
+            shown = Run("search", "--name", title).Trim().Length > 0;
+        foreach (string proc in Directory.GetDirectories("/proc"))
+        {
+            int pid;
+            string commandLine = "";
+            try { commandLine = File.ReadAllText(Path.Combine(proc, "cmdline")); } catch (IOException) { } catch (UnauthorizedAccessException) { }
+            if (int.TryParse(Path.GetFileName(proc), out pid) && commandLine.Contains("TXManaged.exe") && commandLine.Contains(file))
+                System.Diagnostics.Process.GetProcessById(pid).Kill();
+        }
+        return shown;
+    }
+
+    private static string Run(params string[] args)
+    {
+        var info = new System.Diagnostics.ProcessStartInfo("xdotool", string.Join(" ", args.Select(a => "\"" + a + "\""))) { UseShellExecute = false, RedirectStandardOutput = true };
+        using (var p = System.Diagnostics.Process.Start(info))
+        {
+            string output = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return output;
+        }
+    }
+
+    public void Dispose()
+    {
+        _runner.Stop();
+        AppDomain.Unload(_domain);
+    }
+
+    public class Runner : MarshalByRefObject
+    {
+        private Thread _thread;
+        private Form _form;
+
+        public void Start(string exe, string[] args, string recentFiles)
+        {
+            typeof(FormMain).Assembly.GetType("TXManaged.FileHandler").GetField("RecentFilesPath", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, recentFiles);
+            _thread = new Thread(() => AppDomain.CurrentDomain.ExecuteAssembly(exe, args));
+            _thread.SetApartmentState(ApartmentState.STA);
+            _thread.Start();
+            for (int i = 0; i < 100 && _form == null; i++, Thread.Sleep(100))
+            {
+                var form = Application.OpenForms.OfType<FormMain>().FirstOrDefault();
+                if (form != null && form.IsHandleCreated && (bool)form.Invoke((Func<bool>)(() => Editor.Find(form, "cmd1003") != null))) _form = form;
+            }
+        }
+
+        public void Do(Action<Form> action) { _form.Invoke(action, _form); }
+
+        public void Stop()
+        {
+            _form.Invoke((MethodInvoker)_form.Close);
+            _thread.Join(10000);
+        }
     }
 }

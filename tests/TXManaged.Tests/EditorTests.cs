@@ -34,7 +34,7 @@ public class EditorTests
             e.Click(5003); // save
             Assert.Contains("drei Kisten", File.ReadAllText(rtf));
 
-            foreach (var saveAs in new[] { Tuple.Create(11041u, "brief.docx"), Tuple.Create(11043u, "brief.pdf"), Tuple.Create(11044u, "brief.html"), Tuple.Create(11045u, "brief.txt") })
+            foreach (var saveAs in new[] { Tuple.Create(11041u, "brief.docx"), Tuple.Create(11042u, "kopie.rtf"), Tuple.Create(11043u, "brief.pdf"), Tuple.Create(11044u, "brief.html"), Tuple.Create(11045u, "brief.txt") })
             {
                 string target = e.Path2(saveAs.Item2);
                 e.OnDialog(d => Editor.ChooseFile(d, target));
@@ -42,13 +42,21 @@ public class EditorTests
                 Assert.True(File.Exists(target), saveAs.Item2);
             }
             Assert.StartsWith("%PDF", File.ReadAllText(e.Path2("brief.pdf")));
+            Assert.Contains(@"drei Kisten", File.ReadAllText(e.Path2("kopie.rtf")));
             Assert.Contains("drei Kisten", File.ReadAllText(e.Path2("brief.html")));
             Assert.Equal("Sehr geehrte Damen und Herren,\r\nwir liefern drei Kisten.\r\n", File.ReadAllText(e.Path2("brief.txt")));
             using (var docx = new Editor(e.Path2("brief.docx")))
                 Assert.Contains("wir liefern drei Kisten.", docx.Plain);
 
-            // the recent list: the text file saved last comes first, the letter last
-            e.Click(5009, "_3");
+            // a text file, opened with the open button
+            File.WriteAllText(e.Path2("notiz.txt"), "Erste Zeile\r\nZweite Zeile\r\n");
+            e.OnDialog(d => Editor.ChooseFile(d, e.Path2("notiz.txt")));
+            e.Click(5002);
+            Assert.Equal("Erste Zeile\r\nZweite Zeile\r\n", e.Plain);
+            Assert.Contains("notiz.txt", e.Form.Text);
+
+            // the recent list: the file opened last comes first, the letter last
+            e.Click(5009, "_5");
             Assert.Contains("brief.rtf", e.Form.Text);
             Assert.Contains("drei Kisten", e.Plain);
 
@@ -59,10 +67,24 @@ public class EditorTests
             Assert.Equal("", e.Plain);
             Assert.Contains("TocTitle", e.Text.InputFormat.StyleNames);
         }
+
+        // the template gallery starts the program again with a template beside the program's folder
+        string programFolder = Path.GetDirectoryName(typeof(FormMain).Assembly.Location);
+        using (var program = new StartedProgram())
+        {
+            program.Do(OpenInvoiceTemplate);
+            Assert.True(StartedProgram.StartedAgainWith(programFolder + "\\..\\invoice.docx", "invoice.docx - TXManaged"));
+            program.Do(OpenShippingLabelTemplate);
+            Assert.True(StartedProgram.StartedAgainWith(programFolder + "\\..\\shippinglabel.docx", "shippinglabel.docx - TXManaged"));
+        }
     }
 
+    private static void OpenInvoiceTemplate(Form form) { Editor.Click(form, 11060); }
+
+    private static void OpenShippingLabelTemplate(Form form) { Editor.Click(form, 11061); }
+
     [Fact]
-    public void FileJobs_AMissingFileIsReportedAndOptionsAreKept()
+    public void FileJobs_AMissingFileOptionsPrintingAndAbout()
     {
         string missing = Path.Combine(Path.GetTempPath(), "txm-fehlt.rtf");
         using (var e = new Editor(true, missing))
@@ -82,9 +104,62 @@ public class EditorTests
             Assert.Contains("Breite x Höhe", e.Messages.Last());
             Assert.Equal("595 x 842", e.Form.GetRtfEditorOptions().sPageSize);
 
+            // print (the dialog), quick print and the preview: two pages with the watermark, to CUPS' PDF printer
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            e.Text.Selection.Text = "Lieferschein Nummer eins";
+            e.Click(2021);
+            e.Text.Selection.Text = "Anlage";
+            e.OnDialog(d => Editor.Controls(d).OfType<Button>().First(b => b.Text == "OK").PerformClick());
+            e.Click(5008);
+            e.Click(11051);
+            int previewed = 0;
+            e.OnDialog(d =>
+            {
+                // the pages the preview window made
+                var preview = Editor.Controls(d).OfType<PrintPreviewControl>().Single();
+                var pages = preview.GetType().GetField("page_infos", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                e.Pump(() => (previewed = ((Array)pages.GetValue(preview) ?? new object[0]).Length) > 0);
+                d.Close();
+            });
+            e.Click(11052);
+            Assert.Equal(2, previewed);
+            Assert.Equal(2, PrintedPdfs(start, "Lieferschein", 2).Count(text => text.Contains("ENTWURF") && text.Contains("Anlage")));
+
+            e.OnDialog(d =>
+            {
+                Assert.Contains("TXManaged  1.0.0.0", Editor.Named<Label>(d, "_lblInfo").Text);
+                Editor.Named<Button>(d, "_btnOK").PerformClick();
+            });
+            e.Click(1999); // the help button: about box
+
             e.Click(5007); // exit
             e.Pump(() => e.Form.IsDisposed || !e.Form.Visible);
             Assert.False(e.Form.Visible);
+        }
+    }
+
+    /// <summary>The text (without white space) of the PDFs that CUPS' PDF printer wrote since the start and that hold the word.</summary>
+    private static string[] PrintedPdfs(DateTime since, string word, int count)
+    {
+        string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+        string[] texts = new string[0];
+        for (int i = 0; i < 60 && texts.Length < count; i++, System.Threading.Thread.Sleep(500))
+        {
+            if (!Directory.Exists(folder)) continue;
+            texts = Directory.GetFiles(folder, "*.pdf").Where(f => File.GetLastWriteTime(f) >= since).Select(PdfText).Where(t => t.Contains(word)).ToArray();
+        }
+        return texts;
+    }
+
+    private static string PdfText(string pdf)
+    {
+        // in the order it was drawn; the letters of the turned watermark stand on lines of their own
+        var info = new System.Diagnostics.ProcessStartInfo("pdftotext", "-raw \"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true };
+        using (var p = System.Diagnostics.Process.Start(info))
+        {
+            string text = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return new string(text.Where(c => !char.IsWhiteSpace(c)).ToArray());
         }
     }
 
@@ -99,15 +174,51 @@ public class EditorTests
             e.Click(1052, "_Italic");
             e.Click(1052, "_Underline");
             Assert.Contains(@"\b\i\ul Sehr}", e.Rtf);
+            var family = (ToolStripComboBox)e.Find("cmd1052_Family");
+            family.SelectedItem = family.Items.Cast<string>().First(f => f == "DejaVu Serif");
+            ((ToolStripComboBox)e.Find("cmd1052_Size")).SelectedItem = "18";
+            Assert.Contains(@"\f0\fs36\b\i\ul Sehr}", e.Rtf);
+            Assert.Contains(@"{\f0\fnil DejaVu Serif;}", e.Rtf);
             tc.Select(5, 8); // "geehrte "
-            tc.InputFormat.TextColor = Color.Red;
+            e.OnDialog(d =>
+            {
+                // the colour dialog: red among its base colours
+                var red = Editor.Controls(d).First(c => c.GetType().Name == "SmallColorControl" && ((Color)c.GetType().GetProperty("InternalColor").GetValue(c)).ToArgb() == Color.Red.ToArgb());
+                typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(red, new object[] { EventArgs.Empty });
+                Editor.Controls(d).OfType<Button>().First(b => b.Text == "OK").PerformClick();
+            });
+            e.Click(1052, "_ForegroundColor");
             Assert.Contains(@"\red255\green0\blue0", e.Rtf);
+
+            // cut, then paste special as plain text: the colour is gone
+            e.Click(1004);
+            Assert.StartsWith("Sehr Damen", e.Plain);
+            e.OnDialog(d =>
+            {
+                var formats = Editor.Named<ListBox>(d, "_lbPasteAs");
+                Assert.Contains(ClipboardFormat.RichTextFormat, formats.Items.Cast<ClipboardFormat>());
+                formats.SelectedItem = ClipboardFormat.PlainText;
+                Editor.Named<Button>(d, "_btnOK").PerformClick();
+            });
+            e.Click(1006);
+            Assert.StartsWith("Sehr geehrte Damen", e.Plain);
+            Assert.DoesNotContain(@"\red255\green0\blue0", e.Rtf);
 
             tc.Select(0, 0);
             e.Click(1032); // centered
             e.Click(1038); // line spacing 1.5
             e.Click(1021); // indent
             Assert.Contains(@"\qc\li720\sl360\slmult1", e.Rtf);
+
+            // the paragraph format dialog
+            e.OnDialog(d =>
+            {
+                var settings = Editor.Named<PropertyGrid>(d, "Grid").SelectedObject;
+                settings.GetType().GetProperty("SpaceBefore").SetValue(settings, 240);
+                Editor.Named<Button>(d, "OK").PerformClick();
+            });
+            e.Click(1051);
+            Assert.Contains(@"\sb240", e.Rtf);
             e.Click(1054); // right to left
             Assert.Contains(@"\rtlpar", e.Rtf);
             e.Click(1053);
@@ -133,6 +244,39 @@ public class EditorTests
             e.Click(5011); // redo
             Assert.Equal(2, e.Plain.Split(new[] { "Kisten" }, StringSplitOptions.None).Length - 1);
 
+            // find: the first and the second hit, then a word that is not there
+            tc.Select(0, 0);
+            int found = -1;
+            e.OnDialog(d =>
+            {
+                Editor.Named<TextBox>(d, "FindText").Text = "Kisten";
+                Editor.Named<Button>(d, "FindNext").PerformClick();
+                found = tc.Selection.Start;
+                Editor.Named<Button>(d, "FindNext").PerformClick();
+                Editor.Named<TextBox>(d, "FindText").Text = "Paletten";
+                Editor.Named<Button>(d, "FindNext").PerformClick();
+                d.Close();
+            });
+            e.OnMessage();
+            e.Click(1028);
+            e.Pump(() => e.Messages.Count == 1);
+            Assert.Equal(e.Plain.Replace("\r\n", "\n").IndexOf("Kisten"), found);
+            Assert.Equal(e.Plain.Replace("\r\n", "\n").LastIndexOf("Kisten"), tc.Selection.Start);
+            Assert.Contains("\"Paletten\" wurde nicht gefunden", e.Messages.Single());
+            e.Messages.Clear();
+
+            // go to line 2
+            e.OnDialog(d =>
+            {
+                Editor.Named<ComboBox>(d, "What").SelectedIndex = 1;
+                Editor.Named<ComboBox>(d, "Target").Text = "2";
+                Editor.Named<Button>(d, "Go").PerformClick();
+                d.Close();
+            });
+            e.Click(1030);
+            e.Pump(() => tc.Selection.Start > 0);
+            Assert.Equal(e.Plain.Replace("\r\n", "\n").IndexOf("wir"), tc.Selection.Start);
+
             // replace all, and an empty search text is refused
             e.OnDialog(d => { Editor.Named<TextBox>(d, "FindText").Text = "Kisten"; Editor.Named<TextBox>(d, "ReplaceText").Text = "Paletten"; Editor.Named<Button>(d, "ReplaceAll").PerformClick(); });
             e.OnMessage();
@@ -152,7 +296,7 @@ public class EditorTests
     }
 
     [Fact]
-    public void InsertJobs_BreaksTablesLinksBookmarksHeadersFramesSymbolsAndContents()
+    public void InsertJobs_BreaksTablesLinksBookmarksHeadersFramesSymbolsPicturesFilesAndContents()
     {
         using (var e = new Editor(WriteLetter()))
         {
@@ -183,6 +327,21 @@ public class EditorTests
             Assert.Equal(1, tc.TextFrames.Count);
             e.Click(11072); // euro, from the symbol gallery
             Assert.Contains("€", tc.Text);
+            e.OnDialog(d => Editor.Named<Button>(d, "U00A7").PerformClick());
+            e.Click(2078); // more symbols: the paragraph sign
+            Assert.Contains("€§", tc.Text);
+
+            // a picture and a text file, each chosen in the open dialog
+            string png = e.Path2("logo.png");
+            using (var bmp = new Bitmap(40, 20)) bmp.Save(png);
+            e.OnDialog(d => Editor.ChooseFile(d, png));
+            e.Click(2023);
+            Assert.Equal(1, tc.Images.Count);
+            Assert.Contains(@"{\pict", e.Rtf);
+            File.WriteAllText(e.Path2("anhang.txt"), "Anlage: Lieferschein");
+            e.OnDialog(d => Editor.ChooseFile(d, e.Path2("anhang.txt")));
+            e.Click(2040);
+            Assert.Contains("Anlage: Lieferschein", e.Plain);
 
             e.Click(2032); // edit header
             Assert.IsType<HeaderFooter>(tc.TextParts.GetItem());
@@ -193,6 +352,13 @@ public class EditorTests
             ((HeaderFooter)tc.TextParts.GetItem()).Deactivate();
             e.Click(2059); // remove page numbers
             Assert.DoesNotContain("NUMPAGES", e.Rtf);
+            e.Click(2035); // edit footer
+            tc.Selection.Text = "Fußzeile";
+            ((HeaderFooter)tc.TextParts.GetItem()).Deactivate();
+            Assert.Contains(@"{\footer ", e.Rtf);
+            e.Click(2036); // remove footer
+            Assert.DoesNotContain(@"{\footer ", e.Rtf);
+            Assert.Contains(@"{\header ", e.Rtf);
 
             tc.Select(0, 0);
             tc.InputFormat.StyleName = "heading 1";
@@ -216,9 +382,23 @@ public class EditorTests
             e.Click(11033); // section break, next page
             Assert.Equal(2, tc.Sections.Count);
             Assert.Contains(@"\sect", e.Rtf);
+            e.Click(11031); // column break
+            Assert.Contains(@"\column", e.Rtf);
+
+            e.OnDialog(d =>
+            {
+                var settings = Editor.Named<PropertyGrid>(d, "Grid").SelectedObject;
+                settings.GetType().GetProperty("MarginLeft").SetValue(settings, 1440.0);
+                Editor.Named<Button>(d, "OK").PerformClick();
+            });
+            e.Click(3020); // margins
+            Assert.Contains(@"\marglsxn1440", e.Rtf);
 
             e.Click(4021); // draft
             Assert.Equal(ViewMode.DraftView, tc.ViewMode);
+            e.Click(4020); // print layout
+            Assert.Equal(ViewMode.NormalView, tc.ViewMode);
+            e.Click(4021);
             e.Click(4027); // zoom 150 %
             Assert.Equal(150, tc.ZoomFactor);
             e.Click(4030); // horizontal ruler off
@@ -265,6 +445,9 @@ public class EditorTests
             var shape = ((TXTextControl.Drawing.TXDrawingControl)drawing.Drawing).Shapes.Cast<TXTextControl.Drawing.Shape>().Single();
             Assert.Equal(Color.FromArgb(unchecked((int)4294901760u)).ToArgb(), shape.ShapeFill.Color.ToArgb());
             Assert.Equal(20, shape.ShapeOutline.Width);
+            e.Click(10315); // a shape style: white outline, blue fill
+            Assert.Equal(Color.White.ToArgb(), shape.ShapeOutline.Color.ToArgb());
+            Assert.Equal(unchecked((int)4283400637u), shape.ShapeFill.Color.ToArgb());
             Assert.Contains("txDrawing", e.Rtf);
 
             e.Click(2061); // image placeholder, then the object tools
@@ -276,6 +459,13 @@ public class EditorTests
             Assert.Equal(FrameInsertionMode.DisplaceText, image.InsertionMode & ~(FrameInsertionMode.FixedOnPage | FrameInsertionMode.MoveWithText));
             e.Click(9012); // align right
             Assert.Equal(TXTextControl.HorizontalAlignment.Right, image.Alignment);
+            // arrange: the picture in front of the text, behind the drawing, then before it
+            e.Click(9008);
+            Func<string, int> z = kind => int.Parse(System.Text.RegularExpressions.Regex.Match(e.Rtf, @"\\shpz(\d+)\{\\sp\{\\sn txKind\}\{\\sv " + kind + @"\}").Groups[1].Value);
+            e.Click(9003);
+            Assert.True(z("Image") < z("DrawingFrame"));
+            e.Click(9006);
+            Assert.True(z("Image") > z("DrawingFrame"));
             e.OnDialog(d => { Editor.Named<TextBox>(d, "_txtValue").Text = "sieben"; Editor.Named<Button>(d, "_btnOK").PerformClick(); });
             e.OnMessage();
             e.Click(9022); // an object id that is no number is refused
@@ -335,11 +525,31 @@ public class EditorTests
             tc.Select(0, 4);
             tc.HypertextLinks.Add(new HypertextLink("Sehr", new Uri(Path.Combine(Path.GetDirectoryName(rtf), "fehlt.rtf")).AbsoluteUri));
             e.OnMessage();
-            var clicked = typeof(TextControl).GetField("HypertextLinkClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(tc) as HypertextLinkEventHandler;
-            clicked(tc, (HypertextLinkEventArgs)Activator.CreateInstance(typeof(HypertextLinkEventArgs), System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, new object[] { tc.HypertextLinks.Cast<HypertextLink>().Single() }, null));
+            ClickLink(tc);
             e.Pump(() => e.Messages.Count > 0);
             Assert.Contains("existiert nicht", e.Messages.Single());
         }
+
+        // a link to a document that exists: the program starts again with it
+        string folder = Path.GetDirectoryName(rtf);
+        const string Styles = @"{\stylesheet{\s0 [Normal];}{\s1 heading 1;}{\s4 TocTitle;}}";
+        File.WriteAllText(Path.Combine(folder, "ziel.rtf"), @"{\rtf1\ansi{\fonttbl{\f0 Arial;}}" + Styles + @"\f0 Lieferbedingungen\par}");
+        string source = Path.Combine(folder, "quelle.rtf");
+        File.WriteAllText(source, @"{\rtf1\ansi{\fonttbl{\f0 Arial;}}" + Styles + @"\f0 Siehe {\field{\*\fldinst HYPERLINK """ + new Uri(Path.Combine(folder, "ziel.rtf")).AbsoluteUri + @"""}{\fldrslt Bedingungen}}\par}");
+        using (var program = new StartedProgram(source))
+        {
+            program.Do(ClickLink);
+            Assert.True(StartedProgram.StartedAgainWith(Path.Combine(folder, "ziel.rtf"), "ziel.rtf - TXManaged"));
+        }
+    }
+
+    private static void ClickLink(Form form) { ClickLink((TextControl)typeof(FormMain).GetField("_textControl", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form)); }
+
+    /// <summary>Clicks the first hyperlink of the text.</summary>
+    private static void ClickLink(TextControl tc)
+    {
+        var clicked = typeof(TextControl).GetField("HypertextLinkClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(tc) as HypertextLinkEventHandler;
+        clicked(tc, (HypertextLinkEventArgs)Activator.CreateInstance(typeof(HypertextLinkEventArgs), System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, new object[] { tc.HypertextLinks.Cast<HypertextLink>().First() }, null));
     }
 
     private static void Drop(TextControl tc, string file)
