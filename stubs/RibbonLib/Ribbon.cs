@@ -193,6 +193,14 @@ namespace RibbonLib
                 recent.DropDownItems.Add(new ToolStripMenuItem("-"));
                 item = recent;
             }
+            else if ((elem.Name == "SplitButton" || cmd is RibbonSplitButtonGallery) && inMenu)
+            {
+                // in a menu (Mono opens no split button there): a click executes, the pointer opens its menu
+                var menuItem = new ToolStripMenuItem();
+                menuItem.Click += (s, a) => cmd.Execute(null, null, null);
+                FillDropDown(menuItem, cmd, children);
+                item = menuItem;
+            }
             else if (elem.Name == "SplitButton" || cmd is RibbonSplitButtonGallery)
             {
                 var split = new ToolStripSplitButton();
