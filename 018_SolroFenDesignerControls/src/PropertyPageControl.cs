@@ -83,7 +83,7 @@ namespace SolroFen.Designer.Controls
             _descriptor.AddControl(desc);
             label.InitControl(desc, ref host);
             label.DisplayedText = Locale.GetTranslation(Resources.LabelName);
-            Controls.Add((Control)label);
+            TypeDescriptor.GetProperties(label)["Parent"].SetValue(label, this);
 
             control.MainControl = desc;
             control.NeedNewLable = false;
@@ -112,12 +112,15 @@ namespace SolroFen.Designer.Controls
                 DesignerTransactionCloseEventHandler placed = null;
                 placed = delegate
                 {
-                    _host.TransactionClosed -= placed;
+                    _host.TransactionClosing -= placed;
                     InitNewControl(control, attribute);
                 };
-                _host.TransactionClosed += placed;
+                _host.TransactionClosing += placed;
                 return;
             }
+            // a control that undo, redo or paste puts on the page brings its descriptor
+            if (control.Descriptor != null && !_descriptor.IsControlAdded(control.Descriptor))
+                _descriptor.AddControl(control.Descriptor);
             EnableAttributeTool(control, false);
         }
 

@@ -34,8 +34,15 @@ namespace SolroFen.Designer.Controls
         {
             base.OnControlAdded(e);
             PropertyPageControl page = e.Control as PropertyPageControl;
-            if (page == null || page.Descriptor != null || _descriptor == null)
+            if (page == null || _descriptor == null)
                 return;
+            // a page that undo or redo puts back brings its descriptor
+            if (page.Descriptor != null)
+            {
+                if (!_descriptor.PropertyPages.Contains(page.Descriptor))
+                    _descriptor.Add(page.Descriptor);
+                return;
+            }
             page.Descriptor = DesignModePropertyPageDescriptor.NewPage(Locale.GetTranslation(Resources.SheetControlPageName) + TabCount);
             _descriptor.Add(page.Descriptor);
         }

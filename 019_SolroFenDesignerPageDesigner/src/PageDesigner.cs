@@ -42,6 +42,9 @@ namespace SolroFen.Designer.PageDesigner
             _services.AddService(typeof(IToolboxService), _toolbox.Service);
             _services.AddService(typeof(AttributeToolbox), _attributes);
             _services.AddService(typeof(INameCreationService), new NameCreationService());
+            DesignerSerializationService serialization = new DesignerSerializationService(_surface);
+            _services.AddService(typeof(ComponentSerializationService), serialization);
+            _services.AddService(typeof(IDesignerSerializationService), serialization);
 
             // The toolbox clicked last serves the design surface.
             _toolbox.MouseDown += delegate { UseToolbox(_toolbox.Service); };
@@ -69,6 +72,13 @@ namespace SolroFen.Designer.PageDesigner
                 if (snap != null)
                     snap.SetValue(component, Convert.ToBoolean(PropertyService.Get("PitDesigner.SnapToGrid")));
             }
+
+            // Undo and redo take the changes made from now on.
+            UndoService undo = new UndoService(_host);
+            _services.AddService(typeof(UndoEngine), undo);
+            IMenuCommandService menu = (IMenuCommandService)_host.GetService(typeof(IMenuCommandService));
+            menu.AddCommand(new MenuCommand(delegate { undo.Undo(); }, StandardCommands.Undo));
+            menu.AddCommand(new MenuCommand(delegate { undo.Redo(); }, StandardCommands.Redo));
 
             ISelectionService selection = (ISelectionService)_host.GetService(typeof(ISelectionService));
             selection.SelectionChanged += delegate { _propGrid.SelectedObjects = selection.GetSelectedComponents().Cast<object>().ToArray(); };

@@ -415,6 +415,41 @@ public class DesignerTests
     }
 
     [Fact]
+    public void ContextMenuCopiesPastesUndoesAndRedoes()
+    {
+        using (PageDesigner designer = Open())
+        {
+            PropertyPageControl page = General(designer);
+            ObvoTia first = (ObvoTia)Place(designer, All<HostToolbox>(designer).Single(), "EditControl", page);
+            TypeDescriptor.GetProperties(first)["DisplayedText"].SetValue(first, "Copied");
+            DesignerContextMenu menu = new DesignerContextMenu((MenuCommandService)designer.Host.GetService(typeof(IMenuCommandService)));
+            Select(designer, first);
+            Click(menu, "copy");
+            Select(designer, page);
+            Click(menu, "paste");
+
+            ObvoTia copy = page.Controls.OfType<ObvoTia>().Single(c => c != first && c.DisplayedText == "Copied");
+            string name = ((Control)copy).Site.Name;
+            Assert.NotSame(first.Descriptor, copy.Descriptor);
+            Assert.True(page.Descriptor.IsControlAdded(copy.Descriptor));
+            Click(menu, "undo");
+            Assert.Null(Named<Control>(designer, name));
+            Assert.False(page.Descriptor.IsControlAdded(copy.Descriptor));
+            Click(menu, "redo");
+            Assert.Equal("Copied", Named<ObvoTia>(designer, name).Descriptor.Label);
+            Assert.True(page.Descriptor.IsControlAdded(Named<ObvoTia>(designer, name).Descriptor));
+
+            name = ((Control)first).Site.Name;
+            Select(designer, first);
+            Click(menu, "delete");
+            Click(menu, "undo");
+            Assert.Same(page, Named<Control>(designer, name).Parent);
+            Assert.Same(first.Descriptor, Named<ObvoTia>(designer, name).Descriptor);
+            Assert.True(page.Descriptor.IsControlAdded(first.Descriptor));
+        }
+    }
+
+    [Fact]
     public void GridIsShownOnDemandAndSnapLinesAsSet()
     {
         using (PageDesigner designer = Open())
