@@ -20,7 +20,7 @@ namespace SolroFen.Designer.Controls
     /// attribute. The attribute toolbox (a service of the designer host) offers the attributes that no
     /// control of the page shows.
     /// </summary>
-    [Designer(typeof(ParentControlDesigner))]
+    [Designer(typeof(Design.PropertyPageDesigner))]
     [ToolboxItem(false)]
     public class PropertyPageControl : TabPage
     {

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.ComponentModel.Design.Serialization;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -119,7 +120,10 @@ namespace SolroFen.Designer.PageDesigner
             return Deserialize(store, Host.Container);
         }
 
-        /// <summary>Pastes the copied controls on the selected page, else on the page of each copied control.</summary>
+        /// <summary>
+        /// Pastes the copied controls on the selected page, else on the page of each copied control; on
+        /// the copied control's own page a little below and right of it.
+        /// </summary>
         public override ICollection Deserialize(SerializationStore store, IContainer container)
         {
             IDesignerHost host = Host;
@@ -135,8 +139,11 @@ namespace SolroFen.Designer.PageDesigner
                     if (property.GetValue(source) != null)
                         property.SetValue(desc, property.GetValue(source));
                 }
+                Control page = selected as PropertyPageControl ?? (Control)entry.Values.Single(v => v.Key.Name == "Parent").Value;
+                if (page == ((Control)entry.Component).Parent)
+                    desc.Location += new Size(8, 8);   // beside the copied control, not over it
                 ((ObvoTia)copy).InitControl(desc, ref host);
-                TypeDescriptor.GetProperties(copy)["Parent"].SetValue(copy, selected as PropertyPageControl ?? entry.Values.Single(v => v.Key.Name == "Parent").Value);
+                TypeDescriptor.GetProperties(copy)["Parent"].SetValue(copy, page);
                 copies.Add(copy);
             }
             return copies;

@@ -82,6 +82,8 @@ namespace SolroFen.Designer.PageDesigner
 
             ISelectionService selection = (ISelectionService)_host.GetService(typeof(ISelectionService));
             selection.SelectionChanged += delegate { _propGrid.SelectedObjects = selection.GetSelectedComponents().Cast<object>().ToArray(); };
+            // What a drop, paste, undo or redo sets up shows once its transaction is done.
+            _host.TransactionClosed += delegate { _propGrid.Refresh(); };
 
             SplitContainer tools = new SplitContainer { Dock = DockStyle.Left, Width = 220, Orientation = Orientation.Horizontal, SplitterDistance = 420 };
             _toolbox.Dock = _attributes.Dock = DockStyle.Fill;

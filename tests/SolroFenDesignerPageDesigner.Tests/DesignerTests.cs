@@ -75,8 +75,9 @@ public class DesignerTests
         ((ISelectionService)designer.Host.GetService(typeof(ISelectionService))).SetSelectedComponents(components);
     }
 
-    // Clicks the tool in the toolbox and places it on the page, as the designer does with a picked tool.
-    static Control Place(PageDesigner designer, Toolbox toolbox, string tool, PropertyPageControl page)
+    // Clicks the tool in the toolbox and places it on the page, as the designer does with a picked tool,
+    // or drops it on the page at the point (in the page), as a drag from the toolbox ends.
+    static Control Place(PageDesigner designer, Toolbox toolbox, string tool, PropertyPageControl page, Point? drop = null)
     {
         Toolbox.Item item = Tools(toolbox.Categories).First(i => i.Text == tool);
         item.EnsureVisible();
@@ -88,7 +89,14 @@ public class DesignerTests
         Control[] before = page.Controls.Cast<Control>().ToArray();
         Select(designer, page);
         IToolboxService service = (IToolboxService)designer.Host.GetService(typeof(IToolboxService));
-        ((IToolboxUser)designer.Host.GetDesigner(designer.Host.RootComponent)).ToolPicked(service.GetSelectedToolboxItem());
+        if (drop == null)
+            ((IToolboxUser)designer.Host.GetDesigner(designer.Host.RootComponent)).ToolPicked(service.GetSelectedToolboxItem());
+        else
+        {
+            Point screen = page.PointToScreen(drop.Value);
+            typeof(ControlDesigner).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(DragEventArgs) }, null)
+                .Invoke(designer.Host.GetDesigner(page), new object[] { new DragEventArgs(new DataObject(item), 0, screen.X, screen.Y, DragDropEffects.Copy, DragDropEffects.Copy) });
+        }
         Pump();
         return page.Controls.Cast<Control>().Except(before).First();
     }
@@ -140,6 +148,21 @@ public class DesignerTests
 
             Assert.Equal(IControlDescriptor.Type.MultiLineEdit, control.Descriptor.Controltype);
             Assert.True(General(designer).Descriptor.IsControlAdded(control.Descriptor));
+            Assert.Null(toolbox.GetSelectedToolboxItem());
+            designer.Host.DestroyComponent((IComponent)control);
+        }
+    }
+
+    [Fact]
+    public void ToolDroppedOnAPageIsPlacedWhereItIsDropped()
+    {
+        using (PageDesigner designer = Open())
+        {
+            HostToolbox toolbox = All<HostToolbox>(designer).Single();
+            Control control = Place(designer, toolbox, "MultiLineEditControl", General(designer), new Point(200, 150));
+
+            Assert.Equal(new Point(200, 150), control.Location);
+            Assert.True(General(designer).Descriptor.IsControlAdded(((ObvoTia)control).Descriptor));
             Assert.Null(toolbox.GetSelectedToolboxItem());
             designer.Host.DestroyComponent((IComponent)control);
         }
