@@ -75,8 +75,9 @@ public class DesignerTests
         ((ISelectionService)designer.Host.GetService(typeof(ISelectionService))).SetSelectedComponents(components);
     }
 
-    // Clicks the tool in the toolbox and places it on the page, as the designer does with a picked tool.
-    static Control Place(PageDesigner designer, Toolbox toolbox, string tool, PropertyPageControl page)
+    // Clicks the tool in the toolbox and places it on the page, as the designer does with a picked tool,
+    // or drops it on the page at the point (in the page), as a drag from the toolbox ends.
+    static Control Place(PageDesigner designer, Toolbox toolbox, string tool, PropertyPageControl page, Point? drop = null)
     {
         Toolbox.Item item = Tools(toolbox.Categories).First(i => i.Text == tool);
         item.EnsureVisible();
@@ -88,7 +89,14 @@ public class DesignerTests
         Control[] before = page.Controls.Cast<Control>().ToArray();
         Select(designer, page);
         IToolboxService service = (IToolboxService)designer.Host.GetService(typeof(IToolboxService));
-        ((IToolboxUser)designer.Host.GetDesigner(designer.Host.RootComponent)).ToolPicked(service.GetSelectedToolboxItem());
+        if (drop == null)
+            ((IToolboxUser)designer.Host.GetDesigner(designer.Host.RootComponent)).ToolPicked(service.GetSelectedToolboxItem());
+        else
+        {
+            Point screen = page.PointToScreen(drop.Value);
+            typeof(ControlDesigner).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(DragEventArgs) }, null)
+                .Invoke(designer.Host.GetDesigner(page), new object[] { new DragEventArgs(new DataObject(item), 0, screen.X, screen.Y, DragDropEffects.Copy, DragDropEffects.Copy) });
+        }
         Pump();
         return page.Controls.Cast<Control>().Except(before).First();
     }
@@ -140,6 +148,21 @@ public class DesignerTests
 
             Assert.Equal(IControlDescriptor.Type.MultiLineEdit, control.Descriptor.Controltype);
             Assert.True(General(designer).Descriptor.IsControlAdded(control.Descriptor));
+            Assert.Null(toolbox.GetSelectedToolboxItem());
+            designer.Host.DestroyComponent((IComponent)control);
+        }
+    }
+
+    [Fact]
+    public void ToolDroppedOnAPageIsPlacedWhereItIsDropped()
+    {
+        using (PageDesigner designer = Open())
+        {
+            HostToolbox toolbox = All<HostToolbox>(designer).Single();
+            Control control = Place(designer, toolbox, "MultiLineEditControl", General(designer), new Point(200, 150));
+
+            Assert.Equal(new Point(200, 150), control.Location);
+            Assert.True(General(designer).Descriptor.IsControlAdded(((ObvoTia)control).Descriptor));
             Assert.Null(toolbox.GetSelectedToolboxItem());
             designer.Host.DestroyComponent((IComponent)control);
         }
@@ -411,6 +434,41 @@ public class DesignerTests
             click("delete");
             Assert.Null(first.Parent);
             Assert.Null(second.Parent);
+        }
+    }
+
+    [Fact]
+    public void ContextMenuCopiesPastesUndoesAndRedoes()
+    {
+        using (PageDesigner designer = Open())
+        {
+            PropertyPageControl page = General(designer);
+            ObvoTia first = (ObvoTia)Place(designer, All<HostToolbox>(designer).Single(), "EditControl", page);
+            TypeDescriptor.GetProperties(first)["DisplayedText"].SetValue(first, "Copied");
+            DesignerContextMenu menu = new DesignerContextMenu((MenuCommandService)designer.Host.GetService(typeof(IMenuCommandService)));
+            Select(designer, first);
+            Click(menu, "copy");
+            Select(designer, page);
+            Click(menu, "paste");
+
+            ObvoTia copy = page.Controls.OfType<ObvoTia>().Single(c => c != first && c.DisplayedText == "Copied");
+            string name = ((Control)copy).Site.Name;
+            Assert.NotSame(first.Descriptor, copy.Descriptor);
+            Assert.True(page.Descriptor.IsControlAdded(copy.Descriptor));
+            Click(menu, "undo");
+            Assert.Null(Named<Control>(designer, name));
+            Assert.False(page.Descriptor.IsControlAdded(copy.Descriptor));
+            Click(menu, "redo");
+            Assert.Equal("Copied", Named<ObvoTia>(designer, name).Descriptor.Label);
+            Assert.True(page.Descriptor.IsControlAdded(Named<ObvoTia>(designer, name).Descriptor));
+
+            name = ((Control)first).Site.Name;
+            Select(designer, first);
+            Click(menu, "delete");
+            Click(menu, "undo");
+            Assert.Same(page, Named<Control>(designer, name).Parent);
+            Assert.Same(first.Descriptor, Named<ObvoTia>(designer, name).Descriptor);
+            Assert.True(page.Descriptor.IsControlAdded(first.Descriptor));
         }
     }
 
