@@ -128,7 +128,7 @@ namespace SolroFen.Kernel
             if (Translator != null) return Translator(nCode, sMessage, nQueryTypeId, bCanRetry);
             return new KernelException(nCode, sMessage) { QueryTypeId = nQueryTypeId, CanRetry = bCanRetry };
         }
-        public static string KernelVersion = "1.0.0.0", FileRoot;
+        public static string KernelVersion = "1.0.0.0", FileRoot, DataFile;
         public static int WindowsAuthentication, DomainAuthentication;
         public static int DatabaseVersion, PasswordMinLength, ExecutionCounter, MaxExecutions, ParallelExecutions;
         public static List<KUnit> Units = new List<KUnit>();
@@ -180,6 +180,7 @@ namespace SolroFen.Kernel
             MaxExecutions = I(root, "maxexecutions");
             WindowsAuthentication = I(root, "windowsauthentication");
             DomainAuthentication = I(root, "domainauthentication");
+            DataFile = sFile;
             FileRoot = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(sFile)), A(root, "fileroot", "files"));
             foreach (XmlElement e in root.SelectNodes("unit"))
                 Units.Add(new KUnit { Name = A(e, "name"), Printname = A(e, "printname"), Label = A(e, "label"), BaseUnit = A(e, "base", A(e, "name")), Factor = double.Parse(A(e, "factor", "1"), CultureInfo.InvariantCulture) });

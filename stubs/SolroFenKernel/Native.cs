@@ -368,6 +368,8 @@ public static unsafe class CSolroFen
     public static string GetKernelVersion() { return Kernel.KernelVersion; }
     public static int GetDatabaseVersion() { return Kernel.DatabaseVersion; }
     public static string GetFileRoot() { return Kernel.FileRoot; }
+    /// <summary>The file the kernel's data was read from: its database.</summary>
+    public static string GetDatabaseFile() { return Kernel.DataFile; }
 
     /// <summary>Runtime figures of the kernel process: sessions, memory, function calls.</summary>
     public static void GetRuntimeInfo(int* pValues)

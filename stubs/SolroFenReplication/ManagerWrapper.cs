@@ -220,9 +220,7 @@ namespace WeltaRo.Replication
         /// <summary>Opens the session's source for the interval of a replication; gives the folder and name of its database.</summary>
         public static bool OpenSource(string sSessionID, DateTime replicationStartTime, DateTime replicationEndTime, int nLogLevel, out string sDbPath, out string sDbName)
         {
-            string sDatabase = Environment.GetEnvironmentVariable("SOLROFEN_KERNEL_DATA");
-            if (string.IsNullOrEmpty(sDatabase))
-                sDatabase = Path.Combine(Path.GetDirectoryName(typeof(Session).Assembly.Location), "kernel.xml");
+            string sDatabase = CSolroFen.GetDatabaseFile();
             sDbPath = Path.GetDirectoryName(sDatabase);
             sDbName = Path.GetFileNameWithoutExtension(sDatabase);
             return ReplicationStore.Run(sSessionID, false, session =>
