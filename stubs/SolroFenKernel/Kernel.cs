@@ -145,7 +145,7 @@ namespace SolroFen.Kernel
         public static List<KRecord> Store = new List<KRecord>();
         public static Dictionary<string, KSession> Sessions = new Dictionary<string, KSession>();
         public static XmlElement Frontend;
-        public static int NextId = 1, NextSession = 1;
+        public static int NextId = 1;
 
         static Kernel()
         {
