@@ -24,7 +24,7 @@ public class ReplicationTests
     {
         Session.CreateSession(new Logon { Username = "anna", Password = "secret" });
         CallbackClient client = new CallbackClient();
-        client.OpenConnection(new CallbackClient.OPENCONNECTIONDATA { sUrl = m_program.Url("Replication"), sUsername = "anna", sPassword = sPassword });
+        client.OpenConnection(new CallbackClient.OPENCONNECTIONDATA { sUrl = m_program.Address("Replication").ToString(), sUsername = "anna", sPassword = sPassword });
         return client;
     }
 
@@ -79,7 +79,7 @@ public class ReplicationTests
         string sServerSessionID = client.ServerSessionID;
         client.CloseConnection();
         Assert.Null(client.ServerProxy);
-        SolroFen.Web.Service.IModel model = new ChannelFactory<SolroFen.Web.Service.IModel>(new BasicHttpBinding(), m_program.Url("SolroFen")).CreateChannel();
+        SolroFen.Web.Service.IModel model = m_program.Soap<SolroFen.Web.Service.IModel>("SolroFen");
         Assert.Throws<FaultException<SolroFen.Web.Service.GetSessionFault>>(() => model.GetSession(sServerSessionID));
     }
 
