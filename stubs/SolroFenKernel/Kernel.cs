@@ -67,6 +67,8 @@ namespace SolroFen.Kernel
         public Dictionary<string, object> Values = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
         public bool Created, Changed, Deleted, Editing;
         public int Flags { get { return (Deleted ? 4 : 0) | (Changed || Created ? 8 : 0) | 2; } }
+        /// <summary>Whether a commit has work to do for it: created, changed, or a stored one deleted.</summary>
+        public bool Uncommitted { get { return Created || Changed || (Deleted && Stored != null); } }
     }
 
     internal class KList : KRef
@@ -521,7 +523,7 @@ namespace SolroFen.Kernel
         /// <summary>Per class: how many entities this session created, changed and deleted and has not committed.</summary>
         public static List<int[]> Changes(KSession s, out List<KClass> classes)
         {
-            var groups = s.Handles.Values.OfType<KEntity>().Where(e => e.Created || e.Changed || (e.Deleted && e.Stored != null)).GroupBy(e => e.Class).ToList();
+            var groups = s.Handles.Values.OfType<KEntity>().Where(e => e.Uncommitted).GroupBy(e => e.Class).ToList();
             classes = groups.Select(g => g.Key).ToList();
             return groups.Select(g => new[] { g.Count(e => e.Created && !e.Deleted), g.Count(e => e.Changed && !e.Created && !e.Deleted), g.Count(e => e.Deleted && e.Stored != null) }).ToList();
         }

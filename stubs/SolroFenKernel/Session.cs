@@ -78,7 +78,7 @@ public unsafe struct CSolroFen_Session
     public static int ClearHandles(CSolroFen_Session* p)
     {
         KSession s = S(p);
-        var keep = s.Handles.Values.OfType<KEntity>().Where(e => e.Created || e.Changed || (e.Deleted && e.Stored != null)).ToList();
+        var keep = s.Handles.Values.OfType<KEntity>().Where(e => e.Uncommitted).ToList();
         s.Handles.Clear();
         foreach (KEntity e in keep) s.Handles.Add(e.Handle, e);
         return keep.Count > 0 ? 1 : 0;
