@@ -67,6 +67,8 @@ namespace SolroFen.Kernel
         public Dictionary<string, object> Values = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
         public bool Created, Changed, Deleted, Editing;
         public int Flags { get { return (Deleted ? 4 : 0) | (Changed || Created ? 8 : 0) | 2; } }
+        /// <summary>Whether a commit has work to do for it: created, changed, or a stored one deleted.</summary>
+        public bool Uncommitted { get { return Created || Changed || (Deleted && Stored != null); } }
     }
 
     internal class KList : KRef
@@ -128,7 +130,7 @@ namespace SolroFen.Kernel
             if (Translator != null) return Translator(nCode, sMessage, nQueryTypeId, bCanRetry);
             return new KernelException(nCode, sMessage) { QueryTypeId = nQueryTypeId, CanRetry = bCanRetry };
         }
-        public static string KernelVersion = "1.0.0.0", FileRoot;
+        public static string KernelVersion = "1.0.0.0", FileRoot, DataFile;
         public static int WindowsAuthentication, DomainAuthentication;
         public static int DatabaseVersion, PasswordMinLength, ExecutionCounter, MaxExecutions, ParallelExecutions;
         public static List<KUnit> Units = new List<KUnit>();
@@ -145,7 +147,7 @@ namespace SolroFen.Kernel
         public static List<KRecord> Store = new List<KRecord>();
         public static Dictionary<string, KSession> Sessions = new Dictionary<string, KSession>();
         public static XmlElement Frontend;
-        public static int NextId = 1, NextSession = 1;
+        public static int NextId = 1;
 
         static Kernel()
         {
@@ -180,6 +182,7 @@ namespace SolroFen.Kernel
             MaxExecutions = I(root, "maxexecutions");
             WindowsAuthentication = I(root, "windowsauthentication");
             DomainAuthentication = I(root, "domainauthentication");
+            DataFile = sFile;
             FileRoot = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(sFile)), A(root, "fileroot", "files"));
             foreach (XmlElement e in root.SelectNodes("unit"))
                 Units.Add(new KUnit { Name = A(e, "name"), Printname = A(e, "printname"), Label = A(e, "label"), BaseUnit = A(e, "base", A(e, "name")), Factor = double.Parse(A(e, "factor", "1"), CultureInfo.InvariantCulture) });
@@ -520,7 +523,7 @@ namespace SolroFen.Kernel
         /// <summary>Per class: how many entities this session created, changed and deleted and has not committed.</summary>
         public static List<int[]> Changes(KSession s, out List<KClass> classes)
         {
-            var groups = s.Handles.Values.OfType<KEntity>().Where(e => e.Created || e.Changed || (e.Deleted && e.Stored != null)).GroupBy(e => e.Class).ToList();
+            var groups = s.Handles.Values.OfType<KEntity>().Where(e => e.Uncommitted).GroupBy(e => e.Class).ToList();
             classes = groups.Select(g => g.Key).ToList();
             return groups.Select(g => new[] { g.Count(e => e.Created && !e.Deleted), g.Count(e => e.Changed && !e.Created && !e.Deleted), g.Count(e => e.Deleted && e.Stored != null) }).ToList();
         }
