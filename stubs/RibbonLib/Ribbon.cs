@@ -24,7 +24,6 @@ namespace RibbonLib
         private readonly ToolStrip _menuRow = new ToolStrip();
         private readonly TabControl _tabs = new TabControl();
         private readonly List<KeyValuePair<TabPage, RibbonTabGroup>> _contextTabs = new List<KeyValuePair<TabPage, RibbonTabGroup>>();
-        private readonly List<TabPage> _allTabs = new List<TabPage>();
         private bool _built;
 
         public Ribbon()
@@ -132,7 +131,6 @@ namespace RibbonLib
             page.Controls.Add(flow);
             foreach (XmlElement g in Children(elem))
                 flow.Controls.Add(BuildGroup(g));
-            _allTabs.Add(page);
             if (group != null)
                 _contextTabs.Add(new KeyValuePair<TabPage, RibbonTabGroup>(page, group));
             else
@@ -372,13 +370,13 @@ namespace RibbonLib
             };
             items.Add(family);
             items.Add(size);
-            var bold = FontToggle(items, font, "_Bold", "B", () => font.Bold == FontProperties.Set, v => font.Bold = v ? FontProperties.Set : FontProperties.NotSet);
-            var italic = FontToggle(items, font, "_Italic", "I", () => font.Italic == FontProperties.Set, v => font.Italic = v ? FontProperties.Set : FontProperties.NotSet);
-            var underline = FontToggle(items, font, "_Underline", "U", () => font.Underline == FontUnderline.Set, v => font.Underline = v ? FontUnderline.Set : FontUnderline.NotSet);
-            var strike = FontToggle(items, font, "_Strikethrough", "S", () => font.Strikethrough == FontProperties.Set, v => font.Strikethrough = v ? FontProperties.Set : FontProperties.NotSet);
-            var sub = FontToggle(items, font, "_SubScript", "x₂", () => font.VerticalPositioning == FontVerticalPosition.SubScript,
+            FontToggle(items, font, "_Bold", "B", () => font.Bold == FontProperties.Set, v => font.Bold = v ? FontProperties.Set : FontProperties.NotSet);
+            FontToggle(items, font, "_Italic", "I", () => font.Italic == FontProperties.Set, v => font.Italic = v ? FontProperties.Set : FontProperties.NotSet);
+            FontToggle(items, font, "_Underline", "U", () => font.Underline == FontUnderline.Set, v => font.Underline = v ? FontUnderline.Set : FontUnderline.NotSet);
+            FontToggle(items, font, "_Strikethrough", "S", () => font.Strikethrough == FontProperties.Set, v => font.Strikethrough = v ? FontProperties.Set : FontProperties.NotSet);
+            FontToggle(items, font, "_SubScript", "x₂", () => font.VerticalPositioning == FontVerticalPosition.SubScript,
                 v => font.VerticalPositioning = v ? FontVerticalPosition.SubScript : FontVerticalPosition.NotSet);
-            var sup = FontToggle(items, font, "_SuperScript", "x²", () => font.VerticalPositioning == FontVerticalPosition.SuperScript,
+            FontToggle(items, font, "_SuperScript", "x²", () => font.VerticalPositioning == FontVerticalPosition.SuperScript,
                 v => font.VerticalPositioning = v ? FontVerticalPosition.SuperScript : FontVerticalPosition.NotSet);
             FontColor(items, font, "_ForegroundColor", "A", () => font.ForegroundColor, c => font.ForegroundColor = c);
             FontColor(items, font, "_BackgroundColor", "ab", () => font.BackgroundColor, c => font.BackgroundColor = c);
@@ -394,7 +392,7 @@ namespace RibbonLib
             update(font, EventArgs.Empty);
         }
 
-        private static ToolStripButton FontToggle(ToolStripItemCollection items, RibbonFontControl font, string name, string text, Func<bool> get, Action<bool> set)
+        private static void FontToggle(ToolStripItemCollection items, RibbonFontControl font, string name, string text, Func<bool> get, Action<bool> set)
         {
             var button = new ToolStripButton(text) { Name = "cmd" + font.CommandID + name };
             button.Click += (s, a) => { set(!get()); font.ExecuteChange(false, false); };
@@ -402,7 +400,6 @@ namespace RibbonLib
             font.Changed += update;
             update(font, EventArgs.Empty);
             items.Add(button);
-            return button;
         }
 
         private static void FontColor(ToolStripItemCollection items, RibbonFontControl font, string name, string text, Func<Color> get, Action<Color> set)
