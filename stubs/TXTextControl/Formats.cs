@@ -138,20 +138,6 @@ namespace TXTextControl
             }
             doc.InsertFragment(0, frag);
         }
-
-        internal static StreamType TypeOfFile(string path)
-        {
-            switch (Path.GetExtension(path).ToLowerInvariant())
-            {
-                case ".docx": return StreamType.WordprocessingML;
-                case ".pdf": return StreamType.AdobePDF;
-                case ".htm": case ".html": return StreamType.HTMLFormat;
-                case ".txt": return StreamType.PlainText;
-                case ".tx": return StreamType.InternalUnicodeFormat;
-                case ".doc": return StreamType.MSWord;
-                default: return StreamType.RichTextFormat;
-            }
-        }
     }
 
     /// <summary>A plain HTML writer and reader: paragraphs, character formats, lists, tables, links, bookmarks, pictures.</summary>

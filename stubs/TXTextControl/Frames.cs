@@ -129,12 +129,10 @@ namespace TXTextControl
             InsertionMode = FrameInsertionMode.AboveTheText | FrameInsertionMode.MoveWithText;
         }
 
-        internal Document Doc2 { get { return Content; } }
         public Selection Selection { get { return _selection ?? (_selection = new Selection(() => Content)); } set { SetSelection(value); } }
         public string Text { get { return Content.Plain; } }
         public bool Activate() { if (Doc != null) Doc.Root.ActivePart = this; Doc?.RaiseChanged(); return true; }
         public bool Deactivate() { if (Doc != null && Doc.Root.ActivePart == this) Doc.Root.ActivePart = null; Doc?.RaiseChanged(); return true; }
-        internal Document Part { get { return Content; } }
     }
 
     public interface IFormattedText

@@ -332,7 +332,6 @@ namespace TXTextControl
         {
             if (l.Label != null && l.Label.StartsWith("\arow"))
             {
-                if (!TableCollection.ShowGridLines && !Table.GridLinesOnSave) return;
                 int cells = int.Parse(l.Label.Substring(4));
                 canvas.Rect(new RectangleF(l.X, l.Y, l.Width, l.Height), Color.Gray, Color.Empty, 10);
                 for (int c = 1; c < cells; c++) canvas.Line(l.X + c * l.Width / cells, l.Y, l.X + c * l.Width / cells, l.Y + l.Height, Color.Gray, 10);

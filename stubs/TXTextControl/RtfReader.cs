@@ -34,7 +34,6 @@ namespace TXTextControl
         private readonly List<Color> _colors = new List<Color>();
         private readonly Dictionary<int, StyleDef> _styles = new Dictionary<int, StyleDef>();
         private Encoding _encoding = Encoding.GetEncoding(1252);
-        private int _tableStart = -1;
         private Table _table;
         private int _row;
         private readonly List<VerticalAlignment> _rowAlign = new List<VerticalAlignment>();
@@ -42,7 +41,6 @@ namespace TXTextControl
         private readonly Dictionary<string, int> _bookmarks = new Dictionary<string, int>();
         private DocumentTarget _lastTarget;
         private SectionFormatData _section;
-        private bool _titlePage;
         private ListType _pnType;
         private int _pnLevel;
         private NumberFormat _pnFormat;
@@ -442,7 +440,7 @@ namespace TXTextControl
 
         private Image ParsePicture(State st, FrameBase owner)
         {
-            int w = 0, h = 0, wg = 0, hg = 0;
+            int wg = 0, hg = 0;
             string name = null;
             var hex = new StringBuilder();
             while (_i < _rtf.Length)
@@ -462,8 +460,6 @@ namespace TXTextControl
                     _i++;
                     string word; int? param;
                     ReadControlWord(out word, out param);
-                    if (word == "picw") w = param ?? 0;
-                    if (word == "pich") h = param ?? 0;
                     if (word == "picwgoal") wg = param ?? 0;
                     if (word == "pichgoal") hg = param ?? 0;
                     continue;
@@ -615,10 +611,7 @@ namespace TXTextControl
             }
             var type = _pnType; var fmt = _pnFormat; var level = _pnLevel; var bullet = _pnBullet;
             st.Para = st.Para.With(p => { p.List = type; p.NumberFormat = fmt; p.ListLevel = level; p.BulletCharacter = bullet; });
-            CurrentPara = st.Para;
         }
-
-        private ParaFormat CurrentPara;
 
         private void Flush(State st, StringBuilder text)
         {
@@ -630,7 +623,6 @@ namespace TXTextControl
             }
             BeginTableIfNeeded(st);
             _doc.Insert(_doc.Length, text.ToString(), st.Char, st.Para);
-            CurrentPara = st.Para;
             text.Clear();
         }
 
@@ -783,7 +775,6 @@ namespace TXTextControl
                 case "pgbrdrl": _section.PageBorder |= FrameLines.Left; break;
                 case "pgbrdrb": _section.PageBorder |= FrameLines.Bottom; break;
                 case "pgbrdrr": _section.PageBorder |= FrameLines.Right; break;
-                case "titlepg": _titlePage = true; break;
                 case "txtableid": break;
             }
         }

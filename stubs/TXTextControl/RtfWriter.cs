@@ -219,7 +219,7 @@ namespace TXTextControl
             {
                 var cf = table.GetCellFormat(rowIndex + 1, c + 1);
                 sb.Append(cf.VerticalAlignment == VerticalAlignment.Center ? "\\clvertalc" : cf.VerticalAlignment == VerticalAlignment.Bottom ? "\\clvertalb" : "\\clvertalt");
-                if (Table.GridLinesOnSave) sb.Append("\\clbrdrt\\brdrs\\clbrdrl\\brdrs\\clbrdrb\\brdrs\\clbrdrr\\brdrs");
+                sb.Append("\\clbrdrt\\brdrs\\clbrdrl\\brdrs\\clbrdrb\\brdrs\\clbrdrr\\brdrs");
                 sb.Append("\\cellx").Append(width * (c + 1) / cells.Count);
             }
             sb.Append('\n');
@@ -315,7 +315,7 @@ namespace TXTextControl
             if (textFrame != null)
             {
                 sb.Append("{\\shptxt ");
-                WriteBody(sb, textFrame.Doc2, 0, textFrame.Doc2.Length, whole);
+                WriteBody(sb, textFrame.Content, 0, textFrame.Content.Length, whole);
                 sb.Append("}");
             }
             sb.Append("}}");

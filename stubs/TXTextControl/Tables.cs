@@ -13,7 +13,6 @@ namespace TXTextControl
     public class Table : TrackedRange
     {
         private static int _nextId = 10;
-        internal static bool GridLinesOnSave = true;
         private readonly Dictionary<long, TableCellFormat> _cellFormats = new Dictionary<long, TableCellFormat>();
 
         public Table() { ID = ++_nextId; }

@@ -173,7 +173,6 @@ namespace TXTextControl
         private ViewMode _viewMode = ViewMode.NormalView;
         private bool _controlChars, _textFrameMarkerLines = true, _drawingMarkerLines = true, _documentTargetMarkers;
         private DateTime _lastTyping;
-        private object _lastActivePart;
         private EditMode _editMode = EditMode.Edit;
         private readonly InputFormat _inputFormat;
         private TextField _currentField;
@@ -498,7 +497,6 @@ namespace TXTextControl
 
         private void DocumentChanged()
         {
-            if (_lastActivePart != Doc.ActivePart) _lastActivePart = Doc.ActivePart;
             Render();
             Changed?.Invoke(this, EventArgs.Empty);
             string styles = string.Join("\n", Doc.Styles.Select(x => x.Name));
