@@ -71,14 +71,12 @@ namespace TXTextControl
                 FrameLeft = (p.Frame & FrameLines.Left) != 0, FrameTop = (p.Frame & FrameLines.Top) != 0, FrameRight = (p.Frame & FrameLines.Right) != 0, FrameBottom = (p.Frame & FrameLines.Bottom) != 0
             };
             if (!Edit(tc.FindForm(), "Absatz", s)) return DialogResult.Cancel;
-            d.PushUndo();
-            d.SetParas(d.SelStart, d.SelLength, x =>
+            d.ChangeSelectedParas(x =>
             {
                 x.Alignment = s.Alignment; x.Direction = s.Direction; x.LeftIndent = s.LeftIndent; x.RightIndent = s.RightIndent; x.HangingIndent = s.HangingIndent;
                 x.SpaceBefore = s.SpaceBefore; x.SpaceAfter = s.SpaceAfter; x.LineSpacing = Math.Max(50, s.LineSpacing);
                 x.Frame = (s.FrameLeft ? FrameLines.Left : 0) | (s.FrameTop ? FrameLines.Top : 0) | (s.FrameRight ? FrameLines.Right : 0) | (s.FrameBottom ? FrameLines.Bottom : 0);
             });
-            d.RaiseChanged();
             return DialogResult.OK;
         }
 
@@ -90,9 +88,7 @@ namespace TXTextControl
             var s = new TabSettings { TabPositions = string.Join(";", d.ParaAt(d.SelStart).TabPositions) };
             if (!Edit(tc.FindForm(), "Tabulatoren", s)) return DialogResult.Cancel;
             var tabs = (s.TabPositions ?? "").Split(';').Select(x => { int v; return int.TryParse(x.Trim(), out v) ? v : -1; }).Where(v => v > 0).OrderBy(v => v).ToArray();
-            d.PushUndo();
-            d.SetParas(d.SelStart, d.SelLength, x => x.TabPositions = tabs);
-            d.RaiseChanged();
+            d.ChangeSelectedParas(x => x.TabPositions = tabs);
             return DialogResult.OK;
         }
 
@@ -112,9 +108,7 @@ namespace TXTextControl
             var p = d.ParaAt(d.SelStart);
             var s = new ListSettings { List = (ListKind)(int)p.List, BulletCharacter = p.BulletCharacter, NumberFormat = p.NumberFormat, Level = p.ListLevel };
             if (!Edit(tc.FindForm(), "Aufzählung und Nummerierung", s)) return DialogResult.Cancel;
-            d.PushUndo();
-            d.SetParas(d.SelStart, d.SelLength, x => { x.List = (ListType)(int)s.List; x.BulletCharacter = s.BulletCharacter; x.NumberFormat = s.NumberFormat; x.ListLevel = Math.Max(1, Math.Min(9, s.Level)); });
-            d.RaiseChanged();
+            d.ChangeSelectedParas(x => { x.List = (ListType)(int)s.List; x.BulletCharacter = s.BulletCharacter; x.NumberFormat = s.NumberFormat; x.ListLevel = Math.Max(1, Math.Min(9, s.Level)); });
             return DialogResult.OK;
         }
 

@@ -91,13 +91,7 @@ namespace TXTextControl
             d.RaiseChanged();
         }
 
-        private void SetPara(Action<ParaFormat> change)
-        {
-            var d = _doc();
-            d.PushUndo();
-            d.SetParas(d.SelStart, d.SelLength, change);
-            d.RaiseChanged();
-        }
+        private void SetPara(Action<ParaFormat> change) { _doc().ChangeSelectedParas(change); }
 
         public bool? Bold { get { return Char(c => c.Bold); } set { SetChar(c => c.Bold = value == true); } }
         public bool? Italic { get { return Char(c => c.Italic); } set { SetChar(c => c.Italic = value == true); } }

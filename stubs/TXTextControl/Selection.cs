@@ -116,7 +116,7 @@ namespace TXTextControl
         private readonly Func<Document> _doc;
         internal ParagraphFormat(Func<Document> doc) { _doc = doc; }
         private ParaFormat Current { get { var d = _doc(); return d.ParaAt(d.SelStart); } }
-        private void Set(Action<ParaFormat> change) { var d = _doc(); d.PushUndo(); d.SetParas(d.SelStart, d.SelLength, change); d.RaiseChanged(); }
+        private void Set(Action<ParaFormat> change) { _doc().ChangeSelectedParas(change); }
 
         public HorizontalAlignment Alignment { get { return Current.Alignment; } set { Set(p => p.Alignment = value); } }
         public Direction Direction { get { return Current.Direction; } set { Set(p => p.Direction = value); } }
@@ -172,12 +172,8 @@ namespace TXTextControl
             set
             {
                 if (value == null) return;
-                var src = value;
-                var d = Doc;
-                var align = src.Alignment; var dir = src.Direction;
-                d.PushUndo();
-                d.SetParas(d.SelStart, d.SelLength, p => { p.Alignment = align; p.Direction = dir; });
-                d.RaiseChanged();
+                var align = value.Alignment; var dir = value.Direction;
+                Doc.ChangeSelectedParas(p => { p.Alignment = align; p.Direction = dir; });
             }
         }
 
@@ -197,8 +193,8 @@ namespace TXTextControl
         public int Baseline { get { return First.Baseline; } set { SetChar(c => c.Baseline = value); } }
 
         /// <summary>Indents the paragraphs of the selection one step (720 twips) more or less.</summary>
-        public void IncreaseIndent() { var d = Doc; d.PushUndo(); d.SetParas(d.SelStart, d.SelLength, p => p.LeftIndent += 720); d.RaiseChanged(); }
-        public void DecreaseIndent() { var d = Doc; d.PushUndo(); d.SetParas(d.SelStart, d.SelLength, p => p.LeftIndent = Math.Max(0, p.LeftIndent - 720)); d.RaiseChanged(); }
+        public void IncreaseIndent() { Doc.ChangeSelectedParas(p => p.LeftIndent += 720); }
+        public void DecreaseIndent() { Doc.ChangeSelectedParas(p => p.LeftIndent = Math.Max(0, p.LeftIndent - 720)); }
 
         /// <summary>Replaces the selection by the given document data.</summary>
         public void Load(string data, StringStreamType type) { Load(data, type, new LoadSettings()); }
