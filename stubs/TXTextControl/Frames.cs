@@ -276,7 +276,7 @@ namespace TXTextControl
         public Section GetItem()
         {
             var d = _doc();
-            int index = d.Plain.Take(d.SelStart).Count(c => c == '\x1d');
+            int index = d.SectionAt(d.SelStart);
             return new Section(d, Math.Min(index, d.SectionFormats.Count - 1));
         }
 
@@ -285,7 +285,7 @@ namespace TXTextControl
         {
             var d = _doc();
             d.PushUndo();
-            int index = d.Plain.Take(d.SelStart).Count(c => c == '\x1d');
+            int index = d.SectionAt(d.SelStart);
             var current = d.SectionFormats[Math.Min(index, d.SectionFormats.Count - 1)];
             var next = current.Clone(true);
             next.BreakKind = kind;

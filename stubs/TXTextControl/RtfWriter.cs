@@ -154,7 +154,7 @@ namespace TXTextControl
         {
             string t = doc.Plain;
             var tables = doc.All<Table>().ToList();
-            int section = t.Take(start).Count(ch => ch == '\x1d');
+            int section = doc.SectionAt(start);
             int pos = start;
             while (pos < end)
             {

@@ -37,7 +37,7 @@ namespace TXTextControl
             int s, e;
             doc.ParagraphBounds(textPosition, out s, out e);
             Column = textPosition - s;
-            Section = doc.Plain.Take(textPosition).Count(c => c == '\x1d') + 1;
+            Section = doc.SectionAt(textPosition) + 1;
         }
         public int TextPosition { get; private set; }
         public TextFieldPosition TextFieldPosition { get; private set; }
@@ -68,10 +68,8 @@ namespace TXTextControl
 
         internal SectionFormatData Data
         {
-            get { var d = _doc(); return d.SectionFormats[Math.Min(_index < 0 ? CurrentIndex(d) : _index, d.SectionFormats.Count - 1)]; }
+            get { var d = _doc(); return d.SectionFormats[Math.Min(_index < 0 ? d.SectionAt(d.SelStart) : _index, d.SectionFormats.Count - 1)]; }
         }
-
-        private static int CurrentIndex(Document d) { return d.Plain.Take(d.SelStart).Count(c => c == '\x1d'); }
 
         private void Change(Action<SectionFormatData> change) { var d = _doc(); d.PushUndo(); change(Data); d.RaiseChanged(); }
 
