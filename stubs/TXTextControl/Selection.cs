@@ -137,7 +137,7 @@ namespace TXTextControl
         public int Start
         {
             get { return _range != null ? _range[0] : Doc.SelStart; }
-            set { var d = Doc; d.SelStart = Math.Max(0, Math.Min(value, d.Length)); d.SelLength = Math.Min(d.SelLength, d.Length - d.SelStart); d.PendingFormat = null; d.RaiseSelection(); Keep(d); }
+            set { var d = Doc; d.Select(value, d.SelLength); d.PendingFormat = null; d.RaiseSelection(); Keep(d); }
         }
 
         public int Length

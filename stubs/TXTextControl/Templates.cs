@@ -60,8 +60,7 @@ namespace TXTextControl
 
         internal void ApplyTo(Document d)
         {
-            d.SelStart = Math.Max(0, Math.Min(Start, d.Length));
-            d.SelLength = Math.Max(0, Math.Min(Length, d.Length - d.SelStart));
+            d.Select(Start, Length);
         }
     }
 

@@ -295,7 +295,7 @@ namespace TXTextControl
         public InputPosition InputPosition
         {
             get { return new InputPosition(ActiveDoc, ActiveDoc.SelStart); }
-            set { var d = ActiveDoc; d.SelStart = Math.Max(0, Math.Min(value.TextPosition, d.Length)); d.SelLength = 0; d.PendingFormat = null; SelectionMoved(); }
+            set { Select(value.TextPosition, 0); }
         }
         public TableCollection Tables { get { return new TableCollection(() => ActiveDoc); } }
         public SectionCollection Sections { get { return new SectionCollection(() => Doc); } }
@@ -317,7 +317,7 @@ namespace TXTextControl
         public string Text { get { return Formats.PlainText(Doc, 0, Doc.Length); } set { Engine.Load(Doc, value, StringStreamType.PlainText); } }
 
         // ---- editing ----
-        public void Select(int start, int length) { var d = ActiveDoc; d.SelStart = Math.Max(0, Math.Min(start, d.Length)); d.SelLength = Math.Max(0, Math.Min(length, d.Length - d.SelStart)); d.PendingFormat = null; SelectionMoved(); }
+        public void Select(int start, int length) { var d = ActiveDoc; d.Select(start, length); d.PendingFormat = null; SelectionMoved(); }
         public void SelectAll() { Select(0, ActiveDoc.Length); }
         public void Undo() { Doc.Undo(); }
         public void Redo() { Doc.Redo(); }
@@ -793,7 +793,7 @@ namespace TXTextControl
         public InputPosition InputPosition
         {
             get { return new InputPosition(ActiveDoc, ActiveDoc.SelStart); }
-            set { var d = ActiveDoc; d.SelStart = Math.Max(0, Math.Min(value.TextPosition, d.Length)); d.SelLength = 0; }
+            set { Select(value.TextPosition, 0); }
         }
         public TableCollection Tables { get { return new TableCollection(() => ActiveDoc); } }
         public SectionCollection Sections { get { return new SectionCollection(() => Doc); } }
@@ -813,7 +813,7 @@ namespace TXTextControl
         public int Pages { get { return PageLayout.Of(Doc).Pages; } }
         public MeasuringUnit PageUnit { get; set; }
         public string Text { get { return Formats.PlainText(Doc, 0, Doc.Length); } }
-        public void Select(int start, int length) { var d = ActiveDoc; d.SelStart = Math.Max(0, Math.Min(start, d.Length)); d.SelLength = Math.Max(0, Math.Min(length, d.Length - d.SelStart)); }
+        public void Select(int start, int length) { ActiveDoc.Select(start, length); }
         public void SelectAll() { Select(0, ActiveDoc.Length); }
         public int Find(string text, int start, FindOptions options) { int f = ActiveDoc.Find(text, start, options); if (f >= 0) Select(f, text.Length); return f; }
         public void Load(string data, StringStreamType type) { Engine.Load(Doc, data, type); }
