@@ -29,7 +29,7 @@ namespace TXTextControl
         {
             get
             {
-                var boxes = PageLayout.Of(_doc()).Lines.Where(l => l.Label == null || !l.Label.StartsWith("\arow")).OrderBy(l => l.Start).ToList();
+                var boxes = PageLayout.Of(_doc()).Lines.Where(l => !l.IsRow).OrderBy(l => l.Start).ToList();
                 return Line.Of(_doc(), boxes);
             }
         }

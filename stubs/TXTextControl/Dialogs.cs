@@ -371,7 +371,7 @@ namespace TXTextControl
                 return;
             }
             if (!int.TryParse(_target.Text, out n) || n < 1) return;
-            var lines = PageLayout.Of(d).Lines.Where(l => l.Label == null || !l.Label.StartsWith("\arow")).ToList();
+            var lines = PageLayout.Of(d).Lines.Where(l => !l.IsRow).ToList();
             var line = _what.SelectedIndex == 0 ? lines.FirstOrDefault(l => l.Page == n) : lines.ElementAtOrDefault(n - 1);
             if (line != null) _tc.Select(line.Start, 0);
         }

@@ -25,7 +25,12 @@ namespace TXTextControl
     internal class PageLayout
     {
         internal class Run { public int Start, Length; public float X, Width; public CharFormat Format; public Image Picture; public string Text; }
-        internal class LineBox { public int Page, Start, Length, Section; public float X, Y, Width, Height, Ascent; public List<Run> Runs = new List<Run>(); public ParaFormat Para; public bool FirstOfPara; public string Label; }
+        internal class LineBox
+        {
+            public int Page, Start, Length, Section; public float X, Y, Width, Height, Ascent; public List<Run> Runs = new List<Run>(); public ParaFormat Para; public bool FirstOfPara; public string Label;
+            /// <summary>The box of a table row (its label is "\arow" and the number of cells), not a line of text.</summary>
+            public bool IsRow { get { return Label != null && Label.StartsWith("\arow"); } }
+        }
 
         internal readonly List<LineBox> Lines = new List<LineBox>();
         internal readonly List<int> PageSections = new List<int>();
@@ -265,7 +270,7 @@ namespace TXTextControl
             LineBox found = null;
             foreach (var l in Lines)
             {
-                if (l.Label != null && l.Label.StartsWith("\arow")) continue;
+                if (l.IsRow) continue;
                 if (l.Start <= pos) found = l;
             }
             return found;
@@ -297,7 +302,7 @@ namespace TXTextControl
         /// <summary>The text position nearest to a point (twips) on a page.</summary>
         internal int PositionAt(int page, Point pt)
         {
-            var candidates = Lines.Where(l => l.Page == page && (l.Label == null || !l.Label.StartsWith("\arow"))).ToList();
+            var candidates = Lines.Where(l => l.Page == page && !l.IsRow).ToList();
             if (candidates.Count == 0) return 0;
             var line = candidates.FirstOrDefault(l => pt.Y >= l.Y && pt.Y < l.Y + l.Height) ?? (pt.Y < candidates[0].Y ? candidates[0] : candidates[candidates.Count - 1]);
             int best = line.Start;
@@ -330,7 +335,7 @@ namespace TXTextControl
 
         private static void DrawLine(IPageCanvas canvas, LineBox l, Document doc, int page, int pages)
         {
-            if (l.Label != null && l.Label.StartsWith("\arow"))
+            if (l.IsRow)
             {
                 int cells = int.Parse(l.Label.Substring(4));
                 canvas.Rect(new RectangleF(l.X, l.Y, l.Width, l.Height), Color.Gray, Color.Empty, 10);
