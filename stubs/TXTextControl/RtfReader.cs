@@ -41,10 +41,6 @@ namespace TXTextControl
         private readonly Dictionary<string, int> _bookmarks = new Dictionary<string, int>();
         private DocumentTarget _lastTarget;
         private SectionFormatData _section;
-        private ListType _pnType;
-        private int _pnLevel;
-        private NumberFormat _pnFormat;
-        private char _pnBullet;
 
         private RtfReader(string rtf, Document doc)
         {
@@ -568,10 +564,10 @@ namespace TXTextControl
 
         private void ParseListNumber(State st)
         {
-            _pnType = ListType.Numbered;
-            _pnFormat = NumberFormat.ArabicNumbers;
-            _pnLevel = 1;
-            _pnBullet = '·';
+            var type = ListType.Numbered;
+            var fmt = NumberFormat.ArabicNumbers;
+            int level = 1;
+            char bullet = '·';
             while (_i < _rtf.Length)
             {
                 char c = _rtf[_i];
@@ -582,10 +578,10 @@ namespace TXTextControl
                     string w = PeekWord();
                     SkipToWordEnd();
                     string t = ReadGroupText().Trim();
-                    if (w == "pntxtb" && _pnType == ListType.Bulleted && t.Length > 0)
+                    if (w == "pntxtb" && type == ListType.Bulleted && t.Length > 0)
                     {
                         var m = System.Text.RegularExpressions.Regex.Match(t, @"\\'([0-9a-fA-F]{2})");
-                        _pnBullet = m.Success ? _encoding.GetString(new[] { Convert.ToByte(m.Groups[1].Value, 16) })[0] : Unescape(t)[0];
+                        bullet = m.Success ? _encoding.GetString(new[] { Convert.ToByte(m.Groups[1].Value, 16) })[0] : Unescape(t)[0];
                     }
                     continue;
                 }
@@ -596,20 +592,19 @@ namespace TXTextControl
                     ReadControlWord(out word, out param);
                     switch (word)
                     {
-                        case "pnlvlblt": _pnType = ListType.Bulleted; break;
-                        case "pnlvlbody": _pnType = ListType.Numbered; break;
-                        case "pnlvl": _pnType = ListType.Structured; _pnLevel = param ?? 1; break;
-                        case "pndec": _pnFormat = NumberFormat.ArabicNumbers; break;
-                        case "pnucltr": _pnFormat = NumberFormat.CapitalLetters; break;
-                        case "pnlcltr": _pnFormat = NumberFormat.Letters; break;
-                        case "pnucrm": _pnFormat = NumberFormat.CapitalRomanNumbers; break;
-                        case "pnlcrm": _pnFormat = NumberFormat.RomanNumbers; break;
+                        case "pnlvlblt": type = ListType.Bulleted; break;
+                        case "pnlvlbody": type = ListType.Numbered; break;
+                        case "pnlvl": type = ListType.Structured; level = param ?? 1; break;
+                        case "pndec": fmt = NumberFormat.ArabicNumbers; break;
+                        case "pnucltr": fmt = NumberFormat.CapitalLetters; break;
+                        case "pnlcltr": fmt = NumberFormat.Letters; break;
+                        case "pnucrm": fmt = NumberFormat.CapitalRomanNumbers; break;
+                        case "pnlcrm": fmt = NumberFormat.RomanNumbers; break;
                     }
                     continue;
                 }
                 _i++;
             }
-            var type = _pnType; var fmt = _pnFormat; var level = _pnLevel; var bullet = _pnBullet;
             st.Para = st.Para.With(p => { p.List = type; p.NumberFormat = fmt; p.ListLevel = level; p.BulletCharacter = bullet; });
         }
 
