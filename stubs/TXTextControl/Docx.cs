@@ -87,9 +87,8 @@ namespace TXTextControl
                     container.Append(openTable);
                 }
                 var row = new W.TableRow();
-                int cs = p[0];
-                for (int i = p[0]; i <= p[1]; i++)
-                    if (i == p[1] || t[i] == '\a') { row.Append(new W.TableCell(Paragraph(doc, cs, i, part))); cs = i + 1; }
+                foreach (var cell in Table.CellsOf(t, p[0], p[1]))
+                    row.Append(new W.TableCell(Paragraph(doc, cell[0], cell[1], part)));
                 openTable.Append(row);
             }
         }

@@ -176,16 +176,11 @@ namespace TXTextControl
                 if (table != null)
                 {
                     sb.Append("<tr>");
-                    int cs = pos;
-                    for (int i = pos; i <= contentEnd; i++)
+                    foreach (var cell in Table.CellsOf(t, pos, contentEnd))
                     {
-                        if (i == contentEnd || t[i] == '\a')
-                        {
-                            sb.Append("<td>");
-                            Runs(sb, doc, cs, i);
-                            sb.Append("</td>");
-                            cs = i + 1;
-                        }
+                        sb.Append("<td>");
+                        Runs(sb, doc, cell[0], cell[1]);
+                        sb.Append("</td>");
                     }
                     sb.Append("</tr>\n");
                 }

@@ -131,9 +131,7 @@ namespace TXTextControl
                 y += para.SpaceBefore;
                 if (table != null)
                 {
-                    var cells = new List<int[]>();
-                    int cs = p[0];
-                    for (int i = p[0]; i <= p[1]; i++) if (i == p[1] || t[i] == '\a') { cells.Add(new[] { cs, i }); cs = i + 1; }
+                    var cells = Table.CellsOf(t, p[0], p[1]);
                     float cellWidth = width / cells.Count;
                     var rowLines = new List<LineBox>();
                     float rowHeight = 0;

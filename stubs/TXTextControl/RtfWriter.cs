@@ -207,10 +207,7 @@ namespace TXTextControl
             int rowIndex = t.Substring(table.Pos, rowStart - table.Pos).Count(ch => ch == '\n');
             bool last = rowEnd > rowStart && t[rowEnd - 1] == '\n';
             int contentEnd = last ? rowEnd - 1 : rowEnd;
-            var cells = new List<int[]>();
-            int cs = rowStart;
-            for (int i = rowStart; i <= contentEnd; i++)
-                if (i == contentEnd || t[i] == '\a') { cells.Add(new[] { cs, i }); cs = i + 1; }
+            var cells = Table.CellsOf(t, rowStart, contentEnd);
             var sec = doc.SectionFormats[0];
             int width = (int)((sec.Landscape ? sec.PageHeight : sec.PageWidth) - sec.MarginLeft - sec.MarginRight);
             sb.Append("\\trowd\\trgaph108");

@@ -38,6 +38,16 @@ namespace TXTextControl
             return f;
         }
 
+        /// <summary>The cells of one row of text [start, end) as ranges (start, end exclusive); '\a' ends a cell.</summary>
+        internal static List<int[]> CellsOf(string text, int start, int end)
+        {
+            var cells = new List<int[]>();
+            int cs = start;
+            for (int i = start; i <= end; i++)
+                if (i == end || text[i] == '\a') { cells.Add(new[] { cs, i }); cs = i + 1; }
+            return cells;
+        }
+
         /// <summary>Rows as lists of cell ranges (0-based start, end exclusive) of the text.</summary>
         internal List<List<int[]>> Layout()
         {
