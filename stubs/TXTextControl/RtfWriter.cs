@@ -16,17 +16,13 @@ namespace TXTextControl
 {
     internal class RtfWriter
     {
-        private readonly StringBuilder _sb = new StringBuilder();
         private readonly List<string> _fonts = new List<string>();
         private readonly List<Color> _colors = new List<Color>();
-        private readonly Document _main;
-
-        private RtfWriter(Document main) { _main = main; }
 
         /// <summary>Writes [start, start+length) of the document; a whole document also carries page settings and headers.</summary>
         internal static string Write(Document doc, int start, int length, bool whole)
         {
-            var w = new RtfWriter(doc);
+            var w = new RtfWriter();
             start = Math.Max(0, Math.Min(start, doc.Length));
             length = Math.Max(0, Math.Min(length, doc.Length - start));
             var body = new StringBuilder();
@@ -242,7 +238,7 @@ namespace TXTextControl
                 if (field != null)
                 {
                     sb.Append("{\\field{\\*\\fldinst ").Append(FieldInstruction(field)).Append("}{\\fldrslt ");
-                    WritePlainRuns(sb, doc, pos, field.Pos + field.Len, ref section, doc, whole);
+                    WritePlainRuns(sb, doc, pos, field.Pos + field.Len, ref section);
                     sb.Append("}}");
                     fields.Remove(field);
                     pos = field.Pos + field.Len;
@@ -255,7 +251,7 @@ namespace TXTextControl
                     if (o.Pos > pos && o.Pos < next && (o is DocumentTarget || o is FrameBase)) next = o.Pos;
                     if (o is DocumentTarget && o.Pos + o.Len > pos && o.Pos + o.Len < next) next = o.Pos + o.Len;
                 }
-                WritePlainRuns(sb, doc, pos, next, ref section, doc, whole);
+                WritePlainRuns(sb, doc, pos, next, ref section);
                 pos = next;
             }
         }
@@ -338,7 +334,7 @@ namespace TXTextControl
             return sb.Append('}').ToString();
         }
 
-        private void WritePlainRuns(StringBuilder sb, Document doc, int start, int end, ref int section, Document d, bool whole)
+        private void WritePlainRuns(StringBuilder sb, Document doc, int start, int end, ref int section)
         {
             string t = doc.Plain;
             int i = start;
