@@ -126,7 +126,7 @@ namespace TXTextControl
                 {
                     var rel = ((MainDocumentPart)part).AddHyperlinkRelationship(new Uri(((HypertextLink)field).Target, UriKind.RelativeOrAbsolute), true);
                     var link = new W.Hyperlink { Id = rel.Id };
-                    AppendRuns(link, doc, i, field.Pos + field.Len, null);
+                    AppendRuns(link, doc, i, field.Pos + field.Len);
                     para.Append(link);
                     i = field.Pos + field.Len;
                     continue;
@@ -134,7 +134,7 @@ namespace TXTextControl
                 if (field is DocumentLink)
                 {
                     var link = new W.Hyperlink { Anchor = ((DocumentLink)field).TargetName };
-                    AppendRuns(link, doc, i, field.Pos + field.Len, null);
+                    AppendRuns(link, doc, i, field.Pos + field.Len);
                     para.Append(link);
                     i = field.Pos + field.Len;
                     continue;
@@ -148,13 +148,13 @@ namespace TXTextControl
                 int next = end;
                 foreach (var f in links) if (f.Pos > i) next = Math.Min(next, f.Pos);
                 foreach (var o in doc.Objects) if ((o is DocumentTarget || o is Image) && o.Pos > i && o.Pos < next) next = o.Pos;
-                AppendRuns(para, doc, i, next, null);
+                AppendRuns(para, doc, i, next);
                 i = next;
             }
             return para;
         }
 
-        private static void AppendRuns(OpenXmlElement parent, Document doc, int start, int end, string style)
+        private static void AppendRuns(OpenXmlElement parent, Document doc, int start, int end)
         {
             string t = doc.Plain;
             int i = start;
@@ -164,7 +164,6 @@ namespace TXTextControl
                 int j = i;
                 while (j < end && doc.Chars[j].SameAs(cf)) j++;
                 var run = new W.Run(RunProps(cf));
-                if (style != null) run.RunProperties.Append(new W.RunStyle { Val = style });
                 var text = new System.Text.StringBuilder();
                 Action flush = () => { if (text.Length > 0) { run.Append(new W.Text(text.ToString()) { Space = SpaceProcessingModeValues.Preserve }); text.Clear(); } };
                 for (int k = i; k < j; k++)
