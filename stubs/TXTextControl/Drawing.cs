@@ -196,14 +196,13 @@ namespace TXDrawing
             foreach (var shape in drawing.Shapes.Items)
             {
                 var b = new RectangleF(area.X + shape.Bounds.X * sx, area.Y + shape.Bounds.Y * sy, shape.Bounds.Width * sx, shape.Bounds.Height * sy);
-                var points = Outline(shape.ShapeType, b);
                 float width = Math.Max(1, shape.ShapeOutline.Width);
                 if (shape.ShapeType == TXTextControl.Drawing.ShapeType.Line || shape.ShapeType.ToString().Contains("Connector"))
                 {
                     canvas.Line(b.Left, b.Top, b.Right, b.Bottom, shape.ShapeOutline.Color, width);
                     continue;
                 }
-                canvas.Polygon(points.ToArray(), shape.ShapeOutline.Width == 0 ? Color.Empty : shape.ShapeOutline.Color, shape.ShapeFill.Color, width);
+                canvas.Polygon(Outline(shape.ShapeType, b).ToArray(), shape.ShapeOutline.Width == 0 ? Color.Empty : shape.ShapeOutline.Color, shape.ShapeFill.Color, width);
             }
         }
 
@@ -222,7 +221,6 @@ namespace TXDrawing
             else if (name == "Octagon") corners = 8;
             else if (name == "Decagon") corners = 10;
             else if (name == "Dodecagon") corners = 12;
-            else if (name == "Diamond" || name == "FlowChartDecision") { corners = 4; }
             var points = new List<PointF>();
             float cx = b.X + b.Width / 2, cy = b.Y + b.Height / 2;
             if (corners == 4 && !star && !(name == "Diamond" || name == "FlowChartDecision"))
