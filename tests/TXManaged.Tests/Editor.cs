@@ -28,8 +28,7 @@ public sealed class Editor : IDisposable
     {
         Folder = Path.Combine(Path.GetTempPath(), "txm-" + Guid.NewGuid().ToString("N").Substring(0, 8));
         Directory.CreateDirectory(Folder);
-        typeof(FormMain).Assembly.GetType("TXManaged.FileHandler").GetField("RecentFilesPath", BindingFlags.NonPublic | BindingFlags.Static)
-            .SetValue(null, Path.Combine(Folder, "recent.txt"));
+        UseRecentFiles(Path.Combine(Folder, "recent.txt"));
         _timer.Tick += (s, e) => AnswerDialog();
         if (expectMessage) OnMessage();
         _timer.Start();
@@ -38,7 +37,15 @@ public sealed class Editor : IDisposable
         Pump(() => Find("cmd1003") != null);
     }
 
-    public TextControl Text { get { return (TextControl)typeof(FormMain).GetField("_textControl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form); } }
+    /// <summary>Where the editor keeps its list of recently used files.</summary>
+    public static void UseRecentFiles(string path)
+    {
+        typeof(FormMain).Assembly.GetType("TXManaged.FileHandler").GetField("RecentFilesPath", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, path);
+    }
+
+    public TextControl Text { get { return TextOf(Form); } }
+
+    public static TextControl TextOf(Form form) { return (TextControl)typeof(FormMain).GetField("_textControl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form); }
 
     public object Field(string name) { return typeof(FormMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form); }
 
@@ -64,11 +71,15 @@ public sealed class Editor : IDisposable
     {
         OnDialog(f =>
         {
-            // the message box draws its text itself: read it from the form's fields
-            var texts = f.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(x => x.FieldType == typeof(string)).Select(x => (string)x.GetValue(f));
-            Messages.Add(string.Join(" ", texts.Concat(Controls(f).Select(c => c.Text)).Where(t => !string.IsNullOrEmpty(t)).Concat(new[] { f.Text })));
+            Messages.Add(string.Join(" ", FieldTexts(f).Concat(Controls(f).Select(c => c.Text)).Where(t => !string.IsNullOrEmpty(t)).Concat(new[] { f.Text })));
             f.DialogResult = answer;
         });
+    }
+
+    /// <summary>The texts a form keeps in its fields (a message box draws its text itself).</summary>
+    private static IEnumerable<string> FieldTexts(Form f)
+    {
+        return f.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(x => x.FieldType == typeof(string)).Select(x => (string)x.GetValue(f));
     }
 
     private readonly HashSet<Form> _answering = new HashSet<Form>();
@@ -82,8 +93,7 @@ public sealed class Editor : IDisposable
         {
             // not expected: close it, and fail with what it said
             _answering.Add(dialog);
-            var texts = dialog.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(x => x.FieldType == typeof(string)).Select(x => (string)x.GetValue(dialog));
-            Unexpected.Add(dialog.Text + ": " + string.Join(" ", texts.Where(t => !string.IsNullOrEmpty(t))));
+            Unexpected.Add(dialog.Text + ": " + string.Join(" ", FieldTexts(dialog).Where(t => !string.IsNullOrEmpty(t))));
             dialog.BeginInvoke((MethodInvoker)(() => { dialog.DialogResult = DialogResult.Cancel; _answering.Remove(dialog); }));
             return;
         }
@@ -244,7 +254,7 @@ public sealed class StartedProgram : IDisposable
 
         public void Start(string exe, string[] args, string recentFiles)
         {
-            typeof(FormMain).Assembly.GetType("TXManaged.FileHandler").GetField("RecentFilesPath", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, recentFiles);
+            Editor.UseRecentFiles(recentFiles);
             _thread = new Thread(() => AppDomain.CurrentDomain.ExecuteAssembly(exe, args));
             _thread.SetApartmentState(ApartmentState.STA);
             _thread.Start();

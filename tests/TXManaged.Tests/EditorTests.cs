@@ -543,7 +543,7 @@ public class EditorTests
         }
     }
 
-    private static void ClickLink(Form form) { ClickLink((TextControl)typeof(FormMain).GetField("_textControl", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form)); }
+    private static void ClickLink(Form form) { ClickLink(Editor.TextOf(form)); }
 
     /// <summary>Clicks the first hyperlink of the text.</summary>
     private static void ClickLink(TextControl tc)

@@ -133,12 +133,12 @@ public class FacadeTests
                 script.Then(Editor, f =>
                 {
                     printEnabled = ((RibbonLib.Controls.BaseRibbonControl)typeof(FormMain).GetField("_btnPrint", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f)).Enabled;
-                    printLabel = Item(f, "cmd5008").Text;
+                    printLabel = global::Editor.Find(f, "cmd5008").Text;
                     Type(f, "Neu: ");
-                    Item(f, "cmd21101").PerformClick(); // attribute
-                    Item(f, "cmd5006").PerformClick(); // options
+                    global::Editor.Find(f, "cmd21101").PerformClick(); // attribute
+                    global::Editor.Find(f, "cmd5006").PerformClick(); // options
                 });
-                script.Then(() => Open("OptionsDialog"), d => { Named<Button>(d, "_btnFont").PerformClick(); Named<Button>(d, "_btnOK").PerformClick(); });
+                script.Then(() => Open("OptionsDialog"), d => { global::Editor.Named<Button>(d, "_btnFont").PerformClick(); global::Editor.Named<Button>(d, "_btnOK").PerformClick(); });
                 script.Then(Editor, f => f.Close());
                 content = tx.ShowRtfDialog(letter, "Brief", "de-DE", false, options, privileges, -1);
                 Assert.False(script.TimedOut);
@@ -174,14 +174,6 @@ public class FacadeTests
     private static Form Editor() { return Application.OpenForms.OfType<frmMain>().FirstOrDefault(f => f.Visible); }
 
     private static Form Open(string typeName) { return Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == typeName); }
-
-    private static T Named<T>(Control root, string name) where T : Control { return global::Editor.Controls(root).OfType<T>().First(c => c.Name == name); }
-
-    private static ToolStripItem Item(Form f, string name)
-    {
-        return global::Editor.Controls(f).OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()
-            .SelectMany(i => new[] { i }.Concat((i as ToolStripDropDownItem)?.DropDownItems.Cast<ToolStripItem>() ?? new ToolStripItem[0]))).First(i => i.Name == name);
-    }
 
     /// <summary>Types at the start of the editor's view, as a user does.</summary>
     private static void Type(Form f, string text)
