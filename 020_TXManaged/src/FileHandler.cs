@@ -290,7 +290,8 @@ namespace TXManaged
             RecentFiles.Insert(0, item ?? new RecentItemsPropertySet { Label = Path.GetFileName(path), LabelDescription = path });
             while (RecentFiles.Count > MaxRecentFiles)
             {
-                RecentFiles.RemoveAt(RecentFiles.FindLastIndex(r => !r.Pinned) < 0 ? RecentFiles.Count - 1 : RecentFiles.FindLastIndex(r => !r.Pinned));
+                int lastUnpinned = RecentFiles.FindLastIndex(r => !r.Pinned);
+                RecentFiles.RemoveAt(lastUnpinned < 0 ? RecentFiles.Count - 1 : lastUnpinned);
             }
             SaveRecentFiles();
         }
