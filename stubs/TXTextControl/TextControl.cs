@@ -132,8 +132,11 @@ namespace TXTextControl
             using (var brush = new SolidBrush(f.ForeColor.IsEmpty ? Color.Black : f.ForeColor))
             {
                 var state = _g.Save();
-                _g.ScaleTransform(_scale * 1440f / _g.DpiX * (_g.PageUnit == GraphicsUnit.Display ? _g.DpiX / 100f : 1), _scale * 1440f / _g.DpiY * (_g.PageUnit == GraphicsUnit.Display ? _g.DpiY / 100f : 1));
-                float sx = x * _g.DpiX / 1440f / (_g.PageUnit == GraphicsUnit.Display ? _g.DpiX / 100f : 1), sy = y * _g.DpiY / 1440f / (_g.PageUnit == GraphicsUnit.Display ? _g.DpiY / 100f : 1);
+                // display units are hundredths of an inch
+                bool display = _g.PageUnit == GraphicsUnit.Display;
+                float ux = display ? _g.DpiX / 100f : 1, uy = display ? _g.DpiY / 100f : 1;
+                _g.ScaleTransform(_scale * 1440f / _g.DpiX * ux, _scale * 1440f / _g.DpiY * uy);
+                float sx = x * _g.DpiX / 1440f / ux, sy = y * _g.DpiY / 1440f / uy;
                 _g.DrawString(text.Replace('\a', ' '), font, brush, sx, sy, StringFormat.GenericTypographic);
                 _g.Restore(state);
             }
