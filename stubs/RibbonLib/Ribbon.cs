@@ -40,10 +40,8 @@ namespace RibbonLib
         public string ShortcutTableResourceName { get; set; }
         public bool Minimized { get; set; }
 
-        /// <summary>The application modes last set; the stand-in keeps them.</summary>
-        public byte[] Modes { get; private set; }
-
-        public void SetModes(byte[] modesArray) { Modes = modesArray; }
+        /// <summary>The stand-in shows every tab in every application mode.</summary>
+        public void SetModes(byte[] modesArray) { }
 
         /// <summary>The ribbon keeps its own copy: the caller may dispose the bitmap.</summary>
         public IUIImage ConvertToUIImage(Bitmap bitmap) { return new UIImage(new Bitmap(bitmap)); }
