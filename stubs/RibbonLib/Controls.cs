@@ -47,12 +47,10 @@ namespace RibbonLib.Controls
     {
         private string _label = string.Empty;
         private bool _enabled = true;
-        internal readonly Ribbon Ribbon;
         internal event EventHandler Changed;
 
         protected BaseRibbonControl(Ribbon ribbon, uint commandId)
         {
-            Ribbon = ribbon;
             CommandID = commandId;
             ribbon.Register(this);
         }
