@@ -168,7 +168,6 @@ namespace TXTextControl
         internal readonly Document Doc = new Document();
         private readonly RichTextBox _view = new RichTextBox();
         private readonly Panel _page = new Panel();
-        private readonly Panel _objects = new Panel();
         private string _shown = string.Empty;
         private Document _shownDoc;
         private bool _rendering;
