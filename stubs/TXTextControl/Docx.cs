@@ -87,9 +87,8 @@ namespace TXTextControl
                     container.Append(openTable);
                 }
                 var row = new W.TableRow();
-                int cs = p[0];
-                for (int i = p[0]; i <= p[1]; i++)
-                    if (i == p[1] || t[i] == '\a') { row.Append(new W.TableCell(Paragraph(doc, cs, i, part))); cs = i + 1; }
+                foreach (var cell in Table.CellsOf(t, p[0], p[1]))
+                    row.Append(new W.TableCell(Paragraph(doc, cell[0], cell[1], part)));
                 openTable.Append(row);
             }
         }
@@ -127,7 +126,7 @@ namespace TXTextControl
                 {
                     var rel = ((MainDocumentPart)part).AddHyperlinkRelationship(new Uri(((HypertextLink)field).Target, UriKind.RelativeOrAbsolute), true);
                     var link = new W.Hyperlink { Id = rel.Id };
-                    AppendRuns(link, doc, i, field.Pos + field.Len, null);
+                    AppendRuns(link, doc, i, field.Pos + field.Len);
                     para.Append(link);
                     i = field.Pos + field.Len;
                     continue;
@@ -135,7 +134,7 @@ namespace TXTextControl
                 if (field is DocumentLink)
                 {
                     var link = new W.Hyperlink { Anchor = ((DocumentLink)field).TargetName };
-                    AppendRuns(link, doc, i, field.Pos + field.Len, null);
+                    AppendRuns(link, doc, i, field.Pos + field.Len);
                     para.Append(link);
                     i = field.Pos + field.Len;
                     continue;
@@ -149,13 +148,13 @@ namespace TXTextControl
                 int next = end;
                 foreach (var f in links) if (f.Pos > i) next = Math.Min(next, f.Pos);
                 foreach (var o in doc.Objects) if ((o is DocumentTarget || o is Image) && o.Pos > i && o.Pos < next) next = o.Pos;
-                AppendRuns(para, doc, i, next, null);
+                AppendRuns(para, doc, i, next);
                 i = next;
             }
             return para;
         }
 
-        private static void AppendRuns(OpenXmlElement parent, Document doc, int start, int end, string style)
+        private static void AppendRuns(OpenXmlElement parent, Document doc, int start, int end)
         {
             string t = doc.Plain;
             int i = start;
@@ -165,7 +164,6 @@ namespace TXTextControl
                 int j = i;
                 while (j < end && doc.Chars[j].SameAs(cf)) j++;
                 var run = new W.Run(RunProps(cf));
-                if (style != null) run.RunProperties.Append(new W.RunStyle { Val = style });
                 var text = new System.Text.StringBuilder();
                 Action flush = () => { if (text.Length > 0) { run.Append(new W.Text(text.ToString()) { Space = SpaceProcessingModeValues.Preserve }); text.Clear(); } };
                 for (int k = i; k < j; k++)

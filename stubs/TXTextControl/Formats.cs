@@ -138,20 +138,6 @@ namespace TXTextControl
             }
             doc.InsertFragment(0, frag);
         }
-
-        internal static StreamType TypeOfFile(string path)
-        {
-            switch (Path.GetExtension(path).ToLowerInvariant())
-            {
-                case ".docx": return StreamType.WordprocessingML;
-                case ".pdf": return StreamType.AdobePDF;
-                case ".htm": case ".html": return StreamType.HTMLFormat;
-                case ".txt": return StreamType.PlainText;
-                case ".tx": return StreamType.InternalUnicodeFormat;
-                case ".doc": return StreamType.MSWord;
-                default: return StreamType.RichTextFormat;
-            }
-        }
     }
 
     /// <summary>A plain HTML writer and reader: paragraphs, character formats, lists, tables, links, bookmarks, pictures.</summary>
@@ -190,16 +176,11 @@ namespace TXTextControl
                 if (table != null)
                 {
                     sb.Append("<tr>");
-                    int cs = pos;
-                    for (int i = pos; i <= contentEnd; i++)
+                    foreach (var cell in Table.CellsOf(t, pos, contentEnd))
                     {
-                        if (i == contentEnd || t[i] == '\a')
-                        {
-                            sb.Append("<td>");
-                            Runs(sb, doc, cs, i);
-                            sb.Append("</td>");
-                            cs = i + 1;
-                        }
+                        sb.Append("<td>");
+                        Runs(sb, doc, cell[0], cell[1]);
+                        sb.Append("</td>");
                     }
                     sb.Append("</tr>\n");
                 }

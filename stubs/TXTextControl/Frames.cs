@@ -129,12 +129,10 @@ namespace TXTextControl
             InsertionMode = FrameInsertionMode.AboveTheText | FrameInsertionMode.MoveWithText;
         }
 
-        internal Document Doc2 { get { return Content; } }
         public Selection Selection { get { return _selection ?? (_selection = new Selection(() => Content)); } set { SetSelection(value); } }
         public string Text { get { return Content.Plain; } }
         public bool Activate() { if (Doc != null) Doc.Root.ActivePart = this; Doc?.RaiseChanged(); return true; }
         public bool Deactivate() { if (Doc != null && Doc.Root.ActivePart == this) Doc.Root.ActivePart = null; Doc?.RaiseChanged(); return true; }
-        internal Document Part { get { return Content; } }
     }
 
     public interface IFormattedText
@@ -278,7 +276,7 @@ namespace TXTextControl
         public Section GetItem()
         {
             var d = _doc();
-            int index = d.Plain.Take(d.SelStart).Count(c => c == '\x1d');
+            int index = d.SectionAt(d.SelStart);
             return new Section(d, Math.Min(index, d.SectionFormats.Count - 1));
         }
 
@@ -287,7 +285,7 @@ namespace TXTextControl
         {
             var d = _doc();
             d.PushUndo();
-            int index = d.Plain.Take(d.SelStart).Count(c => c == '\x1d');
+            int index = d.SectionAt(d.SelStart);
             var current = d.SectionFormats[Math.Min(index, d.SectionFormats.Count - 1)];
             var next = current.Clone(true);
             next.BreakKind = kind;

@@ -25,7 +25,12 @@ namespace TXTextControl
     internal class PageLayout
     {
         internal class Run { public int Start, Length; public float X, Width; public CharFormat Format; public Image Picture; public string Text; }
-        internal class LineBox { public int Page, Start, Length, Section; public float X, Y, Width, Height, Ascent; public List<Run> Runs = new List<Run>(); public ParaFormat Para; public bool FirstOfPara; public string Label; }
+        internal class LineBox
+        {
+            public int Page, Start, Length, Section; public float X, Y, Width, Height, Ascent; public List<Run> Runs = new List<Run>(); public ParaFormat Para; public bool FirstOfPara; public string Label;
+            /// <summary>The box of a table row (its label is "\arow" and the number of cells), not a line of text.</summary>
+            public bool IsRow { get { return Label != null && Label.StartsWith("\arow"); } }
+        }
 
         internal readonly List<LineBox> Lines = new List<LineBox>();
         internal readonly List<int> PageSections = new List<int>();
@@ -126,9 +131,7 @@ namespace TXTextControl
                 y += para.SpaceBefore;
                 if (table != null)
                 {
-                    var cells = new List<int[]>();
-                    int cs = p[0];
-                    for (int i = p[0]; i <= p[1]; i++) if (i == p[1] || t[i] == '\a') { cells.Add(new[] { cs, i }); cs = i + 1; }
+                    var cells = Table.CellsOf(t, p[0], p[1]);
                     float cellWidth = width / cells.Count;
                     var rowLines = new List<LineBox>();
                     float rowHeight = 0;
@@ -265,7 +268,7 @@ namespace TXTextControl
             LineBox found = null;
             foreach (var l in Lines)
             {
-                if (l.Label != null && l.Label.StartsWith("\arow")) continue;
+                if (l.IsRow) continue;
                 if (l.Start <= pos) found = l;
             }
             return found;
@@ -297,7 +300,7 @@ namespace TXTextControl
         /// <summary>The text position nearest to a point (twips) on a page.</summary>
         internal int PositionAt(int page, Point pt)
         {
-            var candidates = Lines.Where(l => l.Page == page && (l.Label == null || !l.Label.StartsWith("\arow"))).ToList();
+            var candidates = Lines.Where(l => l.Page == page && !l.IsRow).ToList();
             if (candidates.Count == 0) return 0;
             var line = candidates.FirstOrDefault(l => pt.Y >= l.Y && pt.Y < l.Y + l.Height) ?? (pt.Y < candidates[0].Y ? candidates[0] : candidates[candidates.Count - 1]);
             int best = line.Start;
@@ -330,9 +333,8 @@ namespace TXTextControl
 
         private static void DrawLine(IPageCanvas canvas, LineBox l, Document doc, int page, int pages)
         {
-            if (l.Label != null && l.Label.StartsWith("\arow"))
+            if (l.IsRow)
             {
-                if (!TableCollection.ShowGridLines && !Table.GridLinesOnSave) return;
                 int cells = int.Parse(l.Label.Substring(4));
                 canvas.Rect(new RectangleF(l.X, l.Y, l.Width, l.Height), Color.Gray, Color.Empty, 10);
                 for (int c = 1; c < cells; c++) canvas.Line(l.X + c * l.Width / cells, l.Y, l.X + c * l.Width / cells, l.Y + l.Height, Color.Gray, 10);

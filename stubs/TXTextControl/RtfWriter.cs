@@ -16,17 +16,13 @@ namespace TXTextControl
 {
     internal class RtfWriter
     {
-        private readonly StringBuilder _sb = new StringBuilder();
         private readonly List<string> _fonts = new List<string>();
         private readonly List<Color> _colors = new List<Color>();
-        private readonly Document _main;
-
-        private RtfWriter(Document main) { _main = main; }
 
         /// <summary>Writes [start, start+length) of the document; a whole document also carries page settings and headers.</summary>
         internal static string Write(Document doc, int start, int length, bool whole)
         {
-            var w = new RtfWriter(doc);
+            var w = new RtfWriter();
             start = Math.Max(0, Math.Min(start, doc.Length));
             length = Math.Max(0, Math.Min(length, doc.Length - start));
             var body = new StringBuilder();
@@ -154,7 +150,7 @@ namespace TXTextControl
         {
             string t = doc.Plain;
             var tables = doc.All<Table>().ToList();
-            int section = t.Take(start).Count(ch => ch == '\x1d');
+            int section = doc.SectionAt(start);
             int pos = start;
             while (pos < end)
             {
@@ -207,10 +203,7 @@ namespace TXTextControl
             int rowIndex = t.Substring(table.Pos, rowStart - table.Pos).Count(ch => ch == '\n');
             bool last = rowEnd > rowStart && t[rowEnd - 1] == '\n';
             int contentEnd = last ? rowEnd - 1 : rowEnd;
-            var cells = new List<int[]>();
-            int cs = rowStart;
-            for (int i = rowStart; i <= contentEnd; i++)
-                if (i == contentEnd || t[i] == '\a') { cells.Add(new[] { cs, i }); cs = i + 1; }
+            var cells = Table.CellsOf(t, rowStart, contentEnd);
             var sec = doc.SectionFormats[0];
             int width = (int)((sec.Landscape ? sec.PageHeight : sec.PageWidth) - sec.MarginLeft - sec.MarginRight);
             sb.Append("\\trowd\\trgaph108");
@@ -219,7 +212,7 @@ namespace TXTextControl
             {
                 var cf = table.GetCellFormat(rowIndex + 1, c + 1);
                 sb.Append(cf.VerticalAlignment == VerticalAlignment.Center ? "\\clvertalc" : cf.VerticalAlignment == VerticalAlignment.Bottom ? "\\clvertalb" : "\\clvertalt");
-                if (Table.GridLinesOnSave) sb.Append("\\clbrdrt\\brdrs\\clbrdrl\\brdrs\\clbrdrb\\brdrs\\clbrdrr\\brdrs");
+                sb.Append("\\clbrdrt\\brdrs\\clbrdrl\\brdrs\\clbrdrb\\brdrs\\clbrdrr\\brdrs");
                 sb.Append("\\cellx").Append(width * (c + 1) / cells.Count);
             }
             sb.Append('\n');
@@ -245,7 +238,7 @@ namespace TXTextControl
                 if (field != null)
                 {
                     sb.Append("{\\field{\\*\\fldinst ").Append(FieldInstruction(field)).Append("}{\\fldrslt ");
-                    WritePlainRuns(sb, doc, pos, field.Pos + field.Len, ref section, doc, whole);
+                    WritePlainRuns(sb, doc, pos, field.Pos + field.Len, ref section);
                     sb.Append("}}");
                     fields.Remove(field);
                     pos = field.Pos + field.Len;
@@ -258,7 +251,7 @@ namespace TXTextControl
                     if (o.Pos > pos && o.Pos < next && (o is DocumentTarget || o is FrameBase)) next = o.Pos;
                     if (o is DocumentTarget && o.Pos + o.Len > pos && o.Pos + o.Len < next) next = o.Pos + o.Len;
                 }
-                WritePlainRuns(sb, doc, pos, next, ref section, doc, whole);
+                WritePlainRuns(sb, doc, pos, next, ref section);
                 pos = next;
             }
         }
@@ -315,7 +308,7 @@ namespace TXTextControl
             if (textFrame != null)
             {
                 sb.Append("{\\shptxt ");
-                WriteBody(sb, textFrame.Doc2, 0, textFrame.Doc2.Length, whole);
+                WriteBody(sb, textFrame.Content, 0, textFrame.Content.Length, whole);
                 sb.Append("}");
             }
             sb.Append("}}");
@@ -341,7 +334,7 @@ namespace TXTextControl
             return sb.Append('}').ToString();
         }
 
-        private void WritePlainRuns(StringBuilder sb, Document doc, int start, int end, ref int section, Document d, bool whole)
+        private void WritePlainRuns(StringBuilder sb, Document doc, int start, int end, ref int section)
         {
             string t = doc.Plain;
             int i = start;

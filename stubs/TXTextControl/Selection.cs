@@ -37,7 +37,7 @@ namespace TXTextControl
             int s, e;
             doc.ParagraphBounds(textPosition, out s, out e);
             Column = textPosition - s;
-            Section = doc.Plain.Take(textPosition).Count(c => c == '\x1d') + 1;
+            Section = doc.SectionAt(textPosition) + 1;
         }
         public int TextPosition { get; private set; }
         public TextFieldPosition TextFieldPosition { get; private set; }
@@ -68,10 +68,8 @@ namespace TXTextControl
 
         internal SectionFormatData Data
         {
-            get { var d = _doc(); return d.SectionFormats[Math.Min(_index < 0 ? CurrentIndex(d) : _index, d.SectionFormats.Count - 1)]; }
+            get { var d = _doc(); return d.SectionFormats[Math.Min(_index < 0 ? d.SectionAt(d.SelStart) : _index, d.SectionFormats.Count - 1)]; }
         }
-
-        private static int CurrentIndex(Document d) { return d.Plain.Take(d.SelStart).Count(c => c == '\x1d'); }
 
         private void Change(Action<SectionFormatData> change) { var d = _doc(); d.PushUndo(); change(Data); d.RaiseChanged(); }
 
@@ -116,7 +114,7 @@ namespace TXTextControl
         private readonly Func<Document> _doc;
         internal ParagraphFormat(Func<Document> doc) { _doc = doc; }
         private ParaFormat Current { get { var d = _doc(); return d.ParaAt(d.SelStart); } }
-        private void Set(Action<ParaFormat> change) { var d = _doc(); d.PushUndo(); d.SetParas(d.SelStart, d.SelLength, change); d.RaiseChanged(); }
+        private void Set(Action<ParaFormat> change) { _doc().ChangeSelectedParas(change); }
 
         public HorizontalAlignment Alignment { get { return Current.Alignment; } set { Set(p => p.Alignment = value); } }
         public Direction Direction { get { return Current.Direction; } set { Set(p => p.Direction = value); } }
@@ -139,7 +137,7 @@ namespace TXTextControl
         public int Start
         {
             get { return _range != null ? _range[0] : Doc.SelStart; }
-            set { var d = Doc; d.SelStart = Math.Max(0, Math.Min(value, d.Length)); d.SelLength = Math.Min(d.SelLength, d.Length - d.SelStart); d.PendingFormat = null; d.RaiseSelection(); Keep(d); }
+            set { var d = Doc; d.Select(value, d.SelLength); d.PendingFormat = null; d.RaiseSelection(); Keep(d); }
         }
 
         public int Length
@@ -172,12 +170,8 @@ namespace TXTextControl
             set
             {
                 if (value == null) return;
-                var src = value;
-                var d = Doc;
-                var align = src.Alignment; var dir = src.Direction;
-                d.PushUndo();
-                d.SetParas(d.SelStart, d.SelLength, p => { p.Alignment = align; p.Direction = dir; });
-                d.RaiseChanged();
+                var align = value.Alignment; var dir = value.Direction;
+                Doc.ChangeSelectedParas(p => { p.Alignment = align; p.Direction = dir; });
             }
         }
 
@@ -197,8 +191,8 @@ namespace TXTextControl
         public int Baseline { get { return First.Baseline; } set { SetChar(c => c.Baseline = value); } }
 
         /// <summary>Indents the paragraphs of the selection one step (720 twips) more or less.</summary>
-        public void IncreaseIndent() { var d = Doc; d.PushUndo(); d.SetParas(d.SelStart, d.SelLength, p => p.LeftIndent += 720); d.RaiseChanged(); }
-        public void DecreaseIndent() { var d = Doc; d.PushUndo(); d.SetParas(d.SelStart, d.SelLength, p => p.LeftIndent = Math.Max(0, p.LeftIndent - 720)); d.RaiseChanged(); }
+        public void IncreaseIndent() { Doc.ChangeSelectedParas(p => p.LeftIndent += 720); }
+        public void DecreaseIndent() { Doc.ChangeSelectedParas(p => p.LeftIndent = Math.Max(0, p.LeftIndent - 720)); }
 
         /// <summary>Replaces the selection by the given document data.</summary>
         public void Load(string data, StringStreamType type) { Load(data, type, new LoadSettings()); }

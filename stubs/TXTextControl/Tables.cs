@@ -13,7 +13,6 @@ namespace TXTextControl
     public class Table : TrackedRange
     {
         private static int _nextId = 10;
-        internal static bool GridLinesOnSave = true;
         private readonly Dictionary<long, TableCellFormat> _cellFormats = new Dictionary<long, TableCellFormat>();
 
         public Table() { ID = ++_nextId; }
@@ -37,6 +36,16 @@ namespace TXTextControl
             long key = ((long)row << 20) | (uint)col;
             if (!_cellFormats.TryGetValue(key, out f)) _cellFormats[key] = f = new TableCellFormat();
             return f;
+        }
+
+        /// <summary>The cells of one row of text [start, end) as ranges (start, end exclusive); '\a' ends a cell.</summary>
+        internal static List<int[]> CellsOf(string text, int start, int end)
+        {
+            var cells = new List<int[]>();
+            int cs = start;
+            for (int i = start; i <= end; i++)
+                if (i == end || text[i] == '\a') { cells.Add(new[] { cs, i }); cs = i + 1; }
+            return cells;
         }
 
         /// <summary>Rows as lists of cell ranges (0-based start, end exclusive) of the text.</summary>

@@ -132,8 +132,11 @@ namespace TXTextControl
             using (var brush = new SolidBrush(f.ForeColor.IsEmpty ? Color.Black : f.ForeColor))
             {
                 var state = _g.Save();
-                _g.ScaleTransform(_scale * 1440f / _g.DpiX * (_g.PageUnit == GraphicsUnit.Display ? _g.DpiX / 100f : 1), _scale * 1440f / _g.DpiY * (_g.PageUnit == GraphicsUnit.Display ? _g.DpiY / 100f : 1));
-                float sx = x * _g.DpiX / 1440f / (_g.PageUnit == GraphicsUnit.Display ? _g.DpiX / 100f : 1), sy = y * _g.DpiY / 1440f / (_g.PageUnit == GraphicsUnit.Display ? _g.DpiY / 100f : 1);
+                // display units are hundredths of an inch
+                bool display = _g.PageUnit == GraphicsUnit.Display;
+                float ux = display ? _g.DpiX / 100f : 1, uy = display ? _g.DpiY / 100f : 1;
+                _g.ScaleTransform(_scale * 1440f / _g.DpiX * ux, _scale * 1440f / _g.DpiY * uy);
+                float sx = x * _g.DpiX / 1440f / ux, sy = y * _g.DpiY / 1440f / uy;
                 _g.DrawString(text.Replace('\a', ' '), font, brush, sx, sy, StringFormat.GenericTypographic);
                 _g.Restore(state);
             }
@@ -165,7 +168,6 @@ namespace TXTextControl
         internal readonly Document Doc = new Document();
         private readonly RichTextBox _view = new RichTextBox();
         private readonly Panel _page = new Panel();
-        private readonly Panel _objects = new Panel();
         private string _shown = string.Empty;
         private Document _shownDoc;
         private bool _rendering;
@@ -173,7 +175,6 @@ namespace TXTextControl
         private ViewMode _viewMode = ViewMode.NormalView;
         private bool _controlChars, _textFrameMarkerLines = true, _drawingMarkerLines = true, _documentTargetMarkers;
         private DateTime _lastTyping;
-        private object _lastActivePart;
         private EditMode _editMode = EditMode.Edit;
         private readonly InputFormat _inputFormat;
         private TextField _currentField;
@@ -296,7 +297,7 @@ namespace TXTextControl
         public InputPosition InputPosition
         {
             get { return new InputPosition(ActiveDoc, ActiveDoc.SelStart); }
-            set { var d = ActiveDoc; d.SelStart = Math.Max(0, Math.Min(value.TextPosition, d.Length)); d.SelLength = 0; d.PendingFormat = null; SelectionMoved(); }
+            set { Select(value.TextPosition, 0); }
         }
         public TableCollection Tables { get { return new TableCollection(() => ActiveDoc); } }
         public SectionCollection Sections { get { return new SectionCollection(() => Doc); } }
@@ -318,7 +319,7 @@ namespace TXTextControl
         public string Text { get { return Formats.PlainText(Doc, 0, Doc.Length); } set { Engine.Load(Doc, value, StringStreamType.PlainText); } }
 
         // ---- editing ----
-        public void Select(int start, int length) { var d = ActiveDoc; d.SelStart = Math.Max(0, Math.Min(start, d.Length)); d.SelLength = Math.Max(0, Math.Min(length, d.Length - d.SelStart)); d.PendingFormat = null; SelectionMoved(); }
+        public void Select(int start, int length) { var d = ActiveDoc; d.Select(start, length); d.PendingFormat = null; SelectionMoved(); }
         public void SelectAll() { Select(0, ActiveDoc.Length); }
         public void Undo() { Doc.Undo(); }
         public void Redo() { Doc.Redo(); }
@@ -498,7 +499,6 @@ namespace TXTextControl
 
         private void DocumentChanged()
         {
-            if (_lastActivePart != Doc.ActivePart) _lastActivePart = Doc.ActivePart;
             Render();
             Changed?.Invoke(this, EventArgs.Empty);
             string styles = string.Join("\n", Doc.Styles.Select(x => x.Name));
@@ -795,7 +795,7 @@ namespace TXTextControl
         public InputPosition InputPosition
         {
             get { return new InputPosition(ActiveDoc, ActiveDoc.SelStart); }
-            set { var d = ActiveDoc; d.SelStart = Math.Max(0, Math.Min(value.TextPosition, d.Length)); d.SelLength = 0; }
+            set { Select(value.TextPosition, 0); }
         }
         public TableCollection Tables { get { return new TableCollection(() => ActiveDoc); } }
         public SectionCollection Sections { get { return new SectionCollection(() => Doc); } }
@@ -815,7 +815,7 @@ namespace TXTextControl
         public int Pages { get { return PageLayout.Of(Doc).Pages; } }
         public MeasuringUnit PageUnit { get; set; }
         public string Text { get { return Formats.PlainText(Doc, 0, Doc.Length); } }
-        public void Select(int start, int length) { var d = ActiveDoc; d.SelStart = Math.Max(0, Math.Min(start, d.Length)); d.SelLength = Math.Max(0, Math.Min(length, d.Length - d.SelStart)); }
+        public void Select(int start, int length) { ActiveDoc.Select(start, length); }
         public void SelectAll() { Select(0, ActiveDoc.Length); }
         public int Find(string text, int start, FindOptions options) { int f = ActiveDoc.Find(text, start, options); if (f >= 0) Select(f, text.Length); return f; }
         public void Load(string data, StringStreamType type) { Engine.Load(Doc, data, type); }
