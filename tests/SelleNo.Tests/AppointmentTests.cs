@@ -7,11 +7,6 @@ using Xunit;
 
 public class AppointmentTests
 {
-    static Resource Named(PlanningBoardHost host, string name)
-    {
-        return host.Resources.First(r => (string)r.Attributes["Name"] == name);
-    }
-
     [Fact]
     public void AClickSetsTheDefaultStatusTheMenuChangesAndRemovesItAndPastWeeksStayLocked()
     {
@@ -21,7 +16,7 @@ public class AppointmentTests
             Grid grid = Board.GridOf(host);
             int row = Board.RowOf(grid, "Ida Kunz");
             DateTime week = host.CurrentWeek.AddDays(14), past = host.CurrentWeek.AddDays(-14);
-            Resource ida = Named(host, "Ida Kunz");
+            Resource ida = Board.Named(host, "Ida Kunz");
 
             Board.Click(grid, row, Board.ColumnOf(host, week));
             Assert.Equal("U", ida.Appointments[week]);
@@ -50,15 +45,15 @@ public class AppointmentTests
             Board.Down(grid, Board.Center(grid, jan, Board.ColumnOf(host, from)));
             Board.Up(grid, Board.Center(grid, ida, Board.ColumnOf(host, to)));
 
-            Assert.False(Named(host, "Jan Maier").Appointments.ContainsKey(from));
-            Assert.Equal("U", Named(host, "Ida Kunz").Appointments[to]);
+            Assert.False(Board.Named(host, "Jan Maier").Appointments.ContainsKey(from));
+            Assert.Equal("U", Board.Named(host, "Ida Kunz").Appointments[to]);
             Assert.Equal("U", grid[ida, Board.ColumnOf(host, to)].Value);
 
             DateTime past = host.CurrentWeek.AddDays(-7);
             Board.Down(grid, Board.Center(grid, ida, Board.ColumnOf(host, to)));
             Board.Up(grid, Board.Center(grid, ida, Board.ColumnOf(host, past)));
             Assert.Equal("move refused", host.Log.Last());
-            Assert.Equal("U", Named(host, "Ida Kunz").Appointments[to]);
+            Assert.Equal("U", Board.Named(host, "Ida Kunz").Appointments[to]);
             Assert.Equal("", grid[ida, Board.ColumnOf(host, past)].Value);
         });
     }

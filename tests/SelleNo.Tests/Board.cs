@@ -90,6 +90,12 @@ static class Board
         }
     }
 
+    /// <summary>The host's resource whose Name is name.</summary>
+    public static Resource Named(PlanningBoardHost host, string name)
+    {
+        return host.Resources.First(r => (string)r.Attributes["Name"] == name);
+    }
+
     public static Grid GridOf(PlanningBoardHost host)
     {
         return host.Handler.MainForm.GetGridControl();

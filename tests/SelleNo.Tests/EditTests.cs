@@ -8,11 +8,6 @@ using Xunit;
 
 public class EditTests
 {
-    static Resource Named(PlanningBoardHost host, string name)
-    {
-        return host.Resources.First(r => (string)r.Attributes["Name"] == name);
-    }
-
     [Fact]
     public void TextNumbersComboAndCheckboxEditsReachTheHost()
     {
@@ -26,7 +21,7 @@ public class EditTests
             Board.DoubleClick(grid, Board.RowOf(grid, "Ida Kunz-Roth"), 5);
             Board.Edit(grid, Board.RowOf(grid, "Ida Kunz-Roth"), 2, "Service");
 
-            Resource ida = Named(host, "Ida Kunz-Roth");
+            Resource ida = Board.Named(host, "Ida Kunz-Roth");
             Assert.Equal(35, ida.Attributes["Stunden"]);
             Assert.Equal(41.5, ida.Attributes["Satz"]);
             Assert.Equal(false, ida.Attributes["Aktiv"]);
@@ -48,7 +43,7 @@ public class EditTests
             Grid grid = Board.GridOf(host);
             Board.Edit(grid, Board.RowOf(grid, "Tom Weber"), 3, "viele");
 
-            Assert.Null(Named(host, "Tom Weber").Attributes["Stunden"]);
+            Assert.Null(Board.Named(host, "Tom Weber").Attributes["Stunden"]);
             Assert.Equal("", grid[Board.RowOf(grid, "Tom Weber"), 3].Value);
         });
     }
@@ -71,7 +66,7 @@ public class EditTests
             Board.Down(grid, button);
             Board.Up(grid, button);
             Application.DoEvents();
-            Assert.Equal("Carl Dorn", Named(host, "Ida Kunz").Attributes["Leitung"]);
+            Assert.Equal("Carl Dorn", Board.Named(host, "Ida Kunz").Attributes["Leitung"]);
             Assert.Equal("Carl Dorn", grid[row, 6].Value);
 
             Board.Answer(DialogResult.OK);

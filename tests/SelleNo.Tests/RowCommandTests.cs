@@ -8,11 +8,6 @@ using Xunit;
 
 public class RowCommandTests
 {
-    static Resource Named(PlanningBoardHost host, string name)
-    {
-        return host.Resources.First(r => (string)r.Attributes["Name"] == name);
-    }
-
     [Fact]
     public void AGroupRowEditSetsEveryRowOfTheGroup()
     {
@@ -24,8 +19,8 @@ public class RowCommandTests
             Board.Answer(DialogResult.Yes);
             Board.Edit(grid, group, 2, "Planung");
 
-            Assert.Equal("Planung", Named(host, "Jan Maier").Attributes["Team"]);
-            Assert.Equal("Planung", Named(host, "Tom Weber").Attributes["Team"]);
+            Assert.Equal("Planung", Board.Named(host, "Jan Maier").Attributes["Team"]);
+            Assert.Equal("Planung", Board.Named(host, "Tom Weber").Attributes["Team"]);
             Assert.Equal(new[] { "Planung", "Service" }, host.Handler.RowGroups.Select(g => g.GroupName));
         });
     }
@@ -46,8 +41,8 @@ public class RowCommandTests
 
             DateTime week = host.CurrentWeek.AddDays(28);
             Board.StatusMenu(grid, lea, Board.ColumnOf(host, week), "Schulung");
-            Assert.Equal("S", Named(host, "Lea Roth").Appointments[week]);
-            Assert.Equal("S", Named(host, "Max Vogt").Appointments[week]);
+            Assert.Equal("S", Board.Named(host, "Lea Roth").Appointments[week]);
+            Assert.Equal("S", Board.Named(host, "Max Vogt").Appointments[week]);
             Assert.Equal("S", grid[max, Board.ColumnOf(host, week)].Value);
         });
     }
