@@ -69,9 +69,7 @@ namespace SourceGrid.Cells
                 if (Equals(_value, value))
                     return;
                 _value = value;
-                CellContext context = new CellContext(Grid, Position, this);
-                foreach (Controllers.ControllerBase controller in Controllers.ToArray())
-                    controller.OnValueChanged(context, EventArgs.Empty);
+                Notify((controller, context) => controller.OnValueChanged(context, EventArgs.Empty));
                 Grid?.Invalidate();
             }
         }
@@ -87,6 +85,14 @@ namespace SourceGrid.Cells
         public void AddController(Controllers.ControllerBase controller)
         {
             Controllers.Add(controller);
+        }
+
+        /// <summary>Hands each controller the cell at its grid and position (a controller may add or remove others meanwhile).</summary>
+        internal void Notify(Action<Controllers.ControllerBase, CellContext> call)
+        {
+            CellContext context = new CellContext(Grid, Position, this);
+            foreach (Controllers.ControllerBase controller in Controllers.ToArray())
+                call(controller, context);
         }
 
         /// <summary>The text the view draws.</summary>

@@ -411,11 +411,6 @@ namespace SourceGrid
 
         #region Mouse, keys and editing
 
-        private CellContext ContextOf(Cell cell)
-        {
-            return new CellContext(this, cell.Position, cell);
-        }
-
         private Cell CellAt(Position? p)
         {
             return p.HasValue && p.Value.Row < RowsCount && p.Value.Column < ColumnsCount ? _cover[p.Value.Row, p.Value.Column] : null;
@@ -443,9 +438,7 @@ namespace SourceGrid
                 Cell cell = CellAt(_mouseDown);
                 if (_mouseDown.HasValue)
                     SelectOnMouseDown(_mouseDown.Value, cell);
-                if (cell != null)
-                    foreach (Cells.Controllers.ControllerBase controller in cell.Controllers.ToArray())
-                        controller.OnMouseDown(ContextOf(cell), e);
+                cell?.Notify((controller, context) => controller.OnMouseDown(context, e));
             }
             base.OnMouseDown(e);
         }
@@ -481,21 +474,13 @@ namespace SourceGrid
             if (_resizeColumn >= 0)
                 _resizeColumn = -1;
             else
-            {
-                Cell cell = CellAt(HitTest(e.Location));
-                if (cell != null)
-                    foreach (Cells.Controllers.ControllerBase controller in cell.Controllers.ToArray())
-                        controller.OnMouseUp(ContextOf(cell), e);
-            }
+                CellAt(HitTest(e.Location))?.Notify((controller, context) => controller.OnMouseUp(context, e));
             base.OnMouseUp(e);
         }
 
         protected override void OnClick(EventArgs e)
         {
-            Cell cell = CellAt(_mouseDown);
-            if (cell != null)
-                foreach (Cells.Controllers.ControllerBase controller in cell.Controllers.ToArray())
-                    controller.OnClick(ContextOf(cell), e);
+            CellAt(_mouseDown)?.Notify((controller, context) => controller.OnClick(context, e));
             base.OnClick(e);
         }
 
@@ -505,8 +490,7 @@ namespace SourceGrid
             Cell cell = CellAt(_mouseDown);
             if (cell != null)
             {
-                foreach (Cells.Controllers.ControllerBase controller in cell.Controllers.ToArray())
-                    controller.OnDoubleClick(ContextOf(cell), e);
+                cell.Notify((controller, context) => controller.OnDoubleClick(context, e));
                 if (CellAt(_mouseDown) == cell && cell.Editor != null && cell.Editor.EnableEdit && cell.Editor.EditableMode == EditableMode.DoubleClick)
                     BeginEdit(cell);
             }
@@ -521,19 +505,13 @@ namespace SourceGrid
 
         protected override void OnKeyDown(KeyEventArgs e)
         {
-            Cell cell = CellAt(_mouseDown);
-            if (cell != null)
-                foreach (Cells.Controllers.ControllerBase controller in cell.Controllers.ToArray())
-                    controller.OnKeyDown(ContextOf(cell), e);
+            CellAt(_mouseDown)?.Notify((controller, context) => controller.OnKeyDown(context, e));
             base.OnKeyDown(e);
         }
 
         protected override void OnKeyUp(KeyEventArgs e)
         {
-            Cell cell = CellAt(_mouseDown);
-            if (cell != null)
-                foreach (Cells.Controllers.ControllerBase controller in cell.Controllers.ToArray())
-                    controller.OnKeyUp(ContextOf(cell), e);
+            CellAt(_mouseDown)?.Notify((controller, context) => controller.OnKeyUp(context, e));
             base.OnKeyUp(e);
         }
 
