@@ -252,35 +252,40 @@ namespace SourceGrid
                 return;
             bool wholeRow = cell is RowHeader;
             Keys modifiers = ModifierKeys;
-            List<Position> target = new List<Position>();
             if ((modifiers & Keys.Shift) != 0 && _anchor.HasValue)
             {
+                SelectFromAnchor(pos, wholeRow);
+                return;
+            }
+            List<Position> target = new List<Position>();
+            for (int c = wholeRow ? 0 : pos.Column; c <= (wholeRow ? ColumnsCount - 1 : pos.Column); c++)
+                target.Add(new Position(pos.Row, c));
+            if ((modifiers & Keys.Control) != 0)
+            {
+                if (target.All(_selection.Contains))
+                    _selection.ExceptWith(target);
+                else
+                    _selection.UnionWith(target);
+            }
+            else if (!_selection.Contains(pos))
+            {
                 _selection.Clear();
-                for (int r = Math.Min(_anchor.Value.Row, pos.Row); r <= Math.Max(_anchor.Value.Row, pos.Row); r++)
-                    for (int c = wholeRow ? 0 : Math.Min(_anchor.Value.Column, pos.Column); c <= (wholeRow ? ColumnsCount - 1 : Math.Max(_anchor.Value.Column, pos.Column)); c++)
-                        target.Add(new Position(r, c));
                 _selection.UnionWith(target);
             }
             else
-            {
-                for (int c = wholeRow ? 0 : pos.Column; c <= (wholeRow ? ColumnsCount - 1 : pos.Column); c++)
-                    target.Add(new Position(pos.Row, c));
-                if ((modifiers & Keys.Control) != 0)
-                {
-                    if (target.All(_selection.Contains))
-                        _selection.ExceptWith(target);
-                    else
-                        _selection.UnionWith(target);
-                }
-                else if (!_selection.Contains(pos))
-                {
-                    _selection.Clear();
-                    _selection.UnionWith(target);
-                }
-                else
-                    return;
-                _anchor = pos;
-            }
+                return;
+            _anchor = pos;
+            Invalidate();
+            OnSelectionChanged();
+        }
+
+        /// <summary>Selects the cells from the last clicked one to pos (whole rows: every column of those rows).</summary>
+        private void SelectFromAnchor(Position pos, bool wholeRow)
+        {
+            _selection.Clear();
+            for (int r = Math.Min(_anchor.Value.Row, pos.Row); r <= Math.Max(_anchor.Value.Row, pos.Row); r++)
+                for (int c = wholeRow ? 0 : Math.Min(_anchor.Value.Column, pos.Column); c <= (wholeRow ? ColumnsCount - 1 : Math.Max(_anchor.Value.Column, pos.Column)); c++)
+                    _selection.Add(new Position(r, c));
             Invalidate();
             OnSelectionChanged();
         }
@@ -455,14 +460,7 @@ namespace SourceGrid
                 // dragging over the row headers selects the rows passed
                 Position? pos = HitTest(e.Location);
                 if (pos.HasValue && pos.Value.Row >= _fixedRows)
-                {
-                    _selection.Clear();
-                    for (int r = Math.Min(_anchor.Value.Row, pos.Value.Row); r <= Math.Max(_anchor.Value.Row, pos.Value.Row); r++)
-                        for (int c = 0; c < ColumnsCount; c++)
-                            _selection.Add(new Position(r, c));
-                    Invalidate();
-                    OnSelectionChanged();
-                }
+                    SelectFromAnchor(pos.Value, true);
             }
             else if (e.Button == MouseButtons.None)
                 Cursor = ColumnEdgeAt(e.Location) >= 0 ? Cursors.VSplit : Cursors.Default;
