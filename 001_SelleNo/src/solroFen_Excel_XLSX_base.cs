@@ -188,21 +188,21 @@ namespace SelleNo
         private ForegroundColor TranslateForeground(Color fillColor)
         {
             ForegroundColor foregroundColor1 = new ForegroundColor();
-            foregroundColor1.Rgb = new HexBinaryValue() { Value = fillColor.A.ToString("X2") + System.Drawing.ColorTranslator.ToHtml(System.Drawing.Color.FromArgb(fillColor.R, fillColor.G, fillColor.B)).Replace("#", "") };
+            foregroundColor1.Rgb = new HexBinaryValue() { Value = fillColor.ToArgb().ToString("X8") };
             return foregroundColor1;
         }
 
         private BackgroundColor TranslateBackground(Color fillColor)
         {
             BackgroundColor backgroundColor1 = new BackgroundColor();
-            backgroundColor1.Rgb = new HexBinaryValue() { Value = fillColor.A.ToString("X2") + System.Drawing.ColorTranslator.ToHtml(System.Drawing.Color.FromArgb(fillColor.R, fillColor.G, fillColor.B)).Replace("#", "") };
+            backgroundColor1.Rgb = new HexBinaryValue() { Value = fillColor.ToArgb().ToString("X8") };
             return backgroundColor1;
         }
 
         private DocumentFormat.OpenXml.Spreadsheet.Color TranslateColor(Color fillColor)
         {
             DocumentFormat.OpenXml.Spreadsheet.Color color1 = new DocumentFormat.OpenXml.Spreadsheet.Color();
-            color1.Rgb = new HexBinaryValue() { Value = fillColor.A.ToString("X2") + System.Drawing.ColorTranslator.ToHtml(System.Drawing.Color.FromArgb(fillColor.R, fillColor.G, fillColor.B)).Replace("#", "") };
+            color1.Rgb = new HexBinaryValue() { Value = fillColor.ToArgb().ToString("X8") };
             return color1;
         }
     }
