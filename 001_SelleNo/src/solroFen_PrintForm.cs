@@ -11,14 +11,12 @@ namespace SelleNo
     /// </summary>
     public class solroFen_PrintForm : Form
     {
-        private readonly solroFen_GridHandler _Handler;
         private readonly PrintPreviewControl _Preview;
         private readonly ComboBox _Printers;
         private readonly Button bttnPrint;
 
         public solroFen_PrintForm(solroFen_GridHandler handler)
         {
-            _Handler = handler;
             Panel bar = new Panel() { Dock = DockStyle.Top, Height = 32 };
             _Printers = new ComboBox() { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(4, 5), Size = new Size(220, 21) };
             foreach (string printer in PrinterSettings.InstalledPrinters)

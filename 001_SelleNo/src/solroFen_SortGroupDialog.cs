@@ -16,7 +16,6 @@ namespace SelleNo
         public event DelegateDialogOK EvtOK;
 
         private readonly bool _IsSort;
-        private readonly solroFen_GridHandler _Handler;
         private solroFen_GridDescription _Description;
         private readonly List<ComboBox> _ColumnBoxes = new List<ComboBox>();
         private readonly List<ComboBox> _OrderBoxes = new List<ComboBox>();
@@ -27,7 +26,6 @@ namespace SelleNo
         public solroFen_SortGroupDialog(bool isSort, solroFen_GridHandler handler)
         {
             _IsSort = isSort;
-            _Handler = handler;
 
             label1 = new Label() { Location = new Point(12, 12), Size = new Size(330, 20) };
             Controls.Add(label1);
