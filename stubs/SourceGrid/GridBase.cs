@@ -252,35 +252,40 @@ namespace SourceGrid
                 return;
             bool wholeRow = cell is RowHeader;
             Keys modifiers = ModifierKeys;
-            List<Position> target = new List<Position>();
             if ((modifiers & Keys.Shift) != 0 && _anchor.HasValue)
             {
+                SelectFromAnchor(pos, wholeRow);
+                return;
+            }
+            List<Position> target = new List<Position>();
+            for (int c = wholeRow ? 0 : pos.Column; c <= (wholeRow ? ColumnsCount - 1 : pos.Column); c++)
+                target.Add(new Position(pos.Row, c));
+            if ((modifiers & Keys.Control) != 0)
+            {
+                if (target.All(_selection.Contains))
+                    _selection.ExceptWith(target);
+                else
+                    _selection.UnionWith(target);
+            }
+            else if (!_selection.Contains(pos))
+            {
                 _selection.Clear();
-                for (int r = Math.Min(_anchor.Value.Row, pos.Row); r <= Math.Max(_anchor.Value.Row, pos.Row); r++)
-                    for (int c = wholeRow ? 0 : Math.Min(_anchor.Value.Column, pos.Column); c <= (wholeRow ? ColumnsCount - 1 : Math.Max(_anchor.Value.Column, pos.Column)); c++)
-                        target.Add(new Position(r, c));
                 _selection.UnionWith(target);
             }
             else
-            {
-                for (int c = wholeRow ? 0 : pos.Column; c <= (wholeRow ? ColumnsCount - 1 : pos.Column); c++)
-                    target.Add(new Position(pos.Row, c));
-                if ((modifiers & Keys.Control) != 0)
-                {
-                    if (target.All(_selection.Contains))
-                        _selection.ExceptWith(target);
-                    else
-                        _selection.UnionWith(target);
-                }
-                else if (!_selection.Contains(pos))
-                {
-                    _selection.Clear();
-                    _selection.UnionWith(target);
-                }
-                else
-                    return;
-                _anchor = pos;
-            }
+                return;
+            _anchor = pos;
+            Invalidate();
+            OnSelectionChanged();
+        }
+
+        /// <summary>Selects the cells from the last clicked one to pos (whole rows: every column of those rows).</summary>
+        private void SelectFromAnchor(Position pos, bool wholeRow)
+        {
+            _selection.Clear();
+            for (int r = Math.Min(_anchor.Value.Row, pos.Row); r <= Math.Max(_anchor.Value.Row, pos.Row); r++)
+                for (int c = wholeRow ? 0 : Math.Min(_anchor.Value.Column, pos.Column); c <= (wholeRow ? ColumnsCount - 1 : Math.Max(_anchor.Value.Column, pos.Column)); c++)
+                    _selection.Add(new Position(r, c));
             Invalidate();
             OnSelectionChanged();
         }
@@ -411,11 +416,6 @@ namespace SourceGrid
 
         #region Mouse, keys and editing
 
-        private CellContext ContextOf(Cell cell)
-        {
-            return new CellContext(this, cell.Position, cell);
-        }
-
         private Cell CellAt(Position? p)
         {
             return p.HasValue && p.Value.Row < RowsCount && p.Value.Column < ColumnsCount ? _cover[p.Value.Row, p.Value.Column] : null;
@@ -443,9 +443,7 @@ namespace SourceGrid
                 Cell cell = CellAt(_mouseDown);
                 if (_mouseDown.HasValue)
                     SelectOnMouseDown(_mouseDown.Value, cell);
-                if (cell != null)
-                    foreach (Cells.Controllers.ControllerBase controller in cell.Controllers.ToArray())
-                        controller.OnMouseDown(ContextOf(cell), e);
+                cell?.Notify((controller, context) => controller.OnMouseDown(context, e));
             }
             base.OnMouseDown(e);
         }
@@ -462,14 +460,7 @@ namespace SourceGrid
                 // dragging over the row headers selects the rows passed
                 Position? pos = HitTest(e.Location);
                 if (pos.HasValue && pos.Value.Row >= _fixedRows)
-                {
-                    _selection.Clear();
-                    for (int r = Math.Min(_anchor.Value.Row, pos.Value.Row); r <= Math.Max(_anchor.Value.Row, pos.Value.Row); r++)
-                        for (int c = 0; c < ColumnsCount; c++)
-                            _selection.Add(new Position(r, c));
-                    Invalidate();
-                    OnSelectionChanged();
-                }
+                    SelectFromAnchor(pos.Value, true);
             }
             else if (e.Button == MouseButtons.None)
                 Cursor = ColumnEdgeAt(e.Location) >= 0 ? Cursors.VSplit : Cursors.Default;
@@ -481,21 +472,13 @@ namespace SourceGrid
             if (_resizeColumn >= 0)
                 _resizeColumn = -1;
             else
-            {
-                Cell cell = CellAt(HitTest(e.Location));
-                if (cell != null)
-                    foreach (Cells.Controllers.ControllerBase controller in cell.Controllers.ToArray())
-                        controller.OnMouseUp(ContextOf(cell), e);
-            }
+                CellAt(HitTest(e.Location))?.Notify((controller, context) => controller.OnMouseUp(context, e));
             base.OnMouseUp(e);
         }
 
         protected override void OnClick(EventArgs e)
         {
-            Cell cell = CellAt(_mouseDown);
-            if (cell != null)
-                foreach (Cells.Controllers.ControllerBase controller in cell.Controllers.ToArray())
-                    controller.OnClick(ContextOf(cell), e);
+            CellAt(_mouseDown)?.Notify((controller, context) => controller.OnClick(context, e));
             base.OnClick(e);
         }
 
@@ -505,8 +488,7 @@ namespace SourceGrid
             Cell cell = CellAt(_mouseDown);
             if (cell != null)
             {
-                foreach (Cells.Controllers.ControllerBase controller in cell.Controllers.ToArray())
-                    controller.OnDoubleClick(ContextOf(cell), e);
+                cell.Notify((controller, context) => controller.OnDoubleClick(context, e));
                 if (CellAt(_mouseDown) == cell && cell.Editor != null && cell.Editor.EnableEdit && cell.Editor.EditableMode == EditableMode.DoubleClick)
                     BeginEdit(cell);
             }
@@ -521,19 +503,13 @@ namespace SourceGrid
 
         protected override void OnKeyDown(KeyEventArgs e)
         {
-            Cell cell = CellAt(_mouseDown);
-            if (cell != null)
-                foreach (Cells.Controllers.ControllerBase controller in cell.Controllers.ToArray())
-                    controller.OnKeyDown(ContextOf(cell), e);
+            CellAt(_mouseDown)?.Notify((controller, context) => controller.OnKeyDown(context, e));
             base.OnKeyDown(e);
         }
 
         protected override void OnKeyUp(KeyEventArgs e)
         {
-            Cell cell = CellAt(_mouseDown);
-            if (cell != null)
-                foreach (Cells.Controllers.ControllerBase controller in cell.Controllers.ToArray())
-                    controller.OnKeyUp(ContextOf(cell), e);
+            CellAt(_mouseDown)?.Notify((controller, context) => controller.OnKeyUp(context, e));
             base.OnKeyUp(e);
         }
 
