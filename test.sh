@@ -14,6 +14,8 @@ if [ -x /usr/sbin/cupsd ]; then
   lpstat -v PDF >/dev/null 2>&1 || /usr/sbin/lpadmin -p PDF -E -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd -o printer-is-shared=false 2>/dev/null
   lpstat -d 2>/dev/null | grep -q PDF || /usr/sbin/lpadmin -d PDF
 fi
+# Mono's file dialogs open in ~/Desktop when no folder was used before; without it they stop on an error box
+mkdir -p "$HOME/Desktop"
 runner="$(dotnet nuget locals global-packages --list | sed 's/^global-packages: //')xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 passed=0; failed=0
 for dll in tests/*/bin/Debug/net48/*.Tests.dll; do
