@@ -368,33 +368,36 @@ namespace SolroFen.Designer.Controls
             }
         }
 
-        /// <summary>The tools of a tab or of the toolbox.</summary>
-        public class ItemCollection : Collection<Item>
+        /// <summary>Tools or tabs held by a tab or by the toolbox: each one added is owned by it, and each change redraws it.</summary>
+        public abstract class OwnedCollection<T> : Collection<T>
         {
             private ITab _owner;
 
-            public ItemCollection(ITab owner)
+            protected OwnedCollection(ITab owner)
             {
                 _owner = owner;
             }
 
-            protected override void InsertItem(int index, Item item)
+            /// <summary>Makes <paramref name="owner"/> (null when it is removed) the owner of <paramref name="item"/>.</summary>
+            protected abstract void SetOwner(T item, ITab owner);
+
+            protected override void InsertItem(int index, T item)
             {
-                item.Owner = _owner;
+                SetOwner(item, _owner);
                 base.InsertItem(index, item);
                 _owner.Invalidate();
             }
 
-            protected override void SetItem(int index, Item item)
+            protected override void SetItem(int index, T item)
             {
-                item.Owner = _owner;
+                SetOwner(item, _owner);
                 base.SetItem(index, item);
                 _owner.Invalidate();
             }
 
             protected override void RemoveItem(int index)
             {
-                this[index].Owner = null;
+                SetOwner(this[index], null);
                 base.RemoveItem(index);
                 _owner.Invalidate();
             }
@@ -406,14 +409,24 @@ namespace SolroFen.Designer.Controls
             }
         }
 
-        /// <summary>The tabs of the toolbox or of a tab, also found by their text.</summary>
-        public class TabCollection : Collection<Tab>
+        /// <summary>The tools of a tab or of the toolbox.</summary>
+        public class ItemCollection : OwnedCollection<Item>
         {
-            private ITab _owner;
-
-            public TabCollection(ITab owner)
+            public ItemCollection(ITab owner) : base(owner)
             {
-                _owner = owner;
+            }
+
+            protected override void SetOwner(Item item, ITab owner)
+            {
+                item.Owner = owner;
+            }
+        }
+
+        /// <summary>The tabs of the toolbox or of a tab, also found by their text.</summary>
+        public class TabCollection : OwnedCollection<Tab>
+        {
+            public TabCollection(ITab owner) : base(owner)
+            {
             }
 
             /// <summary>The tab of that text; null when there is none.</summary>
@@ -428,31 +441,9 @@ namespace SolroFen.Designer.Controls
                 }
             }
 
-            protected override void InsertItem(int index, Tab tab)
+            protected override void SetOwner(Tab tab, ITab owner)
             {
-                tab.Owner = _owner;
-                base.InsertItem(index, tab);
-                _owner.Invalidate();
-            }
-
-            protected override void SetItem(int index, Tab tab)
-            {
-                tab.Owner = _owner;
-                base.SetItem(index, tab);
-                _owner.Invalidate();
-            }
-
-            protected override void RemoveItem(int index)
-            {
-                this[index].Owner = null;
-                base.RemoveItem(index);
-                _owner.Invalidate();
-            }
-
-            protected override void ClearItems()
-            {
-                base.ClearItems();
-                _owner.Invalidate();
+                tab.Owner = owner;
             }
         }
 
