@@ -63,10 +63,19 @@ namespace SolroFen.Designer.Controls.ComponentModel
                 return base.ConvertFrom(context, culture, value);
             if (text.Length == 0 || text == Locale.GetTranslation(Resources.EmptyItem))
                 return null;
-            foreach (object item in GetValues((ObvoTia)context.Instance))
-                if (item != null && GetName(item) == text)
+            object found = Find((ObvoTia)context.Instance, text);
+            if (found == null)
+                throw new ArgumentException(text);
+            return found;
+        }
+
+        /// <summary>The value of that name for the control; null when there is none.</summary>
+        protected virtual object Find(ObvoTia control, string name)
+        {
+            foreach (object item in GetValues(control))
+                if (item != null && GetName(item) == name)
                     return item;
-            throw new ArgumentException(text);
+            return null;
         }
     }
 
@@ -146,18 +155,9 @@ namespace SolroFen.Designer.Controls.ComponentModel
             return false;
         }
 
-        public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
+        protected override object Find(ObvoTia control, string name)
         {
-            string text = value as string;
-            ObvoTia control = context == null ? null : context.Instance as ObvoTia;
-            if (text == null || control == null)
-                return base.ConvertFrom(context, culture, value);
-            if (text.Length == 0 || text == Locale.GetTranslation(Resources.EmptyItem))
-                return null;
-            IComplexAttributeDescriptor attribute = control.Descriptor.PropPageDesc.EntityDesc.GetComplexAttributeDesc(text);
-            if (attribute == null)
-                throw new ArgumentException(text);
-            return attribute;
+            return control.Descriptor.PropPageDesc.EntityDesc.GetComplexAttributeDesc(name);
         }
     }
 }
