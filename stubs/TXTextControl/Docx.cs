@@ -244,21 +244,16 @@ namespace TXTextControl
                     if (size != null) { sf.PageWidth = size.Width ?? 11906; sf.PageHeight = size.Height ?? 16838; sf.Landscape = size.Orient != null && size.Orient.Value == W.PageOrientationValues.Landscape; }
                     var margin = sect.Elements<W.PageMargin>().FirstOrDefault();
                     if (margin != null) { sf.MarginLeft = margin.Left ?? 1134; sf.MarginRight = margin.Right ?? 1134; sf.MarginTop = margin.Top ?? 1134; sf.MarginBottom = margin.Bottom ?? 1134; }
-                    foreach (var hr in sect.Elements<W.HeaderReference>())
+                    foreach (var reference in sect.Elements<W.HeaderFooterReferenceType>())
                     {
-                        var part = (HeaderPart)main.GetPartById(hr.Id);
+                        var part = main.GetPartById(reference.Id);
                         var sub = new Document(frag);
-                        ReadBlocks(part.Header.ChildElements, sub, part, styleNames);
+                        ReadBlocks(part.RootElement.ChildElements, sub, part, styleNames);
                         if (sub.Length > 0 && sub.Text[sub.Length - 1] == '\n') sub.Delete(sub.Length - 1, 1);
-                        sf.HeadersFooters[hr.Type != null && hr.Type.Value == W.HeaderFooterValues.First ? HeaderFooterType.FirstPageHeader : HeaderFooterType.Header] = new HeaderFooter(HeaderFooterType.Header, sub);
-                    }
-                    foreach (var fr in sect.Elements<W.FooterReference>())
-                    {
-                        var part = (FooterPart)main.GetPartById(fr.Id);
-                        var sub = new Document(frag);
-                        ReadBlocks(part.Footer.ChildElements, sub, part, styleNames);
-                        if (sub.Length > 0 && sub.Text[sub.Length - 1] == '\n') sub.Delete(sub.Length - 1, 1);
-                        sf.HeadersFooters[fr.Type != null && fr.Type.Value == W.HeaderFooterValues.First ? HeaderFooterType.FirstPageFooter : HeaderFooterType.Footer] = new HeaderFooter(HeaderFooterType.Footer, sub);
+                        bool first = reference.Type != null && reference.Type.Value == W.HeaderFooterValues.First;
+                        var type = reference is W.HeaderReference ? (first ? HeaderFooterType.FirstPageHeader : HeaderFooterType.Header)
+                            : (first ? HeaderFooterType.FirstPageFooter : HeaderFooterType.Footer);
+                        sf.HeadersFooters[type] = new HeaderFooter(type, sub);
                     }
                 }
             }
