@@ -76,11 +76,8 @@ namespace SolroFen.Designer.Controls
             IDesignerHost host = _host;
             Control owner = (Control)control;
             ObvoTia label = (ObvoTia)host.CreateComponent(typeof(StaticTextControl));
-            IDesignModeControlDescriptor desc = DesignModeControlDescriptor.NewControl(IControlDescriptor.Type.StaticText, ((Control)label).Site.Name);
-            Rectangle bounds = new Rectangle(Math.Max(0, owner.Left - 106), owner.Top, 100, owner.Height);
-            desc.Location = new Point(Util.XPixelToDiaolgBox(bounds.Left), Util.YPixelToDiaolgBox(bounds.Top));
-            desc.SizeProp = new Size(Util.XPixelToDiaolgBox(bounds.Width), Util.YPixelToDiaolgBox(bounds.Height));
-            _descriptor.AddControl(desc);
+            IDesignModeControlDescriptor desc = AddNewControl(IControlDescriptor.Type.StaticText, ((Control)label).Site.Name,
+                new Rectangle(Math.Max(0, owner.Left - 106), owner.Top, 100, owner.Height));
             label.InitControl(desc, ref host);
             label.DisplayedText = Locale.GetTranslation(Resources.LabelName);
             TypeDescriptor.GetProperties(label)["Parent"].SetValue(label, this);
@@ -129,15 +126,22 @@ namespace SolroFen.Designer.Controls
         {
             IDesignerHost host = _host;
             Control c = (Control)control;
-            IDesignModeControlDescriptor desc = DesignModeControlDescriptor.NewControl(control.Type, c.Site == null ? c.Name : c.Site.Name);
-            desc.Location = new Point(Util.XPixelToDiaolgBox(c.Left), Util.YPixelToDiaolgBox(c.Top));
-            desc.SizeProp = new Size(Util.XPixelToDiaolgBox(c.Width), Util.YPixelToDiaolgBox(c.Height));
-            _descriptor.AddControl(desc);
+            IDesignModeControlDescriptor desc = AddNewControl(control.Type, c.Site == null ? c.Name : c.Site.Name, c.Bounds);
             control.NeedNewLable = true;
             control.InitControl(desc, ref host);
             if (attribute != null)
                 control.ComplexAttribute = attribute;
             EnableAttributeTool(control, false);
+        }
+
+        /// <summary>A new control descriptor of the page, of the type and name, placed on the bounds (pixels) in dialog units.</summary>
+        private IDesignModeControlDescriptor AddNewControl(IControlDescriptor.Type type, string name, Rectangle bounds)
+        {
+            IDesignModeControlDescriptor desc = DesignModeControlDescriptor.NewControl(type, name);
+            desc.Location = new Point(Util.XPixelToDiaolgBox(bounds.Left), Util.YPixelToDiaolgBox(bounds.Top));
+            desc.SizeProp = new Size(Util.XPixelToDiaolgBox(bounds.Width), Util.YPixelToDiaolgBox(bounds.Height));
+            _descriptor.AddControl(desc);
+            return desc;
         }
 
         protected override void OnControlRemoved(ControlEventArgs e)
