@@ -8,7 +8,7 @@ namespace base64lib
         //ToBase64Encode
         public static string base64encode(string text)
         {
-            var plainTextBytes = Encoding.ASCII.GetBytes(Convert.ToString(text));
+            var plainTextBytes = Encoding.UTF8.GetBytes(Convert.ToString(text));
             return Convert.ToBase64String(plainTextBytes);
         }
 

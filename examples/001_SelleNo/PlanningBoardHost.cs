@@ -201,7 +201,7 @@ namespace SelleNoHost
                 string status;
                 resource.Appointments.TryGetValue(week, out status);
                 Resource stored = _Stored.FirstOrDefault(r => r.Id == resource.Id);
-                return new solroFen_AttributeValue(week.ToString(), status ?? "", "", week) { IsInDB = stored != null && stored.Appointments.ContainsKey(week) };
+                return new solroFen_AttributeValue(status == null ? "" : week.ToString(), status ?? "", "", week) { IsInDB = stored != null && stored.Appointments.ContainsKey(week) };
             }
             object value;
             resource.Attributes.TryGetValue(column.PitAttribute, out value);

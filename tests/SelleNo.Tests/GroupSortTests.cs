@@ -22,6 +22,9 @@ public class GroupSortTests
             Board.Click(grid, GroupRow(grid, "Montage"), 0);
             Assert.Equal(0, grid.Rows[Board.RowOf(grid, "Jan Maier")].Height);
             Assert.NotEqual(0, grid.Rows[Board.RowOf(grid, "Ida Kunz")].Height);
+            // the collapsed group marks only the weeks where one of its rows holds an appointment
+            Assert.Equal("X", grid[GroupRow(grid, "Montage"), Board.ColumnOf(host, host.CurrentWeek.AddDays(7))].Value);
+            Assert.Equal("", grid[GroupRow(grid, "Montage"), Board.ColumnOf(host, host.CurrentWeek.AddDays(21))].Value);
 
             Board.Click(grid, GroupRow(grid, "Montage"), 0);
             Assert.NotEqual(0, grid.Rows[Board.RowOf(grid, "Jan Maier")].Height);

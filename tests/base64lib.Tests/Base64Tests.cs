@@ -10,6 +10,7 @@ public class Base64Tests
         string encoded = base64lib.base64lib.base64encode("site=show&pid=42");
         Assert.Equal("c2l0ZT1zaG93JnBpZD00Mg==", encoded);
         Assert.Equal("site=show&pid=42", base64lib.base64lib.base64decode(encoded));
+        Assert.Equal("userid=Müller", base64lib.base64lib.base64decode(base64lib.base64lib.base64encode("userid=Müller")));
     }
 
     [Fact]
