@@ -297,7 +297,7 @@ namespace SolroFen.Web.Service
                     webHttpBinding.ReaderQuotas.MaxBytesPerRead = System.Int32.MaxValue;
                     EnableMaxItemsInObjectGraph( serviceEndpoint );
                 }
-                serviceEndpoint.Behaviors.Add(new System.ServiceModel.Description.WebHttpBehavior { DefaultBodyStyle = System.ServiceModel.Web.WebMessageBodyStyle.WrappedRequest });
+                serviceEndpoint.Behaviors.Add(Type.GetType("Mono.Runtime") != null ? new MonoJsonBehavior() : new System.ServiceModel.Description.WebScriptEnablingBehavior());
             } else if( m_bEnableDuplexBinding ) {
                 System.ServiceModel.NetTcpBinding netTcpBinding = new System.ServiceModel.NetTcpBinding();
                 netTcpBinding.SendTimeout = System.TimeSpan.FromDays(1); // Mono: finite (its sockets take int milliseconds)
@@ -426,5 +426,27 @@ namespace SolroFen.Web.Service
             }
         }
         #endregion
+
+        // Mono: JSON runs over WebHttpBehavior (WebScriptEnablingBehavior can't read Mono's requests), which answers only an
+        // unknown address itself; an operation's fault is answered here as HTTP 500 with its text, as webscript endpoints do
+        private class MonoJsonBehavior : WebHttpBehavior, IErrorHandler {
+            public MonoJsonBehavior() { DefaultBodyStyle = WebMessageBodyStyle.WrappedRequest; }
+            protected override void AddServerErrorHandlers( ServiceEndpoint endpoint, EndpointDispatcher endpointDispatcher ) {
+                base.AddServerErrorHandlers( endpoint, endpointDispatcher );
+                endpointDispatcher.ChannelDispatcher.ErrorHandlers.Add( this );
+            }
+            public bool HandleError( Exception error ) { return false; }
+            public void ProvideFault( Exception error, MessageVersion version, ref Message fault ) {
+                if( error is EndpointNotFoundException ) return;
+                if( error is System.Reflection.TargetInvocationException && error.InnerException != null ) error = error.InnerException;
+                fault = Message.CreateMessage( version, null, new JsonFault { Message = error.Message }, new System.Runtime.Serialization.Json.DataContractJsonSerializer( typeof(JsonFault) ) );
+                fault.Properties.Add( WebBodyFormatMessageProperty.Name, new WebBodyFormatMessageProperty( WebContentFormat.Json ) );
+                HttpResponseMessageProperty response = new HttpResponseMessageProperty { StatusCode = System.Net.HttpStatusCode.InternalServerError };
+                response.Headers[System.Net.HttpResponseHeader.ContentType] = "application/json";
+                fault.Properties.Add( HttpResponseMessageProperty.Name, response );
+            }
+        }
+        [System.Runtime.Serialization.DataContract]
+        private class JsonFault { [System.Runtime.Serialization.DataMember] public string Message; }
     }
 }

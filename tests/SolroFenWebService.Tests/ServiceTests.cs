@@ -60,6 +60,11 @@ public class ServiceTests
 
         Assert.NotEqual(0, Assert.Throws<FaultException<SolroFen.Web.Service.OpenSessionFault>>(() => m_soap.OpenSession(Logon("anna", "wrong"))).Detail.InternalErrorCode);
         Assert.Throws<FaultException<SolroFen.Web.Service.OpenSessionFault>>(() => m_weltaRo.OpenSession(new OpenSessionRequest { LogonData = Logon("anna", "wrong") }));
+        // over JSON the fault is an HTTP error with its text, and the program goes on serving
+        System.Net.WebException error = Assert.Throws<System.Net.WebException>(() => m_program.Json<Session>("OpenSession", "LogonData", Logon("anna", "wrong")));
+        Assert.Equal(System.Net.HttpStatusCode.InternalServerError, ((System.Net.HttpWebResponse)error.Response).StatusCode);
+        Assert.Contains("wrong password", new StreamReader(error.Response.GetResponseStream()).ReadToEnd());
+        Assert.Equal(5, m_soap.GetKernelVersion().Major);
     }
 
     [Fact]
