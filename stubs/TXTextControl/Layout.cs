@@ -1,5 +1,5 @@
 /*
- * Stand-in for TX Text Control: lays a document out on pages (line wrapping by measured text, page and
+ * Stand-in for TX Text Control: lays a document out on pages (line wrapping by text measured in the PDF's fonts, page and
  * section breaks, tables, lists, pictures, headers and footers with page numbers) and draws the pages on
  * a canvas - System.Drawing for printing and PDFsharp for PDF. Lines, pages, input positions and
  * character bounds are read from this layout. All coordinates are twips on the page.
@@ -37,7 +37,6 @@ namespace TXTextControl
         internal int Pages { get { return Math.Max(1, PageSections.Count); } }
         private readonly Document _doc;
         private int _version = -1;
-        private static readonly Graphics Measure = Graphics.FromImage(new Bitmap(1, 1));
         private static readonly Dictionary<Document, PageLayout> Cache = new Dictionary<Document, PageLayout>();
 
         private PageLayout(Document doc) { _doc = doc; }
@@ -56,9 +55,7 @@ namespace TXTextControl
 
         internal static float TextWidth(string s, CharFormat f)
         {
-            if (string.IsNullOrEmpty(s)) return 0;
-            using (var font = f.ToFont())
-                return Measure.MeasureString(s, font, PointF.Empty, StringFormat.GenericTypographic).Width * 1440f / Measure.DpiX;
+            return string.IsNullOrEmpty(s) ? 0 : Pdf.TextWidth(s, f);
         }
 
         private static float LineHeight(CharFormat f) { return f.FontSize * 1.2f; }

@@ -1,6 +1,7 @@
 /*
  * Stand-in for TX Text Control: saves a document as PDF through PDFsharp, drawing the pages of the
- * stand-in's layout. Fonts come from the TrueType files of the system (DejaVu where present).
+ * stand-in's layout. Fonts come from the TrueType files of the system (DejaVu where present); the layout
+ * measures text with these fonts and printing draws with the same families, so words stand where they were measured.
  */
 using System;
 using System.Collections.Generic;
@@ -16,10 +17,10 @@ namespace TXTextControl
 {
     internal static class Pdf
     {
+        private static readonly XGraphics Measure = XGraphics.CreateMeasureContext(new XSize(1, 1), XGraphicsUnit.Point, XPageDirection.Downwards);
+
         internal static void Write(Document doc, Stream stream)
         {
-            if (GlobalFontSettings.FontResolver == null)
-                GlobalFontSettings.FontResolver = new SystemFontResolver();
             var layout = PageLayout.Of(doc);
             var pdf = new PdfDocument();
             pdf.Info.Creator = "TXTextControl";
@@ -36,6 +37,28 @@ namespace TXTextControl
             pdf.Save(stream, false);
         }
 
+        /// <summary>The width of a text in twips, in the font the PDF draws it with.</summary>
+        internal static float TextWidth(string s, CharFormat f)
+        {
+            lock (Measure) return (float)Measure.MeasureString(s, Font(f)).Width * 20;
+        }
+
+        private static XFont Font(CharFormat f)
+        {
+            if (GlobalFontSettings.FontResolver == null)
+                GlobalFontSettings.FontResolver = new SystemFontResolver();
+            var style = (f.Bold ? XFontStyleEx.Bold : 0) | (f.Italic ? XFontStyleEx.Italic : 0) | (f.Underline != FontUnderlineStyle.None ? XFontStyleEx.Underline : 0) | (f.Strikeout ? XFontStyleEx.Strikeout : 0);
+            return new XFont(f.FontName, f.FontSize / 20.0 * (f.Baseline != 0 ? 0.66 : 1), style);
+        }
+
+        /// <summary>The DejaVu family that stands for a family on the page: monospace, serif or sans.</summary>
+        internal static string Family(string familyName)
+        {
+            string family = (familyName ?? "").ToLowerInvariant();
+            return family.Contains("courier") || family.Contains("mono") || family.Contains("consol") ? "DejaVu Sans Mono"
+                : family.Contains("times") || family.Contains("serif") && !family.Contains("sans") || family.Contains("georgia") || family.Contains("roman") ? "DejaVu Serif" : "DejaVu Sans";
+        }
+
         /// <summary>Draws on a PDF page; twips are turned into points.</summary>
         private class PdfCanvas : IPageCanvas
         {
@@ -45,8 +68,7 @@ namespace TXTextControl
             public void Text(string text, CharFormat f, float x, float y)
             {
                 if (string.IsNullOrEmpty(text)) return;
-                var style = (f.Bold ? XFontStyleEx.Bold : 0) | (f.Italic ? XFontStyleEx.Italic : 0) | (f.Underline != FontUnderlineStyle.None ? XFontStyleEx.Underline : 0) | (f.Strikeout ? XFontStyleEx.Strikeout : 0);
-                var font = new XFont(f.FontName, f.FontSize / 20.0 * (f.Baseline != 0 ? 0.66 : 1), style);
+                var font = Font(f);
                 var color = f.ForeColor.IsEmpty ? Color.Black : f.ForeColor;
                 _g.DrawString(text.Replace('\t', ' ').Replace('\a', ' '), font, new XSolidBrush(XColor.FromArgb(color.A, color.R, color.G, color.B)), x / 20.0, y / 20.0, XStringFormats.TopLeft);
             }
@@ -91,9 +113,7 @@ namespace TXTextControl
 
             public FontResolverInfo ResolveTypeface(string familyName, bool bold, bool italic)
             {
-                string family = (familyName ?? "").ToLowerInvariant();
-                string kind = family.Contains("courier") || family.Contains("mono") || family.Contains("consol") ? "DejaVuSansMono"
-                    : family.Contains("times") || family.Contains("serif") && !family.Contains("sans") || family.Contains("georgia") || family.Contains("roman") ? "DejaVuSerif" : "DejaVuSans";
+                string kind = Family(familyName).Replace(" ", "");
                 string suffix = bold && italic ? (kind == "DejaVuSerif" ? "-BoldItalic" : "-BoldOblique") : bold ? "-Bold" : italic ? (kind == "DejaVuSerif" ? "-Italic" : "-Oblique") : "";
                 string face = kind + suffix;
                 if (FindFile(face) != null) return new FontResolverInfo(face);

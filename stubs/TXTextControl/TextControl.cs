@@ -128,7 +128,8 @@ namespace TXTextControl
         public void Text(string text, CharFormat f, float x, float y)
         {
             if (string.IsNullOrEmpty(text)) return;
-            using (var font = f.ToFont())
+            // the family the layout measured the text in
+            using (var font = f.ToFont(1f, Pdf.Family(f.FontName)))
             using (var brush = new SolidBrush(f.ForeColor.IsEmpty ? Color.Black : f.ForeColor))
             {
                 var state = _g.Save();

@@ -146,20 +146,23 @@ public class EditorTests
         for (int i = 0; i < 60 && texts.Length < count; i++, System.Threading.Thread.Sleep(500))
         {
             if (!Directory.Exists(folder)) continue;
-            texts = Directory.GetFiles(folder, "*.pdf").Where(f => File.GetLastWriteTime(f) >= since).Select(PdfText).Where(t => t.Contains(word)).ToArray();
+            texts = Directory.GetFiles(folder, "*.pdf").Where(f => File.GetLastWriteTime(f) >= since).Select(Squeezed).Where(t => t.Contains(word)).ToArray();
         }
         return texts;
     }
 
-    private static string PdfText(string pdf)
+    /// <summary>The text of a PDF without white space: the letters of the turned watermark stand on lines of their own.</summary>
+    private static string Squeezed(string pdf) { return new string(PdfText(pdf).Where(c => !char.IsWhiteSpace(c)).ToArray()); }
+
+    /// <summary>What pdftotext reads from a PDF, in the order it was drawn.</summary>
+    internal static string PdfText(string pdf)
     {
-        // in the order it was drawn; the letters of the turned watermark stand on lines of their own
         var info = new System.Diagnostics.ProcessStartInfo("pdftotext", "-raw \"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true };
         using (var p = System.Diagnostics.Process.Start(info))
         {
             string text = p.StandardOutput.ReadToEnd();
             p.WaitForExit();
-            return new string(text.Where(c => !char.IsWhiteSpace(c)).ToArray());
+            return text;
         }
     }
 

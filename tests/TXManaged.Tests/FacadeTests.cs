@@ -54,6 +54,7 @@ public class FacadeTests
             Assert.True(tx.TXExport(both, format, Path.Combine(folder, "x." + format), serviceMode), format.ToString());
         Assert.Equal(tx.RtfToAnsi(both, serviceMode), File.ReadAllText(Path.Combine(folder, "x.eTxt")));
         Assert.StartsWith("%PDF", File.ReadAllText(Path.Combine(folder, "x.ePdf")));
+        Assert.Contains("Fett und Seite A und Seite B", EditorTests.PdfText(Path.Combine(folder, "x.ePdf"))); // the words drawn where they were measured
         Assert.StartsWith("PK", File.ReadAllText(Path.Combine(folder, "x.eDocx")));
         Assert.StartsWith("{\\rtf1", File.ReadAllText(Path.Combine(folder, "x.eDoc")));
         Assert.Contains("Seite B</span></a>", File.ReadAllText(Path.Combine(folder, "x.eHtml")));
