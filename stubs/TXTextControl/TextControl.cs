@@ -107,7 +107,7 @@ namespace TXTextControl
                 // the application's own handlers ran first and may have left a transform (a watermark)
                 e.Graphics.ResetTransform();
                 e.Graphics.PageUnit = GraphicsUnit.Display;
-                var canvas = new GdiCanvas(e.Graphics, 100f / 1440f);
+                var canvas = new GdiCanvas(e.Graphics, 100f / 1440f, 1f / 20);
                 layout.Draw(canvas, page);
                 page++;
                 e.HasMorePages = page <= to;
@@ -122,25 +122,21 @@ namespace TXTextControl
     internal class GdiCanvas : IPageCanvas
     {
         private readonly Graphics _g;
-        private readonly float _scale;
-        public GdiCanvas(Graphics g, float scale) { _g = g; _scale = scale; }
+        private readonly float _scale, _textScale;
+
+        /// <summary>
+        /// Scale is page units per twip. Mono draws text in the units of the surface whatever the page unit (points
+        /// when printing, where the page unit is hundredths of an inch): textScale is those units per twip where they differ.
+        /// </summary>
+        public GdiCanvas(Graphics g, float scale, float textScale = 0) { _g = g; _scale = scale; _textScale = textScale > 0 ? textScale : scale; }
 
         public void Text(string text, CharFormat f, float x, float y)
         {
             if (string.IsNullOrEmpty(text)) return;
-            // the family the layout measured the text in
-            using (var font = f.ToFont(1f, Pdf.Family(f.FontName)))
+            // the family the layout measured the text in, sized in units of the surface
+            using (var font = f.ToFont(20 * _textScale, Pdf.Family(f.FontName), GraphicsUnit.Pixel))
             using (var brush = new SolidBrush(f.ForeColor.IsEmpty ? Color.Black : f.ForeColor))
-            {
-                var state = _g.Save();
-                // display units are hundredths of an inch
-                bool display = _g.PageUnit == GraphicsUnit.Display;
-                float ux = display ? _g.DpiX / 100f : 1, uy = display ? _g.DpiY / 100f : 1;
-                _g.ScaleTransform(_scale * 1440f / _g.DpiX * ux, _scale * 1440f / _g.DpiY * uy);
-                float sx = x * _g.DpiX / 1440f / ux, sy = y * _g.DpiY / 1440f / uy;
-                _g.DrawString(text.Replace('\a', ' '), font, brush, sx, sy, StringFormat.GenericTypographic);
-                _g.Restore(state);
-            }
+                _g.DrawString(text.Replace('\a', ' '), font, brush, x * _textScale, y * _textScale, StringFormat.GenericTypographic);
         }
 
         public void Picture(Bitmap bitmap, RectangleF r) { _g.DrawImage(bitmap, r.X * _scale, r.Y * _scale, r.Width * _scale, r.Height * _scale); }

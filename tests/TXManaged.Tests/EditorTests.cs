@@ -104,9 +104,12 @@ public class EditorTests
             Assert.Contains("Breite x Höhe", e.Messages.Last());
             Assert.Equal("595 x 842", e.Form.GetRtfEditorOptions().sPageSize);
 
-            // print (the dialog), quick print and the preview: two pages with the watermark, to CUPS' PDF printer
+            // print (the dialog), quick print and the preview: two pages with the watermark, to CUPS' PDF printer;
+            // the first with a table under two lines
             DateTime start = DateTime.Now.AddSeconds(-1);
-            e.Text.Selection.Text = "Lieferschein Nummer eins";
+            e.Text.Selection.Text = "Lieferschein Nummer eins\r\nzwei Kisten\r\n";
+            e.Click(2022);
+            e.Text.Select(e.Text.Text.Replace("\r\n", "\n").Length, 0);
             e.Click(2021);
             e.Text.Selection.Text = "Anlage";
             e.OnDialog(d => Editor.Controls(d).OfType<Button>().First(b => b.Text == "OK").PerformClick());
@@ -123,7 +126,17 @@ public class EditorTests
             });
             e.Click(11052);
             Assert.Equal(2, previewed);
-            Assert.Equal(2, PrintedPdfs(start, "Lieferschein", 2).Count(text => text.Contains("ENTWURF") && text.Contains("Anlage")));
+            var printed = PrintedPdfs(start, "Lieferschein", 2);
+            Assert.Equal(2, printed.Select(Squeezed).Count(text => text.Contains("ENTWURF") && text.Contains("Anlage")));
+            foreach (string pdf in printed)
+            {
+                // the table's top line lies under the text above it
+                var tops = System.Text.RegularExpressions.Regex.Matches(PdfText(pdf, "-bbox -f 1 -l 1"), "yMin=\"([0-9.]+)\"[^>]*>[^<]*(Lieferschein|Kisten)[^<]*<")
+                    .Cast<System.Text.RegularExpressions.Match>().Select(m => double.Parse(m.Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture)).ToList();
+                int grid = FirstLongLine(pdf);
+                Assert.Equal(2, tops.Count);
+                Assert.All(tops, top => Assert.True(top < grid, top + " under the table's top " + grid));
+            }
 
             e.OnDialog(d =>
             {
@@ -138,32 +151,56 @@ public class EditorTests
         }
     }
 
-    /// <summary>The text (without white space) of the PDFs that CUPS' PDF printer wrote since the start and that hold the word.</summary>
+    /// <summary>The PDFs that CUPS' PDF printer wrote since the start and whose text holds the word.</summary>
     private static string[] PrintedPdfs(DateTime since, string word, int count)
     {
         string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
-        string[] texts = new string[0];
-        for (int i = 0; i < 60 && texts.Length < count; i++, System.Threading.Thread.Sleep(500))
+        string[] pdfs = new string[0];
+        for (int i = 0; i < 60 && pdfs.Length < count; i++, System.Threading.Thread.Sleep(500))
         {
             if (!Directory.Exists(folder)) continue;
-            texts = Directory.GetFiles(folder, "*.pdf").Where(f => File.GetLastWriteTime(f) >= since).Select(Squeezed).Where(t => t.Contains(word)).ToArray();
+            pdfs = Directory.GetFiles(folder, "*.pdf").Where(f => File.GetLastWriteTime(f) >= since && Squeezed(f).Contains(word)).ToArray();
         }
-        return texts;
+        return pdfs;
     }
 
     /// <summary>The text of a PDF without white space: the letters of the turned watermark stand on lines of their own.</summary>
     private static string Squeezed(string pdf) { return new string(PdfText(pdf).Where(c => !char.IsWhiteSpace(c)).ToArray()); }
 
-    /// <summary>What pdftotext reads from a PDF, in the order it was drawn.</summary>
-    internal static string PdfText(string pdf)
+    /// <summary>What pdftotext reads from a PDF, by default in the order it was drawn.</summary>
+    internal static string PdfText(string pdf, string options = "-raw")
     {
-        var info = new System.Diagnostics.ProcessStartInfo("pdftotext", "-raw \"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true };
+        return Run("pdftotext", options + " \"" + pdf + "\" -");
+    }
+
+    private static string Run(string program, string arguments)
+    {
+        var info = new System.Diagnostics.ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true };
         using (var p = System.Diagnostics.Process.Start(info))
         {
             string text = p.StandardOutput.ReadToEnd();
             p.WaitForExit();
             return text;
         }
+    }
+
+    /// <summary>The first row (in points from the top) of a PDF's first page with a dark line at least 300 points long.</summary>
+    private static int FirstLongLine(string pdf)
+    {
+        string image = Path.Combine(Path.GetTempPath(), "txm-page-" + Guid.NewGuid().ToString("N"));
+        Run("pdftoppm", "-r 72 -gray -singlefile \"" + pdf + "\" \"" + image + "\"");
+        byte[] pgm = File.ReadAllBytes(image + ".pgm");
+        File.Delete(image + ".pgm");
+        // the header: P5, width, height, 255, each followed by white space
+        var header = new string(pgm.Take(50).Select(b => (char)b).ToArray()).Split(new[] { ' ', '\n' }, 5);
+        int width = int.Parse(header[1]), height = int.Parse(header[2]), data = pgm.Length - width * height;
+        for (int y = 0; y < height; y++)
+        {
+            int run = 0;
+            for (int x = 0; x < width; x++)
+                if ((run = pgm[data + y * width + x] < 200 ? run + 1 : 0) >= 300) return y;
+        }
+        return height;
     }
 
     [Fact]
