@@ -127,6 +127,13 @@ public class DesignerTests
         all(menu.Items).Single(i => i.Name == name).PerformClick();
     }
 
+    // Hands the control's designer a mouse message at the point (in the control), as the window does.
+    static void Mouse(Control control, int message, int x, int y)
+    {
+        Message m = Message.Create(control.Handle, message, IntPtr.Zero, (IntPtr)((y << 16) | x));
+        control.WindowTarget.OnMessage(ref m);
+    }
+
     class Context : ITypeDescriptorContext
     {
         public Context(object instance) { Instance = instance; }
@@ -385,18 +392,33 @@ public class DesignerTests
         using (PageDesigner designer = Open())
         {
             SheetControl sheet = All<SheetControl>(designer).Single();
+            // A right press on the tabs selects the sheet; its tabs take the release (and open the context menu).
+            // Then, with a control selected, the pointer moves over the sheet.
+            Select(designer, designer.Host.RootComponent);
+            Mouse(sheet, 0x204, 200, 8);
+            Select(designer, Named<object>(designer, "edName"));
+            Mouse(sheet, 0x200, 100, 150);
+            Mouse(sheet, 0x200, 110, 160);
             Select(designer, sheet);
             DesignerVerbCollection verbs = designer.Host.GetDesigner(sheet).Verbs;
             int pages = sheet.Descriptor.PropertyPages.Count;
 
             verbs.Cast<DesignerVerb>().Single(v => v.Text == "SheetDesignerAddPage").Invoke();
             PropertyPageControl page = (PropertyPageControl)sheet.SelectedTab;
+            string name = page.Site.Name;
             Assert.Equal(pages + 1, sheet.Descriptor.PropertyPages.Count);
             Assert.Contains(page.Descriptor, sheet.Descriptor.PropertyPages);
 
             verbs.Cast<DesignerVerb>().Single(v => v.Text == "SheetDesignerRemovePage").Invoke();
             Assert.Equal(pages, sheet.Descriptor.PropertyPages.Count);
             Assert.DoesNotContain(page, sheet.TabPages.Cast<TabPage>());
+            Assert.DoesNotContain(page, ((ISelectionService)designer.Host.GetService(typeof(ISelectionService))).GetSelectedComponents().Cast<object>());
+
+            DesignerContextMenu menu = new DesignerContextMenu((MenuCommandService)designer.Host.GetService(typeof(IMenuCommandService)));
+            Click(menu, "undo");
+            Assert.Same(sheet, Named<Control>(designer, name).Parent);
+            Assert.Contains(page.Descriptor, sheet.Descriptor.PropertyPages);
+            Click(menu, "redo");
         }
     }
 

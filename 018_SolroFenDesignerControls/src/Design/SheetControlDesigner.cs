@@ -66,6 +66,14 @@ namespace SolroFen.Designer.Controls.Design
 			return false;
 		}
 
+        // Mono: when a press selects the sheet, GetHitTest leaves its release to the tabs, and a later move would
+        // begin a drag whose selection (the pages under it) a page's designer ends while that page is destroyed
+        protected override void OnMouseDragBegin(int x, int y)
+        {
+            if (Control.MouseButtons != MouseButtons.None)
+                base.OnMouseDragBegin(x, y);
+        }
+
 		internal static PropertyPageControl GetPropertyPageControlOfComponent(object comp)
         {
             if (!(comp is Control))
