@@ -154,6 +154,16 @@ namespace SolroFen.Designer.Controls
             EnableAttributeTool(control, true);
         }
 
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            // a page that leaves the sheet takes its controls along: their attributes are offered again
+            if (Parent == null)
+                foreach (Control control in Controls)
+                    if (control is ObvoTia)
+                        EnableAttributeTool((ObvoTia)control, true);
+        }
+
         private void EnableAttributeTool(ObvoTia control, bool enabled)
         {
             AttributeToolbox toolbox = _host == null ? null : _host.GetService(typeof(AttributeToolbox)) as AttributeToolbox;

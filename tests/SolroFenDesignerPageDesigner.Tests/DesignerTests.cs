@@ -423,6 +423,25 @@ public class DesignerTests
     }
 
     [Fact]
+    public void SheetDesignerRemovingAPageOffersTheAttributesOfItsControlsAgain()
+    {
+        using (PageDesigner designer = Open())
+        {
+            SheetControl sheet = All<SheetControl>(designer).Single();
+            AttributeToolbox attributes = All<AttributeToolbox>(designer).Single();
+            Select(designer, sheet);
+            DesignerVerbCollection verbs = designer.Host.GetDesigner(sheet).Verbs;
+            verbs.Cast<DesignerVerb>().Single(v => v.Text == "SheetDesignerAddPage").Invoke();
+            Place(designer, attributes, "SALARY", (PropertyPageControl)sheet.SelectedTab);
+            Assert.False(Tools(attributes.Categories).Single(i => i.Text == "SALARY").Enabled);
+
+            Select(designer, sheet);
+            verbs.Cast<DesignerVerb>().Single(v => v.Text == "SheetDesignerRemovePage").Invoke();
+            Assert.True(Tools(attributes.Categories).Single(i => i.Text == "SALARY").Enabled);
+        }
+    }
+
+    [Fact]
     public void ContextMenuAlignsSizesSpacesCentersOrdersAndRedefines()
     {
         using (PageDesigner designer = Open())
