@@ -681,7 +681,8 @@ namespace TXTextControl
         {
             if (_rendering) return;
             var d = ActiveDoc;
-            if (d != _shownDoc) return;
+            // typing moves the view's caret before the view reports its new text: View_TextChanged takes both
+            if (d != _shownDoc || _view.TextLength != _shown.Length) return;
             d.SelStart = Math.Min(_view.SelectionStart, d.Length);
             d.SelLength = Math.Min(_view.SelectionLength, d.Length - d.SelStart);
             d.PendingFormat = null;

@@ -171,6 +171,26 @@ public sealed class Editor : IDisposable
         if (split != null) split.PerformButtonClick(); else item.PerformClick();
     }
 
+    /// <summary>Clicks into the text's view (at its first line) as a user does, with xdotool.</summary>
+    public void ClickText()
+    {
+        var at = Controls(Text).OfType<RichTextBox>().Single().PointToScreen(new System.Drawing.Point(20, 8));
+        XDo("mousemove", at.X.ToString(), at.Y.ToString(), "click", "1");
+    }
+
+    /// <summary>Types a text on the keyboard, into the editor's window.</summary>
+    public void TypeText(string text) { XDo("type", text); }
+
+    /// <summary>Presses keys (as "Tab", "ctrl+End") on the keyboard, into the editor's window.</summary>
+    public void Press(params string[] keys) { XDo(new[] { "key" }.Concat(keys).ToArray()); }
+
+    private void XDo(params string[] args)
+    {
+        StartedProgram.Run("windowfocus", "--sync", Form.Handle.ToString());
+        StartedProgram.Run(args);
+        Pump();
+    }
+
     public string Rtf { get { string s; Text.Save(out s, StringStreamType.RichTextFormat); return s; } }
 
     public string Plain { get { string s; Text.Save(out s, StringStreamType.PlainText); return s; } }
@@ -230,7 +250,7 @@ public sealed class StartedProgram : IDisposable
         return shown;
     }
 
-    private static string Run(params string[] args)
+    internal static string Run(params string[] args)
     {
         var info = new System.Diagnostics.ProcessStartInfo("xdotool", string.Join(" ", args.Select(a => "\"" + a + "\""))) { UseShellExecute = false, RedirectStandardOutput = true };
         using (var p = System.Diagnostics.Process.Start(info))

@@ -414,6 +414,9 @@ public class EditorTests
         using (var e = new Editor())
         {
             var tc = e.Text;
+            e.ClickText();
+            e.TypeText("Hallo Welt");
+            Assert.Equal("Hallo Welt", e.Plain);
             e.Click(2022);
             Assert.Equal(RibbonLib.Interop.ContextAvailability.Available, ((RibbonLib.Controls.RibbonTabGroup)e.Field("_tabGroupTableTools")).ContextAvailable);
             var table = tc.Tables.GetItem();
