@@ -174,7 +174,8 @@ namespace TXTextControl
                     bool endsPara = segEnd > pos && t[segEnd - 1] == '\n';
                     WriteRuns(sb, doc, pos, endsPara ? segEnd - 1 : segEnd, whole, ref section);
                     if (endsPara) WriteObjectsAt(sb, doc, segEnd - 1, whole);
-                    if (endsPara) sb.Append("\\par\n");
+                    // the paragraph mark keeps its character format: text typed into an empty paragraph takes it
+                    if (endsPara) sb.Append('{').Append(CharProps(doc.Chars[segEnd - 1])).Append("\\par}\n");
                 }
                 pos = segEnd;
             }

@@ -169,6 +169,13 @@ public class EditorTests
         using (var e = new Editor(WriteLetter()))
         {
             var tc = e.Text;
+            // typed into a new paragraph after the last one: the text takes the letter's Arial 12
+            e.ClickText();
+            e.Press("ctrl+End", "Return");
+            e.TypeText("Kiwi");
+            Assert.EndsWith("Kisten.\r\n\r\nKiwi", e.Plain);
+            Assert.Contains(@"{\f0\fs24 Kiwi}", e.Rtf);
+
             tc.Select(0, 4); // "Sehr"
             e.Click(1052, "_Bold");
             e.Click(1052, "_Italic");
