@@ -200,6 +200,7 @@ namespace TXTextControl
             _view.KeyPress += (s, e) => OnKeyPress(e);
             _view.GotFocus += (s, e) => OnGotFocus(e);
             _view.MouseUp += View_MouseUp;
+            _view.VScroll += (s, e) => RenderObjects(_shownDoc ?? Doc, _zoom / 100f);
             _view.DragEnter += (s, e) => OnDragEnter(e);
             _view.DragOver += (s, e) => OnDragOver(e);
             _view.DragDrop += (s, e) => OnDragDrop(e);
@@ -598,6 +599,16 @@ namespace TXTextControl
         private void RenderObjects(Document d, float scale)
         {
             foreach (Control c in _view.Controls.Cast<Control>().ToList()) { _view.Controls.Remove(c); c.Dispose(); }
+            foreach (var row in d.All<Table>().SelectMany(t => t.Layout()))
+            {
+                // the view shows a row as one line whose cells end in tabs: grey lines around each cell
+                var xs = row.Select(c => _view.GetPositionFromCharIndex(c[0]).X - 2).ToList();
+                int end = row[row.Count - 1][1], top = _view.GetPositionFromCharIndex(row[0][0]).Y;
+                int bottom = end + 1 < _view.TextLength ? _view.GetPositionFromCharIndex(end + 1).Y : top + (int)(d.CharAt(end).FontSize / 20f * 1.6f * scale);
+                xs.Add(Math.Max(_view.GetPositionFromCharIndex(end).X + 4, xs[xs.Count - 1] + (row.Count > 1 ? (xs[xs.Count - 1] - xs[0]) / (row.Count - 1) : (int)(40 * scale))));
+                foreach (int x in xs) _view.Controls.Add(new Label { Location = new Point(Math.Max(0, x), top), Size = new Size(1, bottom - top), BackColor = Color.Gray });
+                foreach (int y in new[] { top, bottom }) _view.Controls.Add(new Label { Location = new Point(Math.Max(0, xs[0]), y), Size = new Size(xs[xs.Count - 1] - xs[0] + 1, 1), BackColor = Color.Gray });
+            }
             if (d != Doc) return;
             foreach (var frame in d.Objects.OfType<FrameBase>().OrderBy(f => f.ZIndex))
             {
@@ -710,7 +721,10 @@ namespace TXTextControl
             if (InsertionMode == InsertionMode.Overwrite && removed == 0 && inserted.Length > 0 && prefix < d.Length && d.Text[prefix] != '\n')
                 removed = Math.Min(inserted.Length, d.Length - prefix);
             d.Delete(prefix, removed);
-            d.Insert(prefix, inserted, cf);
+            // text typed at the start of a table goes into its first cell
+            var table = inserted.Contains("\n") ? null : d.All<Table>().FirstOrDefault(t => t.Pos == prefix);
+            if (table != null) table.InsertInside(prefix, inserted, cf);
+            else d.Insert(prefix, inserted, cf);
             d.SelStart = Math.Min(_view.SelectionStart, d.Length);
             d.SelLength = 0;
             var sb = new StringBuilder(d.Length);
@@ -721,10 +735,17 @@ namespace TXTextControl
             {
                 _rendering = true;
                 int sel = _view.SelectionStart;
-                Format(prefix, inserted.Length, ViewFont(cf, _zoom / 100f), cf.ForeColor);
+                var font = ViewFont(cf, _zoom / 100f);
+                // the view gives typed text the format it was typed into; only another one is set, since a run
+                // formatted apart makes Mono's view lay out the tabs of its line (a table row's cell ends) wrongly
+                _view.Select(prefix, inserted.Length);
+                if (!font.Equals(_view.SelectionFont) || _view.SelectionColor.ToArgb() != cf.ForeColor.ToArgb()) Format(prefix, inserted.Length, font, cf.ForeColor);
                 _view.Select(sel, 0);
                 _rendering = false;
             }
+            // the lines of a table follow the text of its cells; Mono's view repaints too little of a line with tabs
+            if (_shown == now && d.All<Table>().Any()) RenderObjects(d, _zoom / 100f);
+            if (_shown == now && now.IndexOf('\t') >= 0) _view.Invalidate();
             d.Version++;
             Changed?.Invoke(this, EventArgs.Empty);
             SelectionMoved();
@@ -739,6 +760,15 @@ namespace TXTextControl
                 if (part is HeaderFooter) ((HeaderFooter)part).Deactivate();
                 else if (part is TextFrame) ((TextFrame)part).Deactivate();
                 else if (part is DrawingFrame) ((DrawingFrame)part).Deactivate();
+                e.Handled = true;
+            }
+            else if (e.KeyCode == Keys.Tab && !e.Control && Tables.GetItem() != null)
+            {
+                // in a table the tab key selects the text of the next cell (with shift the one before)
+                var d = ActiveDoc;
+                var cells = Tables.GetItem().Layout().SelectMany(r => r).ToList();
+                var cell = e.Shift ? cells.LastOrDefault(c => c[1] < d.SelStart) : cells.FirstOrDefault(c => c[0] > d.SelStart);
+                if (cell != null) Select(cell[0], cell[1] - cell[0]);
                 e.Handled = true;
             }
             else if (e.Control && e.KeyCode == Keys.Z) { Undo(); e.Handled = true; }
