@@ -209,6 +209,13 @@ public class EditorTests
         using (var e = new Editor(WriteLetter()))
         {
             var tc = e.Text;
+            // typed into a new paragraph after the last one: the text takes the letter's Arial 12
+            e.ClickText();
+            e.Press("ctrl+End", "Return");
+            e.TypeText("Kiwi");
+            Assert.EndsWith("Kisten.\r\n\r\nKiwi", e.Plain);
+            Assert.Contains(@"{\f0\fs24 Kiwi}", e.Rtf);
+
             tc.Select(0, 4); // "Sehr"
             e.Click(1052, "_Bold");
             e.Click(1052, "_Italic");
@@ -454,9 +461,20 @@ public class EditorTests
         using (var e = new Editor())
         {
             var tc = e.Text;
+            e.ClickText();
+            e.TypeText("Hallo Welt");
+            Assert.Equal("Hallo Welt", e.Plain);
+            e.Press("Return");
             e.Click(2022);
             Assert.Equal(RibbonLib.Interop.ContextAvailability.Available, ((RibbonLib.Controls.RibbonTabGroup)e.Field("_tabGroupTableTools")).ContextAvailable);
             var table = tc.Tables.GetItem();
+            // typed into the table: the tab key goes to the next cell; the view draws a line before each cell and after the last
+            e.TypeText("A1");
+            e.Press("Tab");
+            e.TypeText("B1");
+            Assert.Equal(3, table.Rows.Count);
+            Assert.Equal(new[] { "A1", "B1", "" }, table.Cells.Cast<TableCell>().Take(3).Select(c => c.Text));
+            Assert.Equal(12, Editor.Controls(tc).OfType<Label>().Count(l => l.Width == 1));
             e.Click(6023); // row below
             e.Click(6025); // column right
             Assert.Equal(4, table.Rows.Count);
