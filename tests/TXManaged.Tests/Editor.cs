@@ -250,9 +250,12 @@ public sealed class StartedProgram : IDisposable
         return shown;
     }
 
-    internal static string Run(params string[] args)
+    internal static string Run(params string[] args) { return Output("xdotool", string.Join(" ", args.Select(a => "\"" + a + "\""))); }
+
+    /// <summary>Runs a program and returns what it writes.</summary>
+    internal static string Output(string program, string arguments)
     {
-        var info = new System.Diagnostics.ProcessStartInfo("xdotool", string.Join(" ", args.Select(a => "\"" + a + "\""))) { UseShellExecute = false, RedirectStandardOutput = true };
+        var info = new System.Diagnostics.ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true };
         using (var p = System.Diagnostics.Process.Start(info))
         {
             string output = p.StandardOutput.ReadToEnd();

@@ -170,25 +170,14 @@ public class EditorTests
     /// <summary>What pdftotext reads from a PDF, by default in the order it was drawn.</summary>
     internal static string PdfText(string pdf, string options = "-raw")
     {
-        return Run("pdftotext", options + " \"" + pdf + "\" -");
-    }
-
-    private static string Run(string program, string arguments)
-    {
-        var info = new System.Diagnostics.ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true };
-        using (var p = System.Diagnostics.Process.Start(info))
-        {
-            string text = p.StandardOutput.ReadToEnd();
-            p.WaitForExit();
-            return text;
-        }
+        return StartedProgram.Output("pdftotext", options + " \"" + pdf + "\" -");
     }
 
     /// <summary>The first row (in points from the top) of a PDF's first page with a dark line at least 300 points long.</summary>
     private static int FirstLongLine(string pdf)
     {
         string image = Path.Combine(Path.GetTempPath(), "txm-page-" + Guid.NewGuid().ToString("N"));
-        Run("pdftoppm", "-r 72 -gray -singlefile \"" + pdf + "\" \"" + image + "\"");
+        StartedProgram.Output("pdftoppm", "-r 72 -gray -singlefile \"" + pdf + "\" \"" + image + "\"");
         byte[] pgm = File.ReadAllBytes(image + ".pgm");
         File.Delete(image + ".pgm");
         // the header: P5, width, height, 255, each followed by white space
