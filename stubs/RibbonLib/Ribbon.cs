@@ -22,7 +22,7 @@ namespace RibbonLib
     {
         private readonly Dictionary<uint, BaseRibbonControl> _commands = new Dictionary<uint, BaseRibbonControl>();
         private readonly ToolStrip _menuRow = new ToolStrip();
-        private readonly TabControl _tabs = new TabControl();
+        private readonly TabControl _tabs = new RibbonTabs();
         private readonly List<KeyValuePair<TabPage, RibbonTabGroup>> _contextTabs = new List<KeyValuePair<TabPage, RibbonTabGroup>>();
         private bool _built;
 
@@ -34,6 +34,33 @@ namespace RibbonLib
             _tabs.Dock = DockStyle.Fill;
             Controls.Add(_tabs);
             Controls.Add(_menuRow);
+        }
+
+        /// <summary>
+        /// The tabs: a click on one leaves the keyboard with the application's control, as the ribbon does. They are
+        /// not selected by a click, and the focus that Mono's tab control takes when another tab is chosen goes back
+        /// to the control that had it.
+        /// </summary>
+        private class RibbonTabs : TabControl
+        {
+            private Control _focused;
+
+            public RibbonTabs() { SetStyle(ControlStyles.Selectable, false); }
+
+            protected override void OnDeselecting(TabControlCancelEventArgs e)
+            {
+                base.OnDeselecting(e);
+                Control c = FindForm();
+                while (c is ContainerControl && ((ContainerControl)c).ActiveControl != null) c = ((ContainerControl)c).ActiveControl;
+                _focused = c != null && c.Focused ? c : null;
+            }
+
+            protected override void OnSelectedIndexChanged(EventArgs e)
+            {
+                base.OnSelectedIndexChanged(e);
+                if (_focused != null) _focused.Focus();
+                _focused = null;
+            }
         }
 
         public string ResourceName { get; set; }

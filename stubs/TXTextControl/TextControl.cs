@@ -711,7 +711,8 @@ namespace TXTextControl
             while (suffix < now.Length - prefix && suffix < was.Length - prefix && now[now.Length - 1 - suffix] == was[was.Length - 1 - suffix]) suffix++;
             int removed = was.Length - prefix - suffix;
             string inserted = now.Substring(prefix, now.Length - prefix - suffix);
-            if (_editMode != EditMode.Edit) { Render(); return; }
+            // Return, Backspace and Delete leave a table's rows and cells as they are: a change that would split or join them is not taken
+            if (_editMode != EditMode.Edit || d.All<Table>().Any(t => SplitsOrJoins(t, prefix, removed, inserted))) { Render(); return; }
             if ((DateTime.Now - _lastTyping).TotalSeconds > 1 || removed > 0 || inserted.Contains("\n")) d.PushUndo();
             _lastTyping = DateTime.Now;
             var cf = d.PendingFormat ?? d.CharAt(prefix);
@@ -746,6 +747,18 @@ namespace TXTextControl
             d.Version++;
             Changed?.Invoke(this, EventArgs.Empty);
             SelectionMoved();
+        }
+
+        /// <summary>Whether a change of the text would add or remove a row end or cell end of the table, short of removing all of it.</summary>
+        private static bool SplitsOrJoins(Table t, int at, int removed, string inserted)
+        {
+            int end = t.Pos + t.Len;
+            if (at <= t.Pos && at + removed >= end) return false;
+            if (inserted.Contains("\n") && at > t.Pos && at < end) return true;
+            string text = t.Doc.Plain;
+            for (int i = Math.Max(at, t.Pos); i < Math.Min(at + removed, end); i++)
+                if (text[i] == '\a' || text[i] == '\n') return true;
+            return false;
         }
 
         private void View_KeyDown(KeyEventArgs e)

@@ -178,6 +178,15 @@ public sealed class Editor : IDisposable
         XDo("mousemove", at.X.ToString(), at.Y.ToString(), "click", "1");
     }
 
+    /// <summary>Clicks the ribbon's tab of a command id with the mouse, as a user does, with xdotool.</summary>
+    public void ClickTab(uint commandId)
+    {
+        var tabs = Controls(Form).OfType<TabControl>().Single();
+        var r = tabs.GetTabRect(tabs.TabPages.IndexOfKey("cmd" + commandId));
+        var at = tabs.PointToScreen(new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 2));
+        XDo("mousemove", at.X.ToString(), at.Y.ToString(), "click", "1");
+    }
+
     /// <summary>Types a text on the keyboard, into the editor's window.</summary>
     public void TypeText(string text) { XDo("type", text); }
 

@@ -454,14 +454,18 @@ public class EditorTests
             e.TypeText("Hallo Welt");
             Assert.Equal("Hallo Welt", e.Plain);
             e.Press("Return");
+            e.ClickTab(2000); // the insert tab: typing still goes into the text
             e.Click(2022);
             Assert.Equal(RibbonLib.Interop.ContextAvailability.Available, ((RibbonLib.Controls.RibbonTabGroup)e.Field("_tabGroupTableTools")).ContextAvailable);
             var table = tc.Tables.GetItem();
             // typed into the table: the tab key goes to the next cell; the view draws a line before each cell and after the last
             e.TypeText("A1");
             e.Press("Tab");
-            e.TypeText("B1");
+            e.TypeText("B12");
+            // Return, Delete at a cell's end and Backspace at an empty cell's start leave the cells; Backspace in the text deletes
+            e.Press("Return", "Delete", "BackSpace", "Tab", "BackSpace");
             Assert.Equal(3, table.Rows.Count);
+            Assert.Equal(9, table.Cells.Count);
             Assert.Equal(new[] { "A1", "B1", "" }, table.Cells.Cast<TableCell>().Take(3).Select(c => c.Text));
             Assert.Equal(12, Editor.Controls(tc).OfType<Label>().Count(l => l.Width == 1));
             e.Click(6023); // row below
