@@ -755,9 +755,8 @@ namespace TXTextControl
             int end = t.Pos + t.Len;
             if (at <= t.Pos && at + removed >= end) return false;
             if (inserted.Contains("\n") && at > t.Pos && at < end) return true;
-            string text = t.Doc.Plain;
             for (int i = Math.Max(at, t.Pos); i < Math.Min(at + removed, end); i++)
-                if (text[i] == '\a' || text[i] == '\n') return true;
+                if (t.Doc.Text[i] == '\a' || t.Doc.Text[i] == '\n') return true;
             return false;
         }
 
