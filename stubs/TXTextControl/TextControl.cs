@@ -749,12 +749,15 @@ namespace TXTextControl
             SelectionMoved();
         }
 
-        /// <summary>Whether a change of the text would add or remove a row end or cell end of the table, short of removing all of it.</summary>
+        /// <summary>Whether a change of the text would add or remove a row end or cell end of the table, or join the text before it
+        /// with its first row, short of removing all of it.</summary>
         private static bool SplitsOrJoins(Table t, int at, int removed, string inserted)
         {
             int end = t.Pos + t.Len;
             if (at <= t.Pos && at + removed >= end) return false;
             if (inserted.Contains("\n") && at > t.Pos && at < end) return true;
+            if (at < t.Pos && at + removed >= t.Pos
+                && (inserted.Length > 0 ? inserted[inserted.Length - 1] : at > 0 ? t.Doc.Text[at - 1] : '\n') != '\n') return true;
             for (int i = Math.Max(at, t.Pos); i < Math.Min(at + removed, end); i++)
                 if (t.Doc.Text[i] == '\a' || t.Doc.Text[i] == '\n') return true;
             return false;

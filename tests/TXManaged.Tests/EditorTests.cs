@@ -458,6 +458,8 @@ public class EditorTests
             e.Click(2022);
             Assert.Equal(RibbonLib.Interop.ContextAvailability.Available, ((RibbonLib.Controls.RibbonTabGroup)e.Field("_tabGroupTableTools")).ContextAvailable);
             var table = tc.Tables.GetItem();
+            e.Press("BackSpace"); // at the start of the first cell: the paragraph before stays apart from the table
+            Assert.StartsWith("Hallo Welt\r\n", e.Plain);
             // typed into the table: the tab key goes to the next cell; the view draws a line before each cell and after the last
             e.TypeText("A1");
             e.Press("Tab");
