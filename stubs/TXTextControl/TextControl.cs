@@ -714,6 +714,7 @@ namespace TXTextControl
             // Return, Backspace and Delete leave a table's rows and cells as they are: a change that would split or join them is not taken
             if (_editMode != EditMode.Edit || d.All<Table>().Any(t => SplitsOrJoins(t, prefix, removed, inserted))) { Render(); return; }
             if ((DateTime.Now - _lastTyping).TotalSeconds > 1 || removed > 0 || inserted.Contains("\n")) d.PushUndo();
+            bool hadTable = d.All<Table>().Any();
             _lastTyping = DateTime.Now;
             var cf = d.PendingFormat ?? d.CharAt(prefix);
             if (InsertionMode == InsertionMode.Overwrite && removed == 0 && inserted.Length > 0 && prefix < d.Length && d.Text[prefix] != '\n')
@@ -741,8 +742,8 @@ namespace TXTextControl
                 _view.Select(sel, 0);
                 _rendering = false;
             }
-            // the lines of a table follow the text of its cells; Mono's view repaints too little of a line with tabs
-            if (_shown == now && d.All<Table>().Any()) RenderObjects(d, _zoom / 100f);
+            // the lines of a table follow the text of its cells, and go with the last table; Mono's view repaints too little of a line with tabs
+            if (_shown == now && (hadTable || d.All<Table>().Any())) RenderObjects(d, _zoom / 100f);
             if (_shown == now && now.IndexOf('\t') >= 0) _view.Invalidate();
             d.Version++;
             Changed?.Invoke(this, EventArgs.Empty);
