@@ -712,9 +712,9 @@ namespace TXTextControl
             int removed = was.Length - prefix - suffix;
             string inserted = now.Substring(prefix, now.Length - prefix - suffix);
             // Return, Backspace and Delete leave a table's rows and cells as they are: a change that would split or join them is not taken
-            if (_editMode != EditMode.Edit || d.All<Table>().Any(t => SplitsOrJoins(t, prefix, removed, inserted))) { Render(); return; }
+            var tables = d.All<Table>();
+            if (_editMode != EditMode.Edit || tables.Any(t => SplitsOrJoins(t, prefix, removed, inserted))) { Render(); return; }
             if ((DateTime.Now - _lastTyping).TotalSeconds > 1 || removed > 0 || inserted.Contains("\n")) d.PushUndo();
-            bool hadTable = d.All<Table>().Any();
             _lastTyping = DateTime.Now;
             var cf = d.PendingFormat ?? d.CharAt(prefix);
             if (InsertionMode == InsertionMode.Overwrite && removed == 0 && inserted.Length > 0 && prefix < d.Length && d.Text[prefix] != '\n')
@@ -742,8 +742,8 @@ namespace TXTextControl
                 _view.Select(sel, 0);
                 _rendering = false;
             }
-            // the lines of a table follow the text of its cells, and go with the last table; Mono's view repaints too little of a line with tabs
-            if (_shown == now && (hadTable || d.All<Table>().Any())) RenderObjects(d, _zoom / 100f);
+            // the lines of the tables there were follow the text of their cells, or go with them; Mono's view repaints too little of a line with tabs
+            if (_shown == now && tables.Any()) RenderObjects(d, _zoom / 100f);
             if (_shown == now && now.IndexOf('\t') >= 0) _view.Invalidate();
             d.Version++;
             Changed?.Invoke(this, EventArgs.Empty);
