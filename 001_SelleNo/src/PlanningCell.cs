@@ -162,7 +162,12 @@ namespace SelleNo
                         _fontSize = float.Parse(s[1].Replace("pt", "").Trim(), new CultureInfo("en-US").NumberFormat);
                 }
 
-                _CellFont = new Font(_font, _fontSize);
+                FontStyle _fontStyle = FontStyle.Regular;
+                int styleIndex = toParse.IndexOf("style=", StringComparison.OrdinalIgnoreCase);
+                if (styleIndex != -1)
+                    _fontStyle = (FontStyle)Enum.Parse(typeof(FontStyle), toParse.Substring(styleIndex + 6).Trim(), true);
+
+                _CellFont = new Font(_font, _fontSize, _fontStyle);
             }
         }
 
