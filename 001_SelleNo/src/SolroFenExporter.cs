@@ -27,7 +27,14 @@ namespace SelleNo
                     format = ImageFormat.Bmp;
                     break;
             }
-            bmp1.Save(absPath, format);
+            try
+            {
+                bmp1.Save(absPath, format);
+            }
+            finally
+            {
+                bmp1.Dispose();
+            }
         }
         public void PrintAsHtml(SourceGrid.Grid grid, string absPath)
         {
