@@ -54,9 +54,15 @@ namespace SelleNo
         /// </summary>
         public static bool LoadConfigurationForm(string configPath)
         {
+            solroFen_PropertyAction.EvtShowSelectClassDialog -= new DelegateShowSelectClassDialog(PropertyAction_EvtShowSelectClassDialog);
+            solroFen_PropertyAction.EvtShowSelectClassAttributeDialog -= new DelegateShowSelectAttributeDialog(PropertyAction_EvtShowSelectClassAttributeDialog);
             solroFen_PropertyAction.EvtShowSelectClassDialog += new DelegateShowSelectClassDialog(PropertyAction_EvtShowSelectClassDialog);
             solroFen_PropertyAction.EvtShowSelectClassAttributeDialog += new DelegateShowSelectAttributeDialog(PropertyAction_EvtShowSelectClassAttributeDialog);
             _ConfigurationFilePath = configPath;
+            if (_ConfigurationForm != null)
+            {
+                _ConfigurationForm.Dispose();
+            }
             _ConfigurationForm = new solroFen_ConfigurationForm();
             _ConfigurationForm.EvtConfigurationFormClosed += new DelegateFormClosed(_ConfigurationForm_EvtConfigurationFormClosed);
             if (System.IO.File.Exists(configPath))
