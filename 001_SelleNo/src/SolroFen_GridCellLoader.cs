@@ -55,7 +55,7 @@ namespace SelleNo
                                 }
                                 else
                                 {
-                                    cell.Row.Height = 50;
+                                    cell.Row.Height = grid.Font.Height + 4;
                                 }
                             }
                         }
@@ -220,7 +220,10 @@ namespace SelleNo
 
             int additionalPixel = 15; // Platz für z.B. Dropdown-Pfeil UND zuätzliche bzw. 'on demand' CalendarItems
 
-            return (int)grid.CreateGraphics().MeasureString(val, colDesc.ColumnDescriptionView.CellFont).Width + additionalPixel;
+            using (Graphics g = grid.CreateGraphics())
+            {
+                return (int)g.MeasureString(val, colDesc.ColumnDescriptionView.CellFont).Width + additionalPixel;
+            }
         }
 
         private int GetContentHeight(int row, int col, bool columnHeader)
@@ -240,7 +243,10 @@ namespace SelleNo
 
             int additionalPixel = 0;
 
-            return (int)grid.CreateGraphics().MeasureString(val, colDesc.ColumnDescriptionView.CellFont).Height + additionalPixel;
+            using (Graphics g = grid.CreateGraphics())
+            {
+                return (int)g.MeasureString(val, colDesc.ColumnDescriptionView.CellFont).Height + additionalPixel;
+            }
         }
 
         /// <summary>
