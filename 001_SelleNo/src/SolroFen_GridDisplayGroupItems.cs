@@ -18,7 +18,7 @@ namespace SelleNo
         public bool IsCollapsed { get; set; }
         public solroFen_GridRowGroup Group { get; set; }
 
-        public SolroFen_GridDisplayGroupCellCollapsed() { Init(); }
+        public SolroFen_GridDisplayGroupCellCollapsed() { if (GridCell != null) Init(); }
 
         public SolroFen_GridDisplayGroupCellCollapsed(object value, solroFen_GridCell gridCell)
             : base(value, gridCell)
@@ -54,7 +54,8 @@ namespace SelleNo
     {
         public SolroFen_GridDisplayGroupTextCell()
         {
-            Init();
+            if (GridCell != null)
+                Init();
         }
 
         public SolroFen_GridDisplayGroupTextCell(solroFen_GridCell gridCell, solroFen_ColumnDescription columnDisc)
@@ -136,7 +137,8 @@ namespace SelleNo
     {
         public SolroFen_GridDisplayGroupReferenceCell()
         {
-            Init();
+            if (GridCell != null)
+                Init();
         }
 
         public SolroFen_GridDisplayGroupReferenceCell(solroFen_GridCell gridCell, solroFen_ColumnDescription columnDisc)
@@ -195,7 +197,8 @@ namespace SelleNo
     {
         public SolroFen_GridDisplayGroupComboboxCell()
         {
-            Init();
+            if (GridCell != null)
+                Init();
         }
 
         public SolroFen_GridDisplayGroupComboboxCell(solroFen_GridCell gridCell, solroFen_ColumnDescription columnDisc)
@@ -258,7 +261,8 @@ namespace SelleNo
     {
         public SolroFen_GridDisplayGroupCheckboxCell()
         {
-            Init();
+            if (GridCell != null)
+                Init();
         }
 
         public SolroFen_GridDisplayGroupCheckboxCell(solroFen_GridCell gridCell, solroFen_ColumnDescription columnDisc)
@@ -338,7 +342,8 @@ namespace SelleNo
 
         public SolroFen_GridDisplayGroupCalandarItemCell()
         {
-            Init();
+            if (GridCell != null)
+                Init();
         }
 
         public SolroFen_GridDisplayGroupCalandarItemCell(solroFen_GridCell gridCell, solroFen_ColumnDescription columnDisc, int col, solroFen_GridRowGroup rowGroup, solroFen_GridHandler handler)
@@ -360,7 +365,7 @@ namespace SelleNo
                 foreach (solroFen_GridRow row in _RowGroup.GridRows)
                 {
 
-                    if (row.CellList[_ColumnIdx].Value.Value.ToString() != "")
+                    if (row.CellList[_ColumnIdx].Value.Value != null && row.CellList[_ColumnIdx].Value.Value.ToString() != "")
                     {
                         toDisplay = "X";
 
@@ -514,6 +519,11 @@ namespace SelleNo
                     }
                     else
                     {
+                        if (sender.Value.ToString() != "")
+                        {
+                            sender.Value = result;
+                        }
+                        else
                         if (cell.NotifySolroFenCore)
                         {
                             if (EvtDelegateGridDisplayItemValueChanged != null)
@@ -943,6 +953,7 @@ namespace SelleNo
             int x = (int)(rightAreaRefButton.X + (rightAreaRefButton.Width) - (refImage.Width));
 
             graphics.Graphics.DrawImageUnscaled(refImage, x, y);
+            refImage.Dispose();
             graphics.Graphics.DrawLine(Pens.Gainsboro, new PointF(rightAreaRefButton.X, rightAreaRefButton.Y), new PointF(rightAreaRefButton.X, rightAreaRefButton.Y + rightAreaRefButton.Height));
 
             SizeF strSize = graphics.Graphics.MeasureString(ElementText.Value, ElementText.Font);
@@ -971,7 +982,10 @@ namespace SelleNo
 
           
 
-            graphics.Graphics.DrawString(drawText, ElementText.Font, new SolidBrush(ElementText.ForeColor), strX, strY);
+            using (SolidBrush textBrush = new SolidBrush(ElementText.ForeColor))
+            {
+                graphics.Graphics.DrawString(drawText, ElementText.Font, textBrush, strX, strY);
+            }
 
             GetReferenceRect = rightAreaRefButton;
             
