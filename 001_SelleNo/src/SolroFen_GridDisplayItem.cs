@@ -93,7 +93,8 @@ namespace SelleNo
         /// </summary>
         public SolroFen_GridDisplayTextCell()
         {
-            Init();
+            if (GridCell != null && ColumnDesc != null)
+                Init();
         }
 
     /// <summary>
@@ -171,7 +172,8 @@ namespace SelleNo
         /// </summary>
         public SolroFen_GridDisplayReferenceCell()
         {
-            Init();
+            if (GridCell != null && ColumnDesc != null)
+                Init();
         }
 
         /// <summary>
@@ -225,7 +227,8 @@ namespace SelleNo
         /// </summary>
         public SolroFen_GridDisplayComboboxCell()
         {
-            Init();
+            if (GridCell != null && ColumnDesc != null)
+                Init();
         }
 
         /// <summary>
@@ -280,7 +283,8 @@ namespace SelleNo
         /// </summary>
         public SolroFen_GridDisplayCheckboxCell()
         {
-            Init();
+            if (GridCell != null)
+                Init();
         }
 
         /// <summary>
@@ -364,7 +368,8 @@ namespace SelleNo
         /// </summary>
         public SolroFen_GridDisplayCalandarItemCell()
         {
-            Init();
+            if (GridCell != null && ColumnDesc != null)
+                Init();
         }
     
 
