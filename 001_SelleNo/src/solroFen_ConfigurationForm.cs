@@ -6,6 +6,7 @@
  */
 using System;
 using System.ComponentModel;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace SelleNo
@@ -27,8 +28,20 @@ namespace SelleNo
         public solroFen_ConfigurationForm()
         {
             InitializeComponent();
-            this.Icon = System.Drawing.Icon.FromHandle(SelleNo.Properties.Resources.SolroFenLogoBmp.GetHicon());
+            using (System.Drawing.Bitmap logo = SelleNo.Properties.Resources.SolroFenLogoBmp)
+            {
+                IntPtr hIcon = logo.GetHicon();
+                using (System.Drawing.Icon tmpIcon = System.Drawing.Icon.FromHandle(hIcon))
+                {
+                    this.Icon = (System.Drawing.Icon)tmpIcon.Clone();
+                }
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                    DestroyIcon(hIcon);
+            }
         }
+
+        [DllImport("user32.dll")]
+        private static extern bool DestroyIcon(IntPtr hIcon);
 
         /// <summary>
         /// This overload is chosen for grid descriptions and also attaches the value-changed
