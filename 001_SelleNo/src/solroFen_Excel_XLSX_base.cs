@@ -134,7 +134,10 @@ namespace SelleNo
             worksheet1.Append(sheetFormatProperties1);
             worksheet1.Append(columns1);
             worksheet1.Append(sheetData1);
-            worksheet1.Append(mergeCells);
+            if (mergeCells.HasChildren)
+            {
+                worksheet1.Append(mergeCells);
+            }
             worksheet1.Append(pageMargins1);
             worksheet1.Append(pageSetup1);
 
