@@ -206,14 +206,15 @@ namespace SelleNo
             {
                 System.Drawing.Icon icon = null;
 
-                if (path != null)
+                using (System.Drawing.Bitmap tmp = path != null ? new System.Drawing.Bitmap(path) : SelleNo.Properties.Resources.SolroFenLogoBmp)
                 {
-                    System.Drawing.Bitmap tmp = new System.Drawing.Bitmap(path);
-                    icon = System.Drawing.Icon.FromHandle(tmp.GetHicon());
-                }
-                else
-                {
-                    icon = System.Drawing.Icon.FromHandle(SelleNo.Properties.Resources.SolroFenLogoBmp.GetHicon());
+                    IntPtr hIcon = tmp.GetHicon();
+                    using (System.Drawing.Icon tmpIcon = System.Drawing.Icon.FromHandle(hIcon))
+                    {
+                        icon = (System.Drawing.Icon)tmpIcon.Clone();
+                    }
+                    if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                        DestroyIcon(hIcon);
                 }
            
                 if (icon != null)
@@ -225,6 +226,9 @@ namespace SelleNo
             {
             }
         }
+
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        private static extern bool DestroyIcon(IntPtr hIcon);
 
         /// <summary>
         /// Creates all toolbar buttons with their images and tooltips and adds them in a fixed
@@ -371,6 +375,7 @@ namespace SelleNo
             // The clicked button's position in the collection selects the action; separators and
             // any position not listed fall through and do nothing.
             int idx = this.mainToolBar.Buttons.IndexOf(e.Button);
+            if (!_showSortGroupButton && idx > 5) idx += 3;
             switch (idx)
             {
                 case 0:
@@ -406,12 +411,13 @@ namespace SelleNo
             }
         }
         /// <summary>
-        /// The enum value is used directly as a button position; values outside the current button
-        /// count are ignored instead of throwing.
+        /// The enum value is the button position; without the sort and group buttons the later ones
+        /// move three places up. Values outside the current button count are ignored instead of throwing.
         /// </summary>
         public void EnableToolButton(ToolBarButtons bttn, bool enable)
         {
             int id = (int)bttn;
+            if (!_showSortGroupButton && id > 5) id = id > 8 ? id - 3 : -1;
             if (id >= 0 && id < this.mainToolBar.Buttons.Count)
             {
                 this.mainToolBar.Buttons[id].Enabled = enable;
