@@ -148,6 +148,7 @@ namespace SelleNo
             {
                 success = LoadConfiguration(xmlString);
             }
+            if (_GridUserDescription == null) _GridUserDescription = new solroFen_GridUserDescription();
             this.GridUserDescription = _GridUserDescription;
 
             ShowRowGroupDialog = enableSortGroup;
@@ -204,7 +205,7 @@ namespace SelleNo
 
         public void ShowForm()
         {
-            if (_GridUserDescription.Version == this.Version)
+            if (_GridUserDescription != null && _GridUserDescription.Version == this.Version)
             {
                 _mainForm.SetLastScrollPosition(_GridUserDescription.CustomScrollPosition);
                 if (_GridUserDescription.IsMainFormFullscreen)
@@ -367,8 +368,8 @@ namespace SelleNo
                 }
                 if (bDoChange)
                 {
-                    item.GridCell.Value.Value = oldValue.ToString();
-                    item.GridCell.Value.DisplayName = oldValue.ToString();
+                    item.GridCell.Value.Value = Convert.ToString(oldValue);
+                    item.GridCell.Value.DisplayName = Convert.ToString(oldValue);
 
                     if (EvtMultiEditSolroFen != null)
                     {
@@ -390,8 +391,8 @@ namespace SelleNo
                 }
                 if (bDoChange)
                 {
-                    item.GridCell.Value.Value = oldValue.ToString();
-                    item.GridCell.Value.DisplayName = oldValue.ToString();
+                    item.GridCell.Value.Value = Convert.ToString(oldValue);
+                    item.GridCell.Value.DisplayName = Convert.ToString(oldValue);
 
                     if (EvtMultiEditSolroFen != null)
                     {
@@ -755,7 +756,7 @@ namespace SelleNo
                     if (Convert.ToInt32(item.ItemID) < _GridDescription.ObjectColumnDescriptionList.Count)
                     {
                         // the first step
-                        if (j == 0)
+                        if (defaultOrdered == null)
                         {
                             if (item.SortAsk)
                             {
