@@ -155,6 +155,7 @@ namespace SelleNo
             _StartDate = start;
             _EndDate = end;
             _ScaleFormat = format;
+            FillTimeScale();
         }
 
 
@@ -199,7 +200,7 @@ namespace SelleNo
         public int GetMonthFromColumnItem(string ident)
         {
             int id = Convert.ToInt32(ident);
-            return Convert.ToInt32(GetTimeLineItemFromLine(2, id));
+            return DateTimeList[id].Month;
         }
 
 
