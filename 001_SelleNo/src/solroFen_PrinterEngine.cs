@@ -143,7 +143,11 @@ namespace SelleNo
                 }
             }
             //Text Über der Tabelle
-            e.Graphics.DrawString(this._caption, new Font("Arial", 6), new SolidBrush(Color.Black), e.MarginBounds.X, e.MarginBounds.Top - 20);
+            using (Font captionFont = new Font("Arial", 6))
+            using (SolidBrush captionBrush = new SolidBrush(Color.Black))
+            {
+                e.Graphics.DrawString(this._caption, captionFont, captionBrush, e.MarginBounds.X, e.MarginBounds.Top - 20);
+            }
             //Tabelleninformationen
             e.Graphics.ScaleTransform(scale, scale);
             e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
@@ -163,8 +167,12 @@ namespace SelleNo
             top = this.DrawBody(this.pGrid, e.Graphics, pzleft, pztop, this._currentRow, newRowEnd);
             e.Graphics.ResetTransform();
             String footerText = "Seite: " + _pageCount.ToString() + " von " + (this._maxPrintPages + 1);
-            SizeF footerSize = e.Graphics.MeasureString(footerText, new Font("Arial", 9));
-            e.Graphics.DrawString(footerText, new Font("Arial", 6), new SolidBrush(Color.Black), e.MarginBounds.X + e.MarginBounds.Width - footerSize.Width - 10, e.MarginBounds.Top + e.MarginBounds.Height + 5);
+            using (Font footerFont = new Font("Arial", 6))
+            using (SolidBrush footerBrush = new SolidBrush(Color.Black))
+            {
+                SizeF footerSize = e.Graphics.MeasureString(footerText, footerFont);
+                e.Graphics.DrawString(footerText, footerFont, footerBrush, e.MarginBounds.X + e.MarginBounds.Width - footerSize.Width - 10, e.MarginBounds.Top + e.MarginBounds.Height + 5);
+            }
 
             _pageCount++;
             if (newRowEnd < this.pGrid.Rows.Count - 1)
