@@ -84,6 +84,8 @@ namespace SelleNo
         public static int GetWeeksOfYear(DateTime dt)
         {
             solroFen_CalendarWeek cw = GetCalendarWeek1(new DateTime(dt.Year, 12, 31));
+            if (cw.Week == 1)
+                cw = GetCalendarWeek1(new DateTime(dt.Year, 12, 24));
             return cw.Week;
         }
 
@@ -648,9 +650,9 @@ namespace SelleNo
     }
 
     public solroFen_ItemClassView(string className, Color foreColor, Color backColor, Font cellFont) :
-      base(Color.Black,
-      Color.White,
-      new Font("Arial", 9))
+      base(foreColor,
+      backColor,
+      cellFont)
     {
       _ClassName = className;
     }
