@@ -67,7 +67,7 @@ namespace SolroFen.Web.Service {
                     GetSessionFault fault = new GetSessionFault();
                     fault.SessionID = SessionID;
                     object[] args = { SessionID };
-                    Trace.GetTraceSource().TraceEvent( System.Diagnostics.TraceEventType.Error, 0, ex.Message, args );
+                    Trace.GetTraceSource().TraceEvent( System.Diagnostics.TraceEventType.Error, 0, "{0}", ex.Message );
                     throw new System.ServiceModel.FaultException<GetSessionFault>( fault, ex.Message );
                 }
             }
