@@ -2,6 +2,7 @@ using System.ServiceModel.Web;
 using System.ServiceModel.Activation;
 using System.ServiceModel;
 using System.Diagnostics;
+using System.Threading;
 
 namespace WeltaRo.Web.Service
 {
@@ -41,8 +42,9 @@ namespace WeltaRo.Web.Service
         /// </summary>
         public static int WriteStartEvent(string sMessage)
         {
-            s_TraceSource.TraceEvent(TraceEventType.Start, s_nEventId, sMessage);
-            return s_nEventId++;
+            int nEventId = Interlocked.Increment(ref s_nEventId) - 1;
+            s_TraceSource.TraceEvent(TraceEventType.Start, nEventId, sMessage);
+            return nEventId;
         }
 
         /// <summary>
