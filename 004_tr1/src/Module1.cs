@@ -67,10 +67,10 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void DestroyContainerBase(std._Container_base0* p0);
 
-	[DllImport("main.model.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??1CString@ATL@@QAE@XZ", SetLastError = true)]
+	[DllImport("main.model.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??0CString@ATL@@QAE@ABV01@@Z", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern ATL.NativeHandle* CreateStringFromPointer(ATL.NativeHandle* p0);
+	internal unsafe static extern ATL.NativeHandle* CreateStringFromPointer(ATL.NativeHandle* p0, ATL.NativeHandle* p1);
 
 	[DllImport("main.model.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "??2@YAPAXI@Z", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -112,7 +112,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
 
-	[DllImport("main.model.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "??_U@YAPAXI@Z", SetLastError = true)]
+	[DllImport("main.model.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "??_V@YAXPAX@Z", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void FreeRaw(void* p0);
@@ -135,7 +135,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void ReportErrorText(sbyte* p0);
 
-	[DllImport("msvcr100.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??0exception@std@@QAE@ABQBD@Z", SetLastError = true)]
+	[DllImport("msvcr100.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??0exception@std@@QAE@ABV01@@Z", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern std.exception* CopyException(std.exception* p0, std.exception* p1);
@@ -242,12 +242,12 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern ATL.NativeHandle* CreateString(ATL.NativeHandle* p0, sbyte* p1);
 
-	[DllImport("main.model.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?free@CStringData@ATL@@QAEXXZ", SetLastError = true)]
+	[DllImport("main.model.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??1CString@ATL@@QAE@XZ", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void DestroyString(ATL.NativeHandle* p0);
 
-	[DllImport("classform.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??4CString@ATL@@QAEABV01@PB_W@Z", SetLastError = true)]
+	[DllImport("classform.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "??4CString@ATL@@QAEABV01@ABV01@@Z", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern ATL.NativeHandle* AssignString(ATL.NativeHandle* p0, ATL.NativeHandle* p1);
@@ -267,7 +267,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern ATL.ag* CreateStringData(ATL.ag* p0, ATL.IAtlStringMgr* p1);
 
-	[DllImport("classform.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?IsLocked@CStringData@ATL@@QBE_NXZ", SetLastError = true)]
+	[DllImport("main.model.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "?free@CStringData@ATL@@QAEXXZ", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void DestroyStringView(ATL.ag* p0);
