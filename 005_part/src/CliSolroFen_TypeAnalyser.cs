@@ -53,7 +53,11 @@ internal class CliSolroFen_TypeInstanceDescriptor
 			}
 			attrs = customAttributeProvider.GetCustomAttributes(typeof(System.Xml.Serialization.XmlIgnoreAttribute), true);
 			m_bXmlIgnore = attrs.Length > 0 ? true : false;
-			m_oDefaultValue = customAttributeProvider.GetCustomAttributes(typeof(System.ComponentModel.DefaultValueAttribute), true);
+			attrs = customAttributeProvider.GetCustomAttributes(typeof(System.ComponentModel.DefaultValueAttribute), true);
+			if (attrs.Length > 0)
+			{
+				m_oDefaultValue = ((System.ComponentModel.DefaultValueAttribute)attrs[0]).Value;
+			}
 		}
 	}
 
