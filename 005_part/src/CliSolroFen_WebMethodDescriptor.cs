@@ -63,6 +63,10 @@ internal partial class CliSolroFen_WebMethodDescriptor : CliSolroFen_TypeInstanc
 			}
 			return false;
 		}
+		finally
+		{
+			protocol.Dispose();
+		}
 		return true;
 	}
 }
