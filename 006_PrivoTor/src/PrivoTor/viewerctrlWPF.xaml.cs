@@ -88,6 +88,7 @@ namespace PrivoTor
         PngDecoder = null;
         GifDecoder = null;
         IconDecoder = null;
+        CurrentFile = null;
         throw Ex;
       }
 
@@ -359,6 +360,11 @@ namespace PrivoTor
             throw ffe;
           }
         }
+        catch (Exception)
+        {
+          fs.Close();
+          throw;
+        }
       }
       fs.Close();
       return BmpSource;
@@ -496,7 +502,7 @@ namespace PrivoTor
             Translation.X = 0;
             Translation.Y = 0;
             Point PointRender = border1.TranslatePoint(new Point(border1.RenderSize.Width / 2, border1.RenderSize.Height / 2), border2);
-            Vector normal = new Point(border2.RenderSize.Width / 2, border1.RenderSize.Height / 2) - PointRender;
+            Vector normal = new Point(border2.RenderSize.Width / 2, border2.RenderSize.Height / 2) - PointRender;
             Matrix m;
 
             m = border1.RenderTransform.Value;
@@ -550,7 +556,7 @@ namespace PrivoTor
 
     private void next(object sender, RoutedEventArgs e)
     {
-      if (nCurrentPage == TiffDecoder.Frames.Count() - 1)
+      if (TiffDecoder == null || nCurrentPage == TiffDecoder.Frames.Count() - 1)
         return;
       ++nCurrentPage;
       BitmapSource bs = TiffDecoder.Frames[nCurrentPage];
