@@ -78,7 +78,7 @@ partial class CSolroFen_PlanControlLoader : CSolroFen_PlanControlLoaderBase
     {
         CSolroFen_PlanControlRessource resource = (CSolroFen_PlanControlRessource)row.SolroFenWrapperRessource;
 
-        resource.DeleteRessource(row);
+        if (resource != null) { resource.DeleteRessource(row); }
         m_RessourceList.Remove(resource);
         if (resource != null) { resource.Dispose(); }
         
@@ -108,7 +108,11 @@ partial class CSolroFen_PlanControlLoader : CSolroFen_PlanControlLoaderBase
 
     private void EvtHandlerRollback()
     {
-        EvtHandlerSave();
+        ReloadRessourceList();
+
+        m_pGridHandler.DataModified(false);
+
+        m_pGridHandler.ReloadGrid();
     }
 
     private void EvtHandlerUpdateAttribute(SelleNo.solroFen_GridCell cell)
