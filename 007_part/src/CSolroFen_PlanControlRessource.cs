@@ -286,7 +286,7 @@ partial class CSolroFen_PlanControlRessource : IDisposable
 
                 CreateAppointment(gridValue, col);
             }
-            else if (String.IsNullOrEmpty(gridValue.DisplayName))
+            else if (String.IsNullOrEmpty(gridValue.DisplayName) || gridValue.DisplayName.Trim() == "")
             {
                 DeleteAppointment(entity);
                 gridValue.Value = "";
