@@ -925,7 +925,7 @@ namespace ScheduleActiveXCtrl
 		/// </summary>
 		public bool GetBarDateTimes(IntPtr iBarKey, ref DateTime start, ref DateTime end)
 		{
-			dbiTimeBarItem timeBarItem = GetTimeBarItem(iBarKey);
+			dbiTimeBarItem timeBarItem = FindTimeBarItem(iBarKey);
 			if (timeBarItem != null)
 			{
 				start = timeBarItem.Start;
@@ -2083,7 +2083,7 @@ namespace ScheduleActiveXCtrl
 			dbiNodeItem node = FindFirstNode();
 			while (node != null)
 			{
-				if (vScrollBarPositionValue < nCount)
+				if (vScrollBarPositionValue <= nCount)
 				{
 					if (node.HeightOffset > 0) 
 					{
@@ -2096,8 +2096,8 @@ namespace ScheduleActiveXCtrl
 					{
 						return nVisibleItems;
 					}
-					node = node.NextVisibleNode();
 				}
+				node = node.NextVisibleNode();
 				nCount ++;
 			}
 			return -1;
@@ -2197,11 +2197,11 @@ namespace ScheduleActiveXCtrl
 		}
 		public ulong GetAltSchedColorEven()
 		{
-			return (ulong)m_theDefaultScheduleObject.AltColorEven.ToArgb();
+			return (ulong)m_theSchedule.AltColorEven.ToArgb();
 		}
 		public ulong GetAltSchedColorOdd()
 		{
-			return (ulong)m_theDefaultScheduleObject.AltColorOdd.ToArgb();
+			return (ulong)m_theSchedule.AltColorOdd.ToArgb();
 		}
 
 
@@ -3258,6 +3258,7 @@ namespace ScheduleActiveXCtrl
 			IntPtr pbool		= new System.IntPtr(&odDragInfo);
 
 			e.AllowDrop	= SendBarInfo(Hwnd, Scheduler_BeforeTimeBarDrop, &Info, pbool) != 0;
+			Marshal.Release(odDragInfo.iData);
 
 			if (e.AllowDrop)
 			{
@@ -3328,6 +3329,7 @@ namespace ScheduleActiveXCtrl
 			IntPtr pbool		= new System.IntPtr(&odDragInfo);
 
 			SendBarInfo(Hwnd, Scheduler_AfterTimeBarDrop, &Info, pbool);
+			Marshal.Release(odDragInfo.iData);
 		}
 
 		/// <summary>
@@ -3787,6 +3789,7 @@ namespace ScheduleActiveXCtrl
 			IntPtr ptr               = new System.IntPtr(&odDragInfo);
 
 			e.Effect = ((DragDropEffects)(int)SendMessage(Hwnd, Scheduler_DragEnter, ptr, IntPtr.Zero));
+			Marshal.Release(odDragInfo.iData);
 		}
 
 		/// <summary>
@@ -3805,6 +3808,7 @@ namespace ScheduleActiveXCtrl
 			IntPtr ptr               = new System.IntPtr(&odDragInfo);
 
 			e.Effect = ((DragDropEffects)(int)SendMessage(Hwnd, Scheduler_DragOver, ptr, IntPtr.Zero));
+			Marshal.Release(odDragInfo.iData);
 		}
 
 		/// <summary>
@@ -4186,7 +4190,7 @@ namespace ScheduleActiveXCtrl
 			dbiTimeBarItem timeBarItem = e.TimeBarItem;
 			double nSetupTimeMinutes, nFollowupTimeMinutes;
 			BarData BarData = timeBarItem.Tag as BarData;
-			Boolean bHasTime = timeBarItem.FillType == Dbi.enumFillType.eFillNormal && !e.MapArea;
+			Boolean bHasTime = timeBarItem.FillType == Dbi.enumFillType.eFillNormal && !e.MapArea && BarData != null;
 			Boolean bHasSetupTime = bHasTime && BarData.nSetupTimeMinutes != 0;
 			Boolean bHasFollowupTime = bHasTime && BarData.nFollowupTimeMinutes != 0;
 			// Both flags are already computed, so the non-short-circuit OR gives the same result
@@ -4296,6 +4300,8 @@ namespace ScheduleActiveXCtrl
 					gx.DrawLine(pen, rect.Width - 3, rect.Height - 1, rect.Width - 1, rect.Height - 1);
 					gx.DrawLine(pen, rect.Width - 1, rect.Height - 1, rect.Width - 1, rect.Height - 3);
 				}
+				pen.Dispose();
+				gx.Dispose();
 				myBitmap.MakeTransparent(clrTransparent);
 				graphics.DrawImageUnscaled(myBitmap, rect.X, rect.Y);
 				myBitmap.Dispose();
