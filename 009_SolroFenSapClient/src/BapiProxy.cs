@@ -48,7 +48,7 @@ namespace SolroFen.SapClient
         }
         public string GetValueAsString(string strName)
         {
-            return table.CurrentRow.GetValue(strName) as string;
+            return Convert.ToString(table.CurrentRow.GetValue(strName));
         }
         public int GetFieldCount()
         {
