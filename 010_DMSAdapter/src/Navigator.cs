@@ -85,6 +85,7 @@ namespace DMSAdapter
         private static bool g_bReturn;
         private static bool g_bCreateUnc;
         private static bool g_bAdapterLoaded = false;
+        private static int g_iLoadedDMS = 0;
         private static NetworkHelper g_NetWorkHelper = new NetworkHelper();
 
         //Events
@@ -164,10 +165,10 @@ namespace DMSAdapter
 
         public static bool LoadAdapter(int iTargetDMS, ref string sErrorMessage, bool bForceReload = false)
         {
-            sErrorMessage += GetTranslation("«i53.1.127»Fehler beim Laden des DMS-Adapters!\n");
-
-            if (g_bAdapterLoaded && !bForceReload)
+            if (g_bAdapterLoaded && !bForceReload && g_iLoadedDMS == iTargetDMS)
                 return true;
+
+            sErrorMessage += GetTranslation("«i53.1.127»Fehler beim Laden des DMS-Adapters!\n");
 
             if (iTargetDMS <= (int)DMSTYPE.eMin || iTargetDMS >= (int)DMSTYPE.eMax)
             {
@@ -249,6 +250,7 @@ namespace DMSAdapter
             }
 
             g_bAdapterLoaded = true;
+            g_iLoadedDMS = iTargetDMS;
             sErrorMessage = null;
             return true;
         }
