@@ -22,11 +22,14 @@ namespace DMSAdapter
             if (g_dictMappingDrives == null || g_dictMappingDrives.Count == 0 || bForceRenew)
             {
                 g_dictMappingDrives = new Dictionary<string, string>();
-                ManagementObjectSearcher searcher = new ManagementObjectSearcher("select * from Win32_MappedLogicalDisk");
-                foreach (var share in searcher.Get())
+                using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("select * from Win32_MappedLogicalDisk"))
+                using (ManagementObjectCollection shares = searcher.Get())
                 {
-                    // Add the details into the list
-                    g_dictMappingDrives.Add(share["Name"].ToString() + @"\", share["ProviderName"].ToString());
+                    foreach (var share in shares)
+                    {
+                        // Add the details into the list
+                        g_dictMappingDrives.Add(share["Name"].ToString() + @"\", share["ProviderName"].ToString());
+                    }
                 }
             }
             return g_dictMappingDrives;
