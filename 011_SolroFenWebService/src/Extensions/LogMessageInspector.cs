@@ -40,6 +40,7 @@ namespace SolroFen.Web.Service.Extensions
         // Class data members
         private bool m_bDebug;
         private static string s_sLogFilePath;
+        private string m_sLogFilePath;
 
         // Object reserved for file lock operation
         private static object s_lock = new Object();
@@ -47,9 +48,12 @@ namespace SolroFen.Web.Service.Extensions
             // Locked section
             Exception ex = null;
             try {
+                string[] args = state as string[];
+                string sPath = args != null ? args[0] : LogMessageInspector.s_sLogFilePath;
+                string sText = args != null ? args[1] : (string)state;
                 System.Threading.Monitor.Enter(s_lock);
                 try {
-                    System.IO.File.AppendAllText(LogMessageInspector.s_sLogFilePath, (string)state);
+                    System.IO.File.AppendAllText(sPath, sText);
                 } finally {
                     System.Threading.Monitor.Exit(s_lock);
                 }
@@ -64,13 +68,14 @@ namespace SolroFen.Web.Service.Extensions
         public LogMessageInspector( bool bDebug, string sLogFilePath, EndpointDispatcher endpointDispatcher ) {
             m_bDebug = bDebug;
             LogMessageInspector.s_sLogFilePath = sLogFilePath;
+            m_sLogFilePath = sLogFilePath;
             if( endpointDispatcher != null) {
                 StringBuilder msg = new StringBuilder();
                 msg.AppendFormat( "Contract '{0}' => {1}\n", endpointDispatcher.ContractName, endpointDispatcher.EndpointAddress );
                 // Write to file
-                if (!string.IsNullOrEmpty(LogMessageInspector.s_sLogFilePath)) {
+                if (!string.IsNullOrEmpty(m_sLogFilePath)) {
                     string sMsg = msg.ToString();
-                    ThreadPool.QueueUserWorkItem(new WaitCallback(WriteTextThreadFunc), sMsg);
+                    ThreadPool.QueueUserWorkItem(new WaitCallback(WriteTextThreadFunc), new string[] { m_sLogFilePath, sMsg });
                 }
                 // Trace only on debug
                 if (m_bDebug)
@@ -123,7 +128,7 @@ namespace SolroFen.Web.Service.Extensions
         }
         #endregion
         protected void WriteTextAsync( string sMsg ) {
-            ThreadPool.QueueUserWorkItem(new WaitCallback(LogMessageInspector.WriteTextThreadFunc), sMsg);
+            ThreadPool.QueueUserWorkItem(new WaitCallback(LogMessageInspector.WriteTextThreadFunc), new string[] { m_sLogFilePath, sMsg });
         }
         protected void TraceMessage( string sMsg, string sTitle ) {
             // Create log entry
@@ -136,9 +141,9 @@ namespace SolroFen.Web.Service.Extensions
             msg.AppendLine( "" ); // Space before next log entry
 
             // Write to file
-            if( !string.IsNullOrEmpty(LogMessageInspector.s_sLogFilePath) ) {
+            if( !string.IsNullOrEmpty(m_sLogFilePath) ) {
                 string strMsg = msg.ToString();
-                ThreadPool.QueueUserWorkItem(new WaitCallback(WriteTextThreadFunc), strMsg);
+                ThreadPool.QueueUserWorkItem(new WaitCallback(WriteTextThreadFunc), new string[] { m_sLogFilePath, strMsg });
             }
 
             // Trace only on debug
