@@ -330,7 +330,7 @@ namespace SolroFen.Web.Service
                 }
                 System.ServiceModel.BasicHttpBinding basicHttpBinding = new System.ServiceModel.BasicHttpBinding();
                 basicHttpBinding.Security.Mode = nBasicHttpSecurityMode;
-                basicHttpBinding.Security.Transport.ClientCredentialType = System.ServiceModel.HttpClientCredentialType.None;
+                basicHttpBinding.Security.Transport.ClientCredentialType = nHttpClientCredentialType;
                 serviceEndpoint = m_serviceHost.AddServiceEndpoint( m_serviceInterfaceType, basicHttpBinding, "" );
                 if( m_bEnableMaxReceivedMessageSize ) {
                     basicHttpBinding.MaxReceivedMessageSize = System.Int32.MaxValue;
