@@ -230,10 +230,10 @@ namespace TXManaged
                     if (subPlaceholder.SumDescriptor.m_tSumType == sumType)
                     {
                         if (subPlaceholder.SumDescriptor.m_sAttributeName != placeholder.Text &&
-                            (placeholder.Text.Length >= subPlaceholder.SumDescriptor.m_sAttributeName.Length) &&
-                            !subPlaceholder.SumDescriptor.m_sAttributeName.Substring(0, subPlaceholder.SumDescriptor.m_sAttributeName.Length - 1).Equals
+                            !((placeholder.Text.Length >= subPlaceholder.SumDescriptor.m_sAttributeName.Length) &&
+                            subPlaceholder.SumDescriptor.m_sAttributeName.Substring(0, subPlaceholder.SumDescriptor.m_sAttributeName.Length - 1).Equals
                             (placeholder.Text.Substring(0, subPlaceholder.SumDescriptor.m_sAttributeName.Length - 1), StringComparison.OrdinalIgnoreCase) &&
-                            !placeholder.Text.Substring(subPlaceholder.SumDescriptor.m_sAttributeName.Length - 1, 1).Equals("|"))
+                            placeholder.Text.Substring(subPlaceholder.SumDescriptor.m_sAttributeName.Length - 1, 1).Equals("|")))
                         { continue; }
  
                         if (!placeholder.IsNumeric)
@@ -252,7 +252,7 @@ namespace TXManaged
                         decimal result;
 
                         if (Decimal.TryParse(placeholder.Value, temp, cultInfoCurrent, out result) &&
-                            placeholder.Value.Contains(",") && placeholder.Value.Contains(".") || placeholder.Value.Contains(","))
+                            (placeholder.Value.Contains(",") && placeholder.Value.Contains(".") || placeholder.Value.Contains(",")))
                         {
                             subPlaceholder.SumDescriptor.m_fSubTotal += result;
                         }
@@ -279,7 +279,6 @@ namespace TXManaged
                     if (subPlaceholder.SumDescriptor.m_tSumType == sumType)
                     {
                         subPlaceholder.SumDescriptor.m_fSubTotal = 0.0M;
-                        return;
                     }
                 }
             }
