@@ -60,7 +60,16 @@ namespace TXManaged
         /// </summary>
         public string Show(string sContent)
         {
-            _pDialog.TxShowDialog(sContent);
+            frmMain.EvtTranslateDialog -= new DelegateEvtTranslateDialog(_dialog_EvtTranslateDialog);
+            frmMain.EvtTranslateDialog += new DelegateEvtTranslateDialog(_dialog_EvtTranslateDialog);
+            try
+            {
+                _pDialog.TxShowDialog(sContent);
+            }
+            finally
+            {
+                frmMain.EvtTranslateDialog -= new DelegateEvtTranslateDialog(_dialog_EvtTranslateDialog);
+            }
             return _sContent;
         }
 
