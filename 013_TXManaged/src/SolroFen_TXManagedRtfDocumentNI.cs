@@ -735,7 +735,16 @@ namespace TXManaged
             }
 
             string sRichtext = string.Empty;
-            GetDummyControl().Selection.Save(out sRichtext, StringStreamType.RichTextFormat);
+            if (frame != null)
+            {
+                frame.Selection.Start = 0;
+                frame.Selection.Length = Int32.MaxValue;
+                frame.Selection.Save(out sRichtext, StringStreamType.RichTextFormat);
+            }
+            else
+            {
+                GetDummyControl().Selection.Save(out sRichtext, StringStreamType.RichTextFormat);
+            }
 
             return sRichtext;
         }
@@ -1325,7 +1334,7 @@ namespace TXManaged
                 nPosEnd = nSearchPosition;
 
                 GetDummyControl().Selection.Start = nPosStart;
-                GetDummyControl().Selection.Length = nPosEnd - nPosStart + 1;
+                GetDummyControl().Selection.Length = nPosEnd - nPosStart + sEndPlaceholder.Length;
 
                 string sPlaceholder = GetDummyControl().Selection.Text;
                 int nStartPlaceholderLength = sStartPlaceholder.Length;
@@ -2038,7 +2047,7 @@ namespace TXManaged
                 {
                     if(lastLine.Text == "\r\n")
                     {
-                        GetTempControl().Selection.Start = lastLine.Length -2;
+                        GetTempControl().Selection.Start = lastLine.Start - 1 + lastLine.Length - 2;
                         GetTempControl().Selection.Length = 2;
                         GetTempControl().Selection.Text = "";
                     }
@@ -2751,6 +2760,16 @@ namespace TXManaged
                     {
                         nFound = position;
                     }
+                    else if (position != searchStartDok)
+                    {
+                        // the next part does not directly follow the previous part, search again behind the first part
+                        searchStartDok = nFound + 1;
+                        currentStart = 0;
+                        currentLength = sectionLength;
+                        lastPart = false;
+                        loops = 0;
+                        continue;
+                    }
 
 
                     //Last Part is found.
@@ -2765,10 +2784,11 @@ namespace TXManaged
                         currentLength = searchTextLength - (sectionLength * loops);
                         lastPart = true;
                     }
-                        // there is no rest of the searchtext (last search has exactly 100 characters)
+                        // the rest of the searchtext has exactly the section length
                     else if (numberOfParts - (sectionLength * loops) == 0)
                     {
-                        break;
+                        currentLength = sectionLength;
+                        lastPart = true;
                     }
                     else if (numberOfParts - (sectionLength * loops) > 0)
                     {
@@ -2972,16 +2992,16 @@ namespace TXManaged
         {
             string query = "SELECT * FROM Win32_Printer";
 
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(query);
-            ManagementObjectCollection coll = searcher.Get();
-            
-
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(query))
+            using (ManagementObjectCollection coll = searcher.Get())
+            {
             foreach (ManagementObject printer in coll)
             {
-                if (printer.GetPropertyValue("Name").ToString().Equals(sPrinterName, StringComparison.OrdinalIgnoreCase) && printer.GetPropertyValue("PrintProcessor").ToString().ToUpper() == "WINPRINT")
+                if (printer.GetPropertyValue("Name").ToString().Equals(sPrinterName, StringComparison.OrdinalIgnoreCase) && printer.GetPropertyValue("PrintProcessor").ToString().ToUpper() != "WINPRINT")
                 {
                     return true;
                 }
+            }
             }
 
             return false;
