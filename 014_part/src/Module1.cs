@@ -1470,6 +1470,8 @@ internal partial class Module1
 		if (impl != 0)
 		{
 			un((Wrapper.CSlaveConnectionImpl*)impl).CloseConnection();
+			um((Wrapper.CSlaveConnectionImpl*)impl);
+			delete((void*)impl);
 			*(int*)self = 0;
 		}
 	}
@@ -2480,7 +2482,7 @@ internal partial class Module1
 						}
 						catch (OutOfMemoryException)
 						{
-							IntPtr grown = Marshal.ReAllocHGlobal(new IntPtr(begin), new IntPtr((int)(*__pexit_list_size * 4 + 8)));
+							IntPtr grown = Marshal.ReAllocHGlobal(new IntPtr(begin), new IntPtr((int)(*__pexit_list_size * 4 + 16)));
 							end = (delegate*<void>*)((byte*)grown.ToPointer() + ((byte*)end - (byte*)begin));
 							begin = (delegate*<void>*)grown.ToPointer();
 							*__pexit_list_size += 4;
