@@ -320,7 +320,17 @@ namespace SapWsClient {
                     client.ChannelFactory.Endpoint.Behaviors.Remove(typeof(System.ServiceModel.Description.ClientCredentials));
                     client.ChannelFactory.Endpoint.Behaviors.Add(credentials);
                     var request = m_objRoot as IxdalinReSpaceOccupation._RB04_YT1_RE_OCCUPATION;
-                    IxdalinReSpaceOccupation._RB04_YT1_RE_OCCUPATIONResponse response = client._RB04_YT1_RE_OCCUPATION(request);
+                    IxdalinReSpaceOccupation._RB04_YT1_RE_OCCUPATIONResponse response;
+                    try
+                    {
+                        response = client._RB04_YT1_RE_OCCUPATION(request);
+                        client.Close();
+                    }
+                    catch
+                    {
+                        client.Abort();
+                        throw;
+                    }
                     if (response != null && response.MESSAGE != null)
                     {
                         var serializer = new System.Xml.Serialization.XmlSerializer(response.GetType());
@@ -533,14 +543,14 @@ namespace SapWsClient {
                 {
                     string strValue = objValue as string;
                     double dValue;
-                    double.TryParse(strValue, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture.NumberFormat, out dValue);
+                    double.TryParse(strValue, System.Globalization.NumberStyles.AllowDecimalPoint | System.Globalization.NumberStyles.AllowLeadingSign, System.Globalization.CultureInfo.InvariantCulture.NumberFormat, out dValue);
                     objValue = dValue;
                 }
                 else if (paramType == typeof(decimal))
                 {
                     string strValue = objValue as string;
                     decimal dValue;
-                    decimal.TryParse(strValue, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture.NumberFormat, out dValue);
+                    decimal.TryParse(strValue, System.Globalization.NumberStyles.AllowDecimalPoint | System.Globalization.NumberStyles.AllowLeadingSign, System.Globalization.CultureInfo.InvariantCulture.NumberFormat, out dValue);
                     objValue = dValue;
                 }
                 else if (paramType == typeof(bool))
