@@ -670,6 +670,7 @@ namespace SolroFen.Designer.Controls
                         }
                     }
                 }
+                fontBrush.Dispose();
             }
         }
 
