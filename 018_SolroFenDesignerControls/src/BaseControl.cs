@@ -698,7 +698,7 @@ namespace SolroFen.Designer.Controls
 
 		private void BaseControl_DataFieldChanged(object sender, EventArgs e)
 		{
-            if( null != _additionalProperties &&
+            if( null != _dataStruct && null != _additionalProperties &&
                 _descriptor.DataField != _dataStruct.ToString() + _additionalProperties.ToString())
 		    {
                 _descriptor.DataField = _dataStruct.ToString() + _additionalProperties.ToString();
