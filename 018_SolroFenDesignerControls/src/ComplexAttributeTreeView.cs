@@ -67,7 +67,7 @@ namespace SolroFen.Designer.Controls
         /// </summary>
         void OnTreeView_DoubleClick(object sender, EventArgs e)
         {
-            if ((_tempDesc as ComplexAttributeDescriptor).SelAttributeDesc.Type != "eEntity" && _treeView.SelectedNode.Level != 0)
+            if (_treeView.SelectedNode != null && (_tempDesc as ComplexAttributeDescriptor).SelAttributeDesc.Type != "eEntity" && _treeView.SelectedNode.Level != 0)
             {
                 _selectedDesc = _tempDesc;
                 _winFormsEditorService.CloseDropDown();
@@ -348,6 +348,10 @@ namespace SolroFen.Designer.Controls
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing && _imageList != null)
+            {
+                _imageList.Dispose();
+            }
             base.Dispose(disposing);
         }
 
