@@ -82,7 +82,7 @@ namespace SolroFen.Designer.Controls.ComponentModel
         {
             get
             {
-                return this.PropertyType;
+                return typeof(BaseControl);
             }
         }
 
