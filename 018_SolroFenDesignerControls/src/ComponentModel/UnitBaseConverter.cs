@@ -30,7 +30,7 @@ namespace SolroFen.Designer.Controls.ComponentModel
         {
             // filter for unit
             IAttributeDescriptor desc;
-            desc = (context.Instance as ObvoTia).Attribute;
+            desc = ((context.Instance is object[] ? (context.Instance as object[])[0] : context.Instance) as ObvoTia).Attribute;
             // Only an attribute of type "eUnit" with a Unit set yields a list; otherwise the base
             // converter answers, which in TypeConverter is null.
             if (desc.Type == "eUnit")
@@ -105,7 +105,7 @@ namespace SolroFen.Designer.Controls.ComponentModel
             if (value.GetType() == typeof(string))
             {
                 IAttributeDescriptor desc;
-                desc = (context.Instance as ObvoTia).Attribute;
+                desc = ((context.Instance is object[] ? (context.Instance as object[])[0] : context.Instance) as ObvoTia).Attribute;
                 // The lookup runs against the convertible units of the attribute's own Unit, the
                 // same set that GetStandardValues lists.
                 UnitBase u = desc.Unit;
