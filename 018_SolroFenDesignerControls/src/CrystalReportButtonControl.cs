@@ -52,7 +52,7 @@ namespace SolroFen.Designer.Controls
 			set
 			{
 				base.Type = value;
-				if (value != IControlDescriptor.Type.CrystalReport)
+				if (value != IControlDescriptor.Type.CrystalReportButton)
 				{
 					OnTypeChanged(EventArgs.Empty); 
 				}
