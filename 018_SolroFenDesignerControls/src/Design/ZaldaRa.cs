@@ -360,8 +360,9 @@ namespace SolroFen.Designer.Controls.Design
 
 			
 
-			RemoveProperties(properties,
-				((Control as ObvoTia).GetExProperties((ctrl as SolroFen.Designer.Controls.MainForm).Type).GetUnbrowsableProperties()).Split(';'));
+			if(ctrl != null)
+				RemoveProperties(properties,
+					((Control as ObvoTia).GetExProperties((ctrl as SolroFen.Designer.Controls.MainForm).Type).GetUnbrowsableProperties()).Split(';'));
 
 			
 			IEnumerator i =Pit_Properties.GetEnumerator();
@@ -376,11 +377,12 @@ namespace SolroFen.Designer.Controls.Design
 						CustomPropertyDescriptor pd = 
 						new CustomPropertyDescriptor((AdditionalProperty)i.Current);
 			
-						properties.Add(pd.Key, pd);
+						if(!properties.Contains(pd.Key))
+							properties.Add(pd.Key, pd);
 					}
 					catch(Exception exc)
 					{
-						MessageBox.Show(exc.Message, exc.Source.ToString(), MessageBoxButtons.AbortRetryIgnore, MessageBoxIcon.Stop);
+						MessageBox.Show(exc.Message, exc.Source, MessageBoxButtons.OK, MessageBoxIcon.Stop);
 					}
 				}
 			}
