@@ -165,7 +165,7 @@ namespace SolroFen.Designer.Controls
         if (Text != ToolboxItem.DisplayName)                            // Text not immutable
           element.SetAttribute("Text", Text);
 
-        if (Tooltip != ToolboxItem.Description)                         // Not standard tooltip
+        if (!string.IsNullOrEmpty(base.Tooltip) && base.Tooltip != base.Text) // Not standard tooltip
           element.SetAttribute("Tooltip", Tooltip);
 
         // This is a reference comparison. With no own image the getter returns the item's Bitmap
