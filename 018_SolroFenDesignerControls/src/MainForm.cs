@@ -33,6 +33,7 @@ namespace SolroFen.Designer.Controls
 
 		public MainForm()
 		{
+			InitializeComponent();
 		}
 	}
 }
