@@ -16,10 +16,12 @@ namespace SolroFen.Designer.Controls
 			if (cc == null)
 			{
 				SetBrowsablePropertiesAsReadOnly(SelectedObject, false);
+				base.OnSelectedObjectsChanged(e);
 				return;
 			}
 
 			SetBrowsablePropertiesAsReadOnly(SelectedObject, cc.IsDerived);
+			base.OnSelectedObjectsChanged(e);
 		}
 		private void SetBrowsablePropertiesAsReadOnly(object selectedObject, bool redonly)
 		{
