@@ -17,7 +17,7 @@ namespace SolroFen.Designer.Controls
 		#region Construction
 		public UsergroupListButtonControl():base()
 		{
-			this.Type = IControlDescriptor.Type.UserGroupComboBox;
+			this.Type = IControlDescriptor.Type.UsergroupListButton;
 		}
 		#endregion
 
