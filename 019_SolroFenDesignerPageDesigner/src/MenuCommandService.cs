@@ -46,6 +46,7 @@ namespace SolroFen.Designer.PageDesigner
             Add(StandardCommands.SizeToControlWidth, (c, p) => Resize(c, p.Width, c.Height));
             Add(StandardCommands.SizeToControlHeight, (c, p) => Resize(c, c.Width, p.Height));
             Add(StandardCommands.SizeToControl, (c, p) => Resize(c, p.Width, p.Height));
+            Add(StandardCommands.SizeToGrid, (c, p) => Resize(c, Snap(c.Width, GridSize.Width), Snap(c.Height, GridSize.Height)));
             Add(StandardCommands.BringToFront, (c, p) => c.BringToFront());
             Add(StandardCommands.SendToBack, (c, p) => c.SendToBack());
             _commands.Add(CustomCommands.Redefine, Redefine);
@@ -60,7 +61,6 @@ namespace SolroFen.Designer.PageDesigner
             _commands.Add(StandardCommands.CenterHorizontally, (s, p) => Center(s, true));
             _commands.Add(StandardCommands.CenterVertically, (s, p) => Center(s, false));
             _commands.Add(StandardCommands.TabOrder, (s, p) => TabOrder(p));
-            _commands.Add(StandardCommands.ShowGrid, (s, p) => ShowGrid());
         }
 
         /// <summary>Shows the designer's context menu, followed by the verbs of the selection's designer.</summary>
@@ -200,20 +200,6 @@ namespace SolroFen.Designer.PageDesigner
             int position = 1;
             foreach (Control c in primary.Parent.Controls.Cast<Control>().OrderBy(c => c.Top).ThenBy(c => c.Left).ToList())
                 Set(c, TypeDescriptor.GetProperties(c)["TabPosition"] != null ? "TabPosition" : "TabIndex", position++);
-        }
-
-        /// <summary>Shows or hides the positioning grid of the designed form and its pages.</summary>
-        private void ShowGrid()
-        {
-            IDesignerHost host = (IDesignerHost)_provider.GetService(typeof(IDesignerHost));
-            PropertyDescriptor root = TypeDescriptor.GetProperties(host.RootComponent)["DrawGrid"];
-            bool show = root == null || !(bool)root.GetValue(host.RootComponent);
-            foreach (IComponent component in host.Container.Components)
-            {
-                PropertyDescriptor grid = TypeDescriptor.GetProperties(component)["DrawGrid"];
-                if (grid != null)
-                    grid.SetValue(component, show);
-            }
         }
 
         private static void Redefine(List<Control> controls, Control primary)

@@ -514,14 +514,19 @@ public class DesignerTests
     }
 
     [Fact]
-    public void GridIsShownOnDemandAndSnapLinesAsSet()
+    public void SizeToGridFitsTheSizeToTheGridAndSnapLinesAreAsSet()
     {
         using (PageDesigner designer = Open())
         {
             object root = designer.Host.RootComponent;
-            bool grid = (bool)TypeDescriptor.GetProperties(root)["DrawGrid"].GetValue(root);
+            Control field = Named<Control>(designer, "edName");
+            field.Size = new Size(105, 59);
+            Select(designer, field);
             Click(new DesignerContextMenu((MenuCommandService)designer.Host.GetService(typeof(IMenuCommandService))), "SizeToGrid");
-            Assert.NotEqual(grid, (bool)TypeDescriptor.GetProperties(root)["DrawGrid"].GetValue(root));
+            Size grid = (Size)TypeDescriptor.GetProperties(root)["GridSize"].GetValue(root);
+            Assert.Equal(105 / grid.Width * grid.Width, field.Width);
+            // the height goes to whole dialog units, a pixel less here
+            Assert.InRange(field.Height, 59 / grid.Height * grid.Height - 1, 59 / grid.Height * grid.Height);
 
             ControlDesigner name = (ControlDesigner)designer.Host.GetDesigner(Named<IComponent>(designer, "edName"));
             Assert.Contains(name.SnapLines.Cast<SnapLine>(), s => s.SnapLineType == SnapLineType.Baseline);

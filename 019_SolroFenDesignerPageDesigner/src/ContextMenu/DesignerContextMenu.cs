@@ -503,7 +503,7 @@ namespace SolroFen.Designer.PageDesigner.ContextMenu
 
         private void SizeToGrid_Click(object sender, EventArgs e)
         {
-            _menuCommandService.GlobalInvoke(System.ComponentModel.Design.StandardCommands.ShowGrid);
+            _menuCommandService.GlobalInvoke(System.ComponentModel.Design.StandardCommands.SizeToGrid);
         }
 
         #endregion
