@@ -240,17 +240,23 @@ namespace TXManaged
                         Graphics graphics = e.Graphics;
                         graphics.TranslateTransform(200f, 200f);
                         graphics.RotateTransform((float)(e.PageSettings.Landscape ? 30 : 60));
-                        graphics.DrawString(this._rtfEditorOptions.sWatermark, new Font("Arial", 75f, FontStyle.Bold), new SolidBrush(Color.FromArgb(64, Color.Black)), 0f, 0f);
+                        using (Font font = new Font("Arial", 75f, FontStyle.Bold))
+                        using (SolidBrush brush = new SolidBrush(Color.FromArgb(64, Color.Black)))
+                        {
+                                graphics.DrawString(this._rtfEditorOptions.sWatermark, font, brush, 0f, 0f);
+                        }
                 }
 
                 private void BtnOptions_ExecuteEvent(object sender, ExecuteEventArgs e)
                 {
-                        OptionsDialog optionsDialog = new OptionsDialog(this._textControl, ref this._rtfEditorOptions, ref this.EvtSelectStandardFontDialog);
-                        optionsDialog.FileHandler = this._fileHandler;
-                        optionsDialog.RightToLeft = this.RightToLeft;
-                        if (optionsDialog.ShowDialog(this) == DialogResult.OK)
+                        using (OptionsDialog optionsDialog = new OptionsDialog(this._textControl, ref this._rtfEditorOptions, ref this.EvtSelectStandardFontDialog))
                         {
-                                this._rtfEditorOptions = optionsDialog.GetEditorOptions();
+                                optionsDialog.FileHandler = this._fileHandler;
+                                optionsDialog.RightToLeft = this.RightToLeft;
+                                if (optionsDialog.ShowDialog(this) == DialogResult.OK)
+                                {
+                                        this._rtfEditorOptions = optionsDialog.GetEditorOptions();
+                                }
                         }
                 }
 
@@ -518,6 +524,16 @@ namespace TXManaged
                                 string text = "«i7.4.187p»Der Text mit %d Zeichen kann nicht gespeichert werden,\nda die speicherbare Größe von %d Zeichen überschritten wurde.\nIhre Änderungen gehen verloren.\nMöchten Sie den Editor dennoch beenden ?";
                                 string text2 = "«i7.4.188»Achtung";
                                 string text3 = FormMain.GetTranslation(text);
+                                int iPos = text3.IndexOf("%d");
+                                if (iPos >= 0)
+                                {
+                                        text3 = text3.Remove(iPos, 2).Insert(iPos, this.TxGetContent().Length.ToString());
+                                }
+                                iPos = text3.IndexOf("%d");
+                                if (iPos >= 0)
+                                {
+                                        text3 = text3.Remove(iPos, 2).Insert(iPos, this._iMaxContentLen.ToString());
+                                }
                                 text2 = FormMain.GetTranslation(text2);
                                 if (MessageBox.Show(text3, text2, MessageBoxButtons.YesNo) == DialogResult.No)
                                 {
