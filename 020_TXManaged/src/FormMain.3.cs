@@ -77,13 +77,13 @@ namespace TXManaged {
 
         private void BtnObjArrangeInFrontOfText_ExecuteEvent(object sender, RibbonLib.Controls.Events.ExecuteEventArgs e) {
             UntoggleTextWrapTglBtns();
-            SetObjectInsertionMode(_objSel,
+            SetObjectInsertionMode(_objSel == null ? _objSelPrev : _objSel,
                 FrameInsertionMode.AboveTheText | FrameInsertionMode.MoveWithText);
         }
 
         private void BtnObjArrangeBehindText_ExecuteEvent(object sender, RibbonLib.Controls.Events.ExecuteEventArgs e) {
             UntoggleTextWrapTglBtns();
-            SetObjectInsertionMode(_objSel, 
+            SetObjectInsertionMode(_objSel == null ? _objSelPrev : _objSel, 
                 FrameInsertionMode.BelowTheText | FrameInsertionMode.MoveWithText);
         }
 
