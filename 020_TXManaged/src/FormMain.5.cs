@@ -222,6 +222,7 @@ namespace TXManaged
             {
                 _textControl.Paste((ClipboardFormat)dlg.SelectedItem);
             }
+            dlg.Dispose();
         }
         #endregion
         #region Paragraph panel handlers
