@@ -451,21 +451,23 @@ namespace TXManaged
 
         void BtnEditHyperlink_ExecuteEvent(object sender, ExecuteEventArgs e)
         {
-            HyperlinkDialog dialog = new HyperlinkDialog(_textControl);
-
-            if (dialog.ShowDialog(this) == DialogResult.OK)
+            using (HyperlinkDialog dialog = new HyperlinkDialog(_textControl))
             {
-                _fileHandler.DocumentDirty = true;
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    _fileHandler.DocumentDirty = true;
+                }
             }
         }
 
         void BtnInsertHyperlink_ExecuteEvent(object sender, ExecuteEventArgs e)
         {
-            HyperlinkDialog dialog = new HyperlinkDialog(_textControl);
-
-            if (dialog.ShowDialog(this) == DialogResult.OK)
+            using (HyperlinkDialog dialog = new HyperlinkDialog(_textControl))
             {
-                _fileHandler.DocumentDirty = true;
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    _fileHandler.DocumentDirty = true;
+                }
             }
         }
 
@@ -502,7 +504,11 @@ namespace TXManaged
 
         void InsertBreak(BreakType breakType)
         {
-            int relY = (int)(1440 / _textControl.CreateGraphics().DpiX);
+            int relY;
+            using (Graphics g = _textControl.CreateGraphics())
+            {
+                relY = (int)(1440 / g.DpiX);
+            }
 
             switch (breakType)
             {
