@@ -716,6 +716,11 @@ namespace TXManaged
                 if (result == DialogResult.Yes)
                 {
                     _fileHandler.FileSave();
+
+                    if (_fileHandler.DocumentFileName == "")// Could not save..due to any reason
+                    {
+                        return;
+                    }
                 }
                 else if (result == DialogResult.Cancel)
                 {
