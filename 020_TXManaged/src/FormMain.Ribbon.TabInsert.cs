@@ -424,10 +424,12 @@ namespace TXManaged
 
         private void DeleteBookmark()
         {
-            var dlg = new TXTextControl.DeleteBookmarksDialog(_textControl);
-            if (dlg.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
+            using (var dlg = new TXTextControl.DeleteBookmarksDialog(_textControl))
             {
-                _fileHandler.DocumentDirty = true;
+                if (dlg.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
+                {
+                    _fileHandler.DocumentDirty = true;
+                }
             }
         }
 
