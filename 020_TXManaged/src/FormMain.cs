@@ -543,9 +543,9 @@ namespace TXManaged
         internal static string GetResourceByName(string resource)
         {
             Assembly assembly = Assembly.GetExecutingAssembly();
-            Stream stream = assembly.GetManifestResourceStream(resource);
-            StreamReader stringStream = new StreamReader(stream);
-            return stringStream.ReadToEnd();
+            using (Stream stream = assembly.GetManifestResourceStream(resource))
+            using (StreamReader stringStream = new StreamReader(stream))
+                return stringStream.ReadToEnd();
         }
 
         /// <summary>
@@ -598,7 +598,8 @@ namespace TXManaged
         {
             Bitmap bitmap;
             using (MemoryStream memStream = new MemoryStream(GetBinaryResourceByName("TXManaged.Images." + strImagePath + ".png")))
-                bitmap = new Bitmap(memStream);
+            using (Bitmap streamBitmap = new Bitmap(memStream))
+                bitmap = new Bitmap(streamBitmap);
             return bitmap;
         }
 
