@@ -90,10 +90,11 @@ namespace TXManaged {
             string strColorString = null;
 
             using (Graphics g = Graphics.FromImage(bmp)) {
-                Pen pen = new Pen(System.Drawing.Color.FromArgb(unchecked((int)0xff808080)));
-                g.DrawRectangle(pen, 1, 1, 14, 14); // x y width height
+                using (Pen pen = new Pen(System.Drawing.Color.FromArgb(unchecked((int)0xff808080))))
+                    g.DrawRectangle(pen, 1, 1, 14, 14); // x y width height
                 System.Drawing.Color color = System.Drawing.Color.FromArgb((int)uColor);
-                g.FillRectangle(new System.Drawing.SolidBrush(color), 2, 2, 13, 13);
+                using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(color))
+                    g.FillRectangle(brush, 2, 2, 13, 13);
                 strColorString = '0' + "x" + (uColor & 0xFFFFFF).ToString("X6");
             }
 
@@ -149,10 +150,10 @@ namespace TXManaged {
             System.Drawing.Color colBg = System.Drawing.Color.FromArgb((int)uColBg);
             System.Drawing.Color colBrd = System.Drawing.Color.FromArgb((int)uColBrd);
             System.Drawing.Color colFill = System.Drawing.Color.FromArgb((int)uColFill);
-            Brush br = new SolidBrush(colBg);
-            Brush brFi = new SolidBrush(colFill);
-            Pen pnBr = new Pen(colBrd, 2);
             Bitmap bmp = new Bitmap(48, 48, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+            using (Brush br = new SolidBrush(colBg))
+            using (Brush brFi = new SolidBrush(colFill))
+            using (Pen pnBr = new Pen(colBrd, 2))
             using (Graphics g = Graphics.FromImage(bmp)) {
                 g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
                 g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.Bicubic;
