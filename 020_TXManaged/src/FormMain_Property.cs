@@ -55,6 +55,7 @@ namespace TXManaged
                     TXManaged.Properties.Settings.Default.LastWindowSize = new System.Drawing.Size(RestoreBounds.Width, RestoreBounds.Height);
                 }
 
+                TXManaged.Properties.Settings.Default.LastWindowState = this.WindowState == System.Windows.Forms.FormWindowState.Minimized ? System.Windows.Forms.FormWindowState.Normal : this.WindowState;
                 TXManaged.Properties.Settings.Default.Save();
             }
             catch (System.Exception)
@@ -255,7 +256,7 @@ namespace TXManaged
                 _textControl.Load(csHtml, StringStreamType.HTMLFormat);
             }
             catch (Exception)
-            { }
+            { throw; }
         }
 
         public string TxGetContent()
@@ -300,7 +301,7 @@ namespace TXManaged
 
         public void TxRtfToDocXFile( string csFilePath)
         {
-            using (FileStream fs = new FileStream(csFilePath, FileMode.Append))
+            using (FileStream fs = new FileStream(csFilePath, FileMode.Create))
             {
                 _textControl.Save(fs, StreamType.WordprocessingML);
             }
@@ -308,7 +309,7 @@ namespace TXManaged
 
         public void TxRtfToDocFile(string csFilePath)
         {
-            using (FileStream fs = new FileStream(csFilePath, FileMode.Append))
+            using (FileStream fs = new FileStream(csFilePath, FileMode.Create))
             {
                 _textControl.Save(fs, StreamType.RichTextFormat);
             }
@@ -316,7 +317,7 @@ namespace TXManaged
 
         public void TxRtfToHtmlFile(string csFilePath)
         {
-            using (FileStream fs = new FileStream(csFilePath, FileMode.Append))
+            using (FileStream fs = new FileStream(csFilePath, FileMode.Create))
             {
                 _textControl.Save(fs, StreamType.HTMLFormat);
             }
@@ -324,7 +325,7 @@ namespace TXManaged
 
         public void TxRtfToPdfFile(string csFilePath)
         {
-            using (FileStream fs = new FileStream(csFilePath, FileMode.Append))
+            using (FileStream fs = new FileStream(csFilePath, FileMode.Create))
             {
                 _textControl.Save(fs, StreamType.AdobePDF);
             }
@@ -332,7 +333,7 @@ namespace TXManaged
 
         public void TxRtfToTxtFile(string csFilePath)
         {
-            using (FileStream fs = new FileStream(csFilePath, FileMode.Append))
+            using (FileStream fs = new FileStream(csFilePath, FileMode.Create))
             {
                 _textControl.Save(fs, StreamType.PlainText);
             }
