@@ -1265,8 +1265,9 @@ internal partial class Module1
 
   internal static unsafe CFile* DetachExcelFile(CSolroFen_Excel2007FileMgd* e)
   {
+    CFile* previous = *(CFile**)e;
     *(CFile**)e = null;
-    return null;
+    return previous;
   }
 
   internal static unsafe void SetExcelFileName(CSolroFen_Excel2007FileMgd* e, char* lpszFileName)
@@ -1886,7 +1887,7 @@ internal partial class Module1
             IntPtr newBlock = Marshal.ReAllocHGlobal(new IntPtr(begin), new IntPtr((int)(*__pexit_list_size * 4U + 8U)));
             end = (delegate*<void>*)((byte*)newBlock.ToPointer() + ((byte*)end - (byte*)begin));
             begin = (delegate*<void>*)newBlock.ToPointer();
-            *__pexit_list_size = *__pexit_list_size + 4U;
+            *__pexit_list_size = *__pexit_list_size + 2U;
           }
         }
         *end = func;
