@@ -175,10 +175,10 @@ namespace WeltaRo.Web.Replication.Client
                         // Store this exception
                         m_ExecutionRequestException.Set(exX);
                     }
-                }
 
-                // Signal to caller that request has been processed
-                g_waitCallerEvent.Set();
+                    // Signal to caller that request has been processed
+                    g_waitCallerEvent.Set();
+                }
             }
 
             return true;
@@ -212,7 +212,7 @@ namespace WeltaRo.Web.Replication.Client
 
         public void OpenConnection(OPENCONNECTIONDATA data)
         {
-            data.sUrl = data.sUrl.Replace("http", "net.tcp");  
+            data.sUrl = System.Text.RegularExpressions.Regex.Replace(data.sUrl, "^https?(?=://)", "net.tcp", System.Text.RegularExpressions.RegexOptions.IgnoreCase);  
 
             // Create binding information
             NetTcpBinding binding = new NetTcpBinding();
@@ -280,7 +280,7 @@ namespace WeltaRo.Web.Replication.Client
                 }
 
                 credentials.ClientCertificate.Certificate = WeltaRo.Replication.Web.Security.Certificate.GetClientPfxCertificate(null);
-                credentials.ServiceCertificate.Authentication.CertificateValidationMode = System.ServiceModel.Security.X509CertificateValidationMode.None;
+                credentials.ServiceCertificate.Authentication.CertificateValidationMode = System.ServiceModel.Security.X509CertificateValidationMode.ChainTrust;
 
                 credentials.ServiceCertificate.DefaultCertificate = WeltaRo.Replication.Web.Security.Certificate.GetServerCerCertificate();
                 if (credentials.ServiceCertificate.DefaultCertificate != null)
@@ -312,6 +312,7 @@ namespace WeltaRo.Web.Replication.Client
                 System.Diagnostics.Trace.WriteLine(exX.Message);
 
                 // Force recreation at next call
+                m_ServerProxy.Abort();
                 m_ServerProxy = null;
                 throw exX;
             }
