@@ -172,8 +172,9 @@ namespace WeltaRo.Web.Replication.Server
             }
             catch (Exception ex)
             {
-                string err = String.Format("An exception occurred while invoking the method '{0}'.\nMessage:\n{1}'", info.Name, ex.Message);
-                throw new Exception(err);
+                Exception inner = ex.InnerException ?? ex;
+                string err = String.Format("An exception occurred while invoking the method '{0}'.\nMessage:\n{1}'", info.Name, inner.Message);
+                throw new Exception(err, inner);
             }
         }
 
