@@ -267,6 +267,10 @@ namespace TXManaged
                 if (result == DialogResult.Yes)
                 {
                     FileSave();
+                    if (DocumentDirty)
+                    {
+                        return;
+                    }
                 }
             }
             _documentFileName = RecentFiles[index].LabelDescription;
