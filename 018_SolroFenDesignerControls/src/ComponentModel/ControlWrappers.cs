@@ -48,7 +48,7 @@ namespace SolroFen.Designer.Controls.ComponentModel
         /// <returns>A collection of standardvalues</returns>
         public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
-            DesignType type = Util.GetDesignType(context.Instance as Control);
+            DesignType type = Util.GetDesignType((context.Instance is object[] ? (context.Instance as object[])[0] : context.Instance) as Control);
 
             switch(type)
             {

@@ -33,7 +33,7 @@ namespace SolroFen.Designer.Controls.Design
             IComplexAttributeDescriptor cad;
             if (value == null || value.ToString() == "")
             {
-                IEntityDescriptor ed = (context.Instance as ObvoTia).Descriptor.PropPageDesc.EntityDesc;
+                IEntityDescriptor ed = ((context.Instance is object[] ? (context.Instance as object[])[0] : context.Instance) as ObvoTia).Descriptor.PropPageDesc.EntityDesc;
                 cad = ed.GetComplexAttributeDesc(ed.AttributeDescriptors[0].Name);
             }
             else
@@ -43,7 +43,9 @@ namespace SolroFen.Designer.Controls.Design
             _attributeTreeView = new ComplexAttributeTreeView(cad, _winFormsEditorService);
             _winFormsEditorService.DropDownControl(_attributeTreeView);
 
-            return _attributeTreeView.SelectedComplexAttribute;
+            IComplexAttributeDescriptor selected = _attributeTreeView.SelectedComplexAttribute;
+            _attributeTreeView.Dispose();
+            return selected;
         }
 
         public override bool IsDropDownResizable
