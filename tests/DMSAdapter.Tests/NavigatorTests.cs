@@ -44,6 +44,9 @@ public class NavigatorTests : IDisposable
     public void CheckInCheckOutUpdateVersionsAndRemove()
     {
         string sError = Connect();
+        // the adapter that is loaded is taken again, with no error
+        Assert.True(Navigator.LoadAdapter(100, ref sError));
+        Assert.Null(sError);
         string sDocId = null, sVersion = null;
         Assert.True(Navigator.CheckIn(new[] { Meta("CustomerNo", "KDNR", 4711) }, NewFile("offer.txt", "first draft"), "Contracts", ref sDocId, ref sVersion, ref sError), sError);
         Assert.Equal("1", sVersion);

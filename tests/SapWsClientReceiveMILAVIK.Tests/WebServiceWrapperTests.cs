@@ -131,7 +131,7 @@ public class WebServiceWrapperTests : IDisposable
         {
             w.CreateEntity("eWorksPositionData", "eWorksPositionData:" + pos);
             Set(w, "eWorksPositionData:" + pos, "eWorksPositionData.posno", pos);
-            Set(w, "eWorksPositionData:" + pos, "eWorksPositionData.price", "19.99");
+            Set(w, "eWorksPositionData:" + pos, "eWorksPositionData.price", pos == "10" ? "19.99" : "-19.99");
             Set(w, "eWorksPositionData:" + pos, "eWorksPositionData.deliverydate", pos == "10" ? "01022027" : "");
             w.ConnectEntities("eWorksData:1", "eWorksPositionData:" + pos);
         }
@@ -148,7 +148,7 @@ public class WebServiceWrapperTests : IDisposable
         XElement general = data.Element("generalrequestdata");
         Assert.Equal("2026-12-24", (string)general.Element("requestdate"));
         Assert.Equal("true", (string)general.Element("urgent"));
-        Assert.Equal(new[] { "19.99", "19.99" }, data.Elements("positiondata").Select(p => (string)p.Element("price")));
+        Assert.Equal(new[] { "19.99", "-19.99" }, data.Elements("positiondata").Select(p => (string)p.Element("price")));
         Assert.Equal(new[] { "2027-02-01", null }, data.Elements("positiondata").Select(p => (string)p.Element("deliverydate")));
         Assert.Equal(new[] { "offer.pdf", "plan.dwg" }, data.Elements("FileName").Select(f => (string)f));
     }

@@ -110,6 +110,7 @@ public class BarTests : HostTest
             Assert.True(S.GetBarDateTimes((IntPtr)200, ref from, ref to));
             Assert.Equal(Start.AddDays(9), from);
             Assert.Equal(Start.AddDays(12), to);
+            Assert.False(S.GetBarDateTimes((IntPtr)4242, ref from, ref to));
 
             var log = During(() => S.SetSelectedItemAndBar((IntPtr)200));
             Assert.Contains("TimeBarSelected row 12 bar 200 #1 1", log);

@@ -51,6 +51,13 @@ public class GroupSortTests
             Assert.True(Board.RowOf(grid, "Tom Weber") < Board.RowOf(grid, "Jan Maier"));
             Assert.True(Board.RowOf(grid, "Jan Maier") < Board.RowOf(grid, "Ida Kunz"));
             Assert.Equal(new[] { "3" }, host.Handler.GridDescription.SortColumns.Select(s => s.ItemID));
+
+            // a sort list that starts with a column of the time scale sorts by the columns after it
+            string week = host.Handler.GridDescription.ObjectColumnDescriptionList.Count.ToString();
+            host.Handler.GridDescription.SortColumns = new[] { new SortGroupItem { ItemID = week, SortAsk = true }, new SortGroupItem { ItemID = "3", SortAsk = false } };
+            host.Handler.ReloadGrid();
+            grid = Board.GridOf(host);
+            Assert.True(Board.RowOf(grid, "Tom Weber") < Board.RowOf(grid, "Jan Maier"));
         });
     }
 

@@ -85,4 +85,17 @@ public class RowCommandTests
             Assert.True(Board.Enabled(host, ToolBarButtons.COPY));
         });
     }
+
+    [Fact]
+    public void WithoutTheSortAndGroupButtonsTheLaterButtonsKeepTheirCommands()
+    {
+        var handler = new solroFen_GridHandler();
+        handler.EvtGetLocale += ident => ident.ToString();
+        Assert.True(handler.LoadFormXmlText(System.IO.File.ReadAllText(Board.Description)));
+        ToolBar bar = Board.All<ToolBar>(handler.MainForm).First();
+        Assert.Equal(10, bar.Buttons.Count);
+        Assert.True(bar.Buttons[9].Enabled);   // load default
+        Assert.False(bar.Buttons[6].Enabled);  // Excel, until the host's rights are set
+        handler.MainForm.Dispose();
+    }
 }

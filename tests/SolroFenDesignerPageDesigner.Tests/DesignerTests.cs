@@ -157,6 +157,14 @@ public class DesignerTests
             Assert.True(General(designer).Descriptor.IsControlAdded(control.Descriptor));
             Assert.Null(toolbox.GetSelectedToolboxItem());
             designer.Host.DestroyComponent((IComponent)control);
+
+            // the button tools are placed as controls of their own type
+            foreach (string tool in new[] { "CrystalReportButtonControl", "UsergroupListButtonControl" })
+            {
+                Control button = Place(designer, toolbox, tool, General(designer));
+                Assert.Equal(tool, button.GetType().Name);
+                designer.Host.DestroyComponent((IComponent)button);
+            }
         }
     }
 

@@ -565,6 +565,15 @@ public class EditorTests
         string rtf = WriteLetter();
         using (var e = new Editor())
         {
+            // a drop on unsaved text whose saving is cancelled leaves the text
+            e.Text.Selection.Text = "Entwurf";
+            e.OnMessage(DialogResult.Yes);
+            e.OnDialog(d => d.DialogResult = DialogResult.Cancel);
+            Drop(e.Text, rtf);
+            Assert.Equal("Entwurf", e.Plain);
+        }
+        using (var e = new Editor())
+        {
             var tc = e.Text;
             Drop(tc, rtf);
             Assert.Contains("zwei Kisten", e.Plain);

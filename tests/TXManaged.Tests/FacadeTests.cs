@@ -85,6 +85,7 @@ public class FacadeTests
             Assert.Equal("Rechnung 4711|Datum: 24.05.2024|Kunde: Erika Mustermann|Web: Kundenportal||2 x Kiste zu 12,50 EUR|3 x Sack zu 1.000,25 EUR|Summe: 1.012,75 EUR|Zahlung|Zahlbar bis 07.06.2024.|", Lines(tx, rtf));
             Assert.Matches(@"\\header[^}]*Muster Handel GmbH - Rechnung 4711", rtf);
             Assert.Contains("Betreff: Ihre Bestellung vom 20.05.2024", rtf);
+            Assert.Contains("Betreff: Ihre Bestellung vom 20.05.2024", tx.RtfToAnsi(tx.GetTextFrameAsRichtext(rtf, 2, 0), true));
             Assert.Contains("{\\pict\\pngblip", rtf);
             Assert.Equal("http://example.org/kunde", tx.GetManagedRtfHyperLinks(rtf, true).Single().sTargetLink);
 
@@ -104,6 +105,19 @@ public class FacadeTests
             var error = Assert.ThrowsAny<Exception>(() => wrong.FillTemplate(File.ReadAllText(Path.Combine("data", "rechnung.rtf"))));
             Assert.Contains("Invalid attribute type or value to calculate a sum.", error.Message);
             Assert.Contains("Value: 'auf Anfrage'", error.Message);
+
+            // the sums of two attributes of one block stay apart
+            var two = new FrontEnd();
+            two.Lists["nl1"] = new List<Dictionary<string, string>>
+            {
+                new Dictionary<string, string> { { "nr", "1" }, { "preis", "10" } },
+                new Dictionary<string, string> { { "nr", "2" }, { "preis", "20" } },
+            };
+            string sums = two.FillTemplate(@"{\rtf1\ansi{\fonttbl{\f0 Arial;}}\f0 \'abnl1\'bb\'abnr\'bb: \'abpreis\'bb\par
+\'ab/nl1\'bb\par
+\'absum_total\'bbSumme: \'abnr\'bb / \'abpreis\'bb\'ab/sum_total\'bb\par
+}");
+            Assert.EndsWith("|Summe: 3 / 30|", Lines(tx, sums));
         }
         finally
         {

@@ -102,6 +102,12 @@ public class ReplicationTests
         Assert.True(client.InitCallback(30));
         Assert.Equal(new object[] { 1 }, Slave(client, "Adams", "AGE"));
         Assert.Equal(new object[] { "retired" }, Slave(client, "Miller", "STATUS"));
+
+        // and again on the same connection
+        client.ServerProxy.SetEntityAttributes(client.ServerSessionID, miller, Values("STATUS", "active"));
+        client.ServerProxy.Commit(client.ServerSessionID);
+        Assert.True(client.InitCallback(30));
+        Assert.Equal(new object[] { "active" }, Slave(client, "Miller", "STATUS"));
         client.CloseConnection();
     }
 
