@@ -1,23 +1,16 @@
-/*
- * Declares the handler type for the start-replication event and the callback contract that the
- * server calls when replication ends.
- */
-using System;
-using System.ServiceModel;
 using WeltaRo.Web.Replication.Communication;
+using System.ServiceModel;
 
-namespace WeltaRo.Web.Replication
-{
-    public delegate void DoStartReplicationEventHandler(object sender, System.EventArgs e);
+namespace WeltaRo.Web.Replication {
+    /// <summary>
+    /// Defines the service interface for a client model containing both OK and Error response messages
+    /// </summary>
+    [ServiceContract(CallbackContract = typeof(WeltaRo.Web.Replication.ICallback), SessionMode = SessionMode.Required)]
+    public interface IService : IServiceCallbackReplication, IServiceCallbackModel, IReplication, SolroFen.Web.Service.IModel {
+        [OperationContract(IsInitiating = true)]
+        string OpenSessionId(SolroFen.Model.Logon LogonData);
 
-
-    [ServiceContract] // Mono: builds a callback contract from inherited interfaces only when it is marked
-    public interface ICallback : WeltaRo.Web.Replication.IReplication, SolroFen.Web.Service.IModel
-    {
-        [OperationContract(IsOneWay = true)] // Mono: two-way, the client closes before its answer is sent and the server waits for it
-        void OnEndServerReplication(Exception ex);
+        [OperationContract(IsInitiating = true, IsOneWay = true)]
+        void StartServerReplication(string sClientSessionID);
     }
-
-
-
 }

@@ -1,6 +1,6 @@
 using System.Reflection;
 
-// The (MethodInfo) constructor that CliSolroFen_WebProxyAnalyser.AddMethod calls; the first commit does not hold it.
+// The (MethodInfo) constructor that CliSolroFen_WebProxyAnalyser.AddMethod calls.
 // The method's name is the descriptor's name; its member type is a descriptor of its own for the return type, which
 // AddMember fills with the method's parameters.
 internal partial class CliSolroFen_WebMethodDescriptor
