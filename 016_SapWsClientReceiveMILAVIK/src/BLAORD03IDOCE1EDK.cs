@@ -1,4 +1,4 @@
-// BLAORD03 header segments the first commit names but does not hold; fields as in SAP's standard segments.
+// BLAORD03 header segments; fields as in SAP's standard segments.
 namespace SapWsClient.ReceiveMILAVIK {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.1")]

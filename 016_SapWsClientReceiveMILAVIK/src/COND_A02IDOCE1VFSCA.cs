@@ -1,4 +1,4 @@
-// COND_A02 scale segments the first commit names but does not hold.
+// COND_A02 scale segments.
 namespace SapWsClient.ReceiveMILAVIK {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.1")]

@@ -1,4 +1,4 @@
-// Segment, direction and BEGIN enums of the IDoc types; the first commit uses them and does not hold them.
+// Segment, direction and BEGIN enums of the IDoc types.
 namespace SapWsClient.ReceiveMILAVIK {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.1")]

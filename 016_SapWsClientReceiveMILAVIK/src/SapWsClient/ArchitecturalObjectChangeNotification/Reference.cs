@@ -1,4 +1,4 @@
-// Proxy of mode 4 (architectural object change notification), written from WebServiceWrapper's calls; the first commit does not hold it.
+// Proxy of mode 4 (architectural object change notification), written from WebServiceWrapper's calls.
 namespace SapWsClient.ArchitecturalObjectChangeNotification {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]

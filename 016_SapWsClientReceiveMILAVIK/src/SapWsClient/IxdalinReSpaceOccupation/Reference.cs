@@ -1,4 +1,4 @@
-// WCF proxy of mode 5 (space occupation RFC over BasicHttpBinding), written from WebServiceWrapper's calls; the first commit does not hold it.
+// WCF proxy of mode 5 (space occupation RFC over BasicHttpBinding), written from WebServiceWrapper's calls.
 namespace SapWsClient.IxdalinReSpaceOccupation {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]

@@ -1,4 +1,4 @@
-// Proxy of mode 3 (eWorks start service), written from WebServiceWrapper's calls; the first commit does not hold it.
+// Proxy of mode 3 (eWorks start service), written from WebServiceWrapper's calls.
 namespace SapWsClient.ReceiveStarteworks_v3 {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]

@@ -1,4 +1,4 @@
-// Proxy of mode 2 (user groups), written from WebServiceWrapper's calls; the first commit holds only its data class.
+// Proxy of mode 2 (user groups), written from WebServiceWrapper's calls.
 namespace SapWsClient.ReceiveUserGroup {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
