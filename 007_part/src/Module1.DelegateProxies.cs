@@ -14,17 +14,17 @@ using std;
 internal partial class Module1
 {
     [SecuritySafeCritical]
-    internal static unsafe ProxyHostGamma.delegate_proxy_type GetBoolDelegateProxy(BoolDelegateHolder* o)
+    internal static unsafe BoolDelegateProxyHost.delegate_proxy_type GetBoolDelegateProxy(BoolDelegateHolder* o)
     {
         GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)o);
-        return (ProxyHostGamma.delegate_proxy_type)gCHandle.Target;
+        return (BoolDelegateProxyHost.delegate_proxy_type)gCHandle.Target;
     }
 
     [SecuritySafeCritical]
-    internal static unsafe ProxyHostGamma.delegate_proxy_type GetBoolDelegateProxyCopy(BoolDelegateHolder* o)
+    internal static unsafe BoolDelegateProxyHost.delegate_proxy_type GetBoolDelegateProxyCopy(BoolDelegateHolder* o)
     {
         GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)o);
-        return (ProxyHostGamma.delegate_proxy_type)gCHandle.Target;
+        return (BoolDelegateProxyHost.delegate_proxy_type)gCHandle.Target;
     }
 
     [SecurityCritical]
@@ -37,17 +37,17 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe ProxyHostDelta.delegate_proxy_type GetDoubleDelegateProxy(DoubleDelegateHolder* o)
+    internal static unsafe DoubleDelegateProxyHost.delegate_proxy_type GetDoubleDelegateProxy(DoubleDelegateHolder* o)
     {
         GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)o);
-        return (ProxyHostDelta.delegate_proxy_type)gCHandle.Target;
+        return (DoubleDelegateProxyHost.delegate_proxy_type)gCHandle.Target;
     }
 
     [SecuritySafeCritical]
-    internal static unsafe ProxyHostDelta.delegate_proxy_type GetDoubleDelegateProxyCopy(DoubleDelegateHolder* o)
+    internal static unsafe DoubleDelegateProxyHost.delegate_proxy_type GetDoubleDelegateProxyCopy(DoubleDelegateHolder* o)
     {
         GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)o);
-        return (ProxyHostDelta.delegate_proxy_type)gCHandle.Target;
+        return (DoubleDelegateProxyHost.delegate_proxy_type)gCHandle.Target;
     }
 
     [DebuggerStepThrough]
@@ -60,17 +60,17 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe ProxyHostEpsilon.delegate_proxy_type GetDateTimeDelegateProxy(DateTimeDelegateHolder* o)
+    internal static unsafe DateTimeDelegateProxyHost.delegate_proxy_type GetDateTimeDelegateProxy(DateTimeDelegateHolder* o)
     {
         GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)o);
-        return (ProxyHostEpsilon.delegate_proxy_type)gCHandle.Target;
+        return (DateTimeDelegateProxyHost.delegate_proxy_type)gCHandle.Target;
     }
 
     [SecuritySafeCritical]
-    internal static unsafe ProxyHostEpsilon.delegate_proxy_type GetDateTimeDelegateProxyCopy(DateTimeDelegateHolder* o)
+    internal static unsafe DateTimeDelegateProxyHost.delegate_proxy_type GetDateTimeDelegateProxyCopy(DateTimeDelegateHolder* o)
     {
         GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)o);
-        return (ProxyHostEpsilon.delegate_proxy_type)gCHandle.Target;
+        return (DateTimeDelegateProxyHost.delegate_proxy_type)gCHandle.Target;
     }
 
     [DebuggerStepThrough]
@@ -83,17 +83,17 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe ProxyHostZeta.delegate_proxy_type GetEntityDelegateProxy(EntityDelegateHolder* o)
+    internal static unsafe EntityDelegateProxyHost.delegate_proxy_type GetEntityDelegateProxy(EntityDelegateHolder* o)
     {
         GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)o);
-        return (ProxyHostZeta.delegate_proxy_type)gCHandle.Target;
+        return (EntityDelegateProxyHost.delegate_proxy_type)gCHandle.Target;
     }
 
     [SecuritySafeCritical]
-    internal static unsafe ProxyHostZeta.delegate_proxy_type GetEntityDelegateProxyCopy(EntityDelegateHolder* o)
+    internal static unsafe EntityDelegateProxyHost.delegate_proxy_type GetEntityDelegateProxyCopy(EntityDelegateHolder* o)
     {
         GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)o);
-        return (ProxyHostZeta.delegate_proxy_type)gCHandle.Target;
+        return (EntityDelegateProxyHost.delegate_proxy_type)gCHandle.Target;
     }
 
     [DebuggerStepThrough]
@@ -106,20 +106,20 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe ProxyHostEta.delegate_proxy_type GetEntityListDelegateProxy(EntityListDelegateHolder* o)
+    internal static unsafe EntityListDelegateProxyHost.delegate_proxy_type GetEntityListDelegateProxy(EntityListDelegateHolder* o)
     {
         GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)o);
-        return (ProxyHostEta.delegate_proxy_type)gCHandle.Target;
+        return (EntityListDelegateProxyHost.delegate_proxy_type)gCHandle.Target;
     }
 
     [SecuritySafeCritical]
-    internal static unsafe ProxyHostEta.delegate_proxy_type GetEntityListDelegateProxyCopy(EntityListDelegateHolder* o)
+    internal static unsafe EntityListDelegateProxyHost.delegate_proxy_type GetEntityListDelegateProxyCopy(EntityListDelegateHolder* o)
     {
         GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)o);
-        return (ProxyHostEta.delegate_proxy_type)gCHandle.Target;
+        return (EntityListDelegateProxyHost.delegate_proxy_type)gCHandle.Target;
     }
 
-    internal static unsafe void RefreshStringControls(ProxyHostAlpha* o)
+    internal static unsafe void RefreshStringControls(StringDelegateProxyHost* o)
     {
         GetStringControl(o).Refresh();
         IEnumerator enumerator = GetStringControl(o).Controls.GetEnumerator();
@@ -141,7 +141,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void RefreshIntControls(ProxyHostBeta* o)
+    internal static unsafe void RefreshIntControls(IntDelegateProxyHost* o)
     {
         GetIntControl(o).Refresh();
         IEnumerator enumerator = GetIntControl(o).Controls.GetEnumerator();
@@ -163,7 +163,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void RefreshBoolControls(ProxyHostGamma* o)
+    internal static unsafe void RefreshBoolControls(BoolDelegateProxyHost* o)
     {
         GetBoolControl(o).Refresh();
         IEnumerator enumerator = GetBoolControl(o).Controls.GetEnumerator();
@@ -185,7 +185,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void RefreshDoubleControls(ProxyHostDelta* o)
+    internal static unsafe void RefreshDoubleControls(DoubleDelegateProxyHost* o)
     {
         GetDoubleControl(o).Refresh();
         IEnumerator enumerator = GetDoubleControl(o).Controls.GetEnumerator();
@@ -207,7 +207,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void RefreshDateTimeControls(ProxyHostEpsilon* o)
+    internal static unsafe void RefreshDateTimeControls(DateTimeDelegateProxyHost* o)
     {
         GetDateTimeControl(o).Refresh();
         IEnumerator enumerator = GetDateTimeControl(o).Controls.GetEnumerator();
@@ -229,7 +229,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void RefreshEntityControls(ProxyHostZeta* o)
+    internal static unsafe void RefreshEntityControls(EntityDelegateProxyHost* o)
     {
         GetEntityControl(o).Refresh();
         IEnumerator enumerator = GetEntityControl(o).Controls.GetEnumerator();
@@ -251,7 +251,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void RefreshEntityListControls(ProxyHostEta* o)
+    internal static unsafe void RefreshEntityListControls(EntityListDelegateProxyHost* o)
     {
         GetEntityListControl(o).Refresh();
         IEnumerator enumerator = GetEntityListControl(o).Controls.GetEnumerator();
@@ -385,7 +385,7 @@ internal partial class Module1
         return (TreeNodeTraits._Node**)((nint)_Pnode + 8);
     }
 
-    internal static unsafe Control GetStringControl(ProxyHostAlpha* o)
+    internal static unsafe Control GetStringControl(StringDelegateProxyHost* o)
     {
         Control result = null;
         CWinFormsControlSite* ptr = *(CWinFormsControlSite**)((nint)o + 108);
@@ -402,17 +402,17 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe IUserControl<string> AsStringUserControl(ProxyHostAlpha* o)
+    internal static unsafe IUserControl<string> AsStringUserControl(StringDelegateProxyHost* o)
     {
         return GetStringControl(o) as IUserControl<string>;
     }
 
-    internal static unsafe IEditableUserControl<string> AsStringEditableControl(ProxyHostAlpha* o)
+    internal static unsafe IEditableUserControl<string> AsStringEditableControl(StringDelegateProxyHost* o)
     {
         return GetStringControl(o) as IEditableUserControl<string>;
     }
 
-    internal static unsafe Control GetIntControl(ProxyHostBeta* o)
+    internal static unsafe Control GetIntControl(IntDelegateProxyHost* o)
     {
         Control result = null;
         CWinFormsControlSite* ptr = *(CWinFormsControlSite**)((nint)o + 108);
@@ -429,17 +429,17 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe IUserControl<int> AsIntUserControl(ProxyHostBeta* o)
+    internal static unsafe IUserControl<int> AsIntUserControl(IntDelegateProxyHost* o)
     {
         return GetIntControl(o) as IUserControl<int>;
     }
 
-    internal static unsafe IEditableUserControl<int> AsIntEditableControl(ProxyHostBeta* o)
+    internal static unsafe IEditableUserControl<int> AsIntEditableControl(IntDelegateProxyHost* o)
     {
         return GetIntControl(o) as IEditableUserControl<int>;
     }
 
-    internal static unsafe Control GetBoolControl(ProxyHostGamma* o)
+    internal static unsafe Control GetBoolControl(BoolDelegateProxyHost* o)
     {
         Control result = null;
         CWinFormsControlSite* ptr = *(CWinFormsControlSite**)((nint)o + 108);
@@ -456,17 +456,17 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe IUserControl<bool> AsBoolUserControl(ProxyHostGamma* o)
+    internal static unsafe IUserControl<bool> AsBoolUserControl(BoolDelegateProxyHost* o)
     {
         return GetBoolControl(o) as IUserControl<bool>;
     }
 
-    internal static unsafe IEditableUserControl<bool> AsBoolEditableControl(ProxyHostGamma* o)
+    internal static unsafe IEditableUserControl<bool> AsBoolEditableControl(BoolDelegateProxyHost* o)
     {
         return GetBoolControl(o) as IEditableUserControl<bool>;
     }
 
-    internal static unsafe Control GetDoubleControl(ProxyHostDelta* o)
+    internal static unsafe Control GetDoubleControl(DoubleDelegateProxyHost* o)
     {
         Control result = null;
         CWinFormsControlSite* ptr = *(CWinFormsControlSite**)((nint)o + 108);
@@ -483,17 +483,17 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe IUserControl<double> AsDoubleUserControl(ProxyHostDelta* o)
+    internal static unsafe IUserControl<double> AsDoubleUserControl(DoubleDelegateProxyHost* o)
     {
         return GetDoubleControl(o) as IUserControl<double>;
     }
 
-    internal static unsafe IEditableUserControl<double> AsDoubleEditableControl(ProxyHostDelta* o)
+    internal static unsafe IEditableUserControl<double> AsDoubleEditableControl(DoubleDelegateProxyHost* o)
     {
         return GetDoubleControl(o) as IEditableUserControl<double>;
     }
 
-    internal static unsafe Control GetDateTimeControl(ProxyHostEpsilon* o)
+    internal static unsafe Control GetDateTimeControl(DateTimeDelegateProxyHost* o)
     {
         Control result = null;
         CWinFormsControlSite* ptr = *(CWinFormsControlSite**)((nint)o + 108);
@@ -510,17 +510,17 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe IUserControl<DateTime> AsDateTimeUserControl(ProxyHostEpsilon* o)
+    internal static unsafe IUserControl<DateTime> AsDateTimeUserControl(DateTimeDelegateProxyHost* o)
     {
         return GetDateTimeControl(o) as IUserControl<DateTime>;
     }
 
-    internal static unsafe IEditableUserControl<DateTime> AsDateTimeEditableControl(ProxyHostEpsilon* o)
+    internal static unsafe IEditableUserControl<DateTime> AsDateTimeEditableControl(DateTimeDelegateProxyHost* o)
     {
         return GetDateTimeControl(o) as IEditableUserControl<DateTime>;
     }
 
-    internal static unsafe Control GetEntityControl(ProxyHostZeta* o)
+    internal static unsafe Control GetEntityControl(EntityDelegateProxyHost* o)
     {
         Control result = null;
         CWinFormsControlSite* ptr = *(CWinFormsControlSite**)((nint)o + 108);
@@ -537,17 +537,17 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe IUserControl<EntityData> AsEntityUserControl(ProxyHostZeta* o)
+    internal static unsafe IUserControl<EntityData> AsEntityUserControl(EntityDelegateProxyHost* o)
     {
         return GetEntityControl(o) as IUserControl<EntityData>;
     }
 
-    internal static unsafe IEditableUserControl<EntityData> AsEntityEditableControl(ProxyHostZeta* o)
+    internal static unsafe IEditableUserControl<EntityData> AsEntityEditableControl(EntityDelegateProxyHost* o)
     {
         return GetEntityControl(o) as IEditableUserControl<EntityData>;
     }
 
-    internal static unsafe Control GetEntityListControl(ProxyHostEta* o)
+    internal static unsafe Control GetEntityListControl(EntityListDelegateProxyHost* o)
     {
         Control result = null;
         CWinFormsControlSite* ptr = *(CWinFormsControlSite**)((nint)o + 108);
@@ -564,89 +564,89 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe IUserControl<EntityListData> AsEntityListUserControl(ProxyHostEta* o)
+    internal static unsafe IUserControl<EntityListData> AsEntityListUserControl(EntityListDelegateProxyHost* o)
     {
         return GetEntityListControl(o) as IUserControl<EntityListData>;
     }
 
-    internal static unsafe IEditableUserControl<EntityListData> AsEntityListEditableControl(ProxyHostEta* o)
+    internal static unsafe IEditableUserControl<EntityListData> AsEntityListEditableControl(EntityListDelegateProxyHost* o)
     {
         return GetEntityListControl(o) as IEditableUserControl<EntityListData>;
     }
 
-    internal static unsafe ProxyHostAlpha.delegate_proxy_type GetOrCreateStringDelegateProxy(StringDelegateMap* o, ProxyHostAlpha* pNativeTarget)
+    internal static unsafe StringDelegateProxyHost.delegate_proxy_type GetOrCreateStringDelegateProxy(StringDelegateMap* o, StringDelegateProxyHost* pNativeTarget)
     {
         StringDelegateMap* ptr = (StringDelegateMap*)((nint)o + 4);
         if (GetKlDelegateProxy((StringDelegateHolder*)ptr) == null)
         {
-            SetStringDelegateTarget((StringDelegateHolder*)ptr, new ProxyHostAlpha.delegate_proxy_type(pNativeTarget));
+            SetStringDelegateTarget((StringDelegateHolder*)ptr, new StringDelegateProxyHost.delegate_proxy_type(pNativeTarget));
         }
         return GetKlDelegateProxy((StringDelegateHolder*)ptr);
     }
 
-    internal static unsafe ProxyHostBeta.delegate_proxy_type GetOrCreateIntDelegateProxy(IntDelegateMap* o, ProxyHostBeta* pNativeTarget)
+    internal static unsafe IntDelegateProxyHost.delegate_proxy_type GetOrCreateIntDelegateProxy(IntDelegateMap* o, IntDelegateProxyHost* pNativeTarget)
     {
         IntDelegateMap* ptr = (IntDelegateMap*)((nint)o + 4);
         if (GetKmDelegateProxy((IntDelegateHolder*)ptr) == null)
         {
-            SetIntDelegateTarget((IntDelegateHolder*)ptr, new ProxyHostBeta.delegate_proxy_type(pNativeTarget));
+            SetIntDelegateTarget((IntDelegateHolder*)ptr, new IntDelegateProxyHost.delegate_proxy_type(pNativeTarget));
         }
         return GetKmDelegateProxy((IntDelegateHolder*)ptr);
     }
 
-    internal static unsafe ProxyHostGamma.delegate_proxy_type GetOrCreateBoolDelegateProxy(BoolDelegateMap* o, ProxyHostGamma* pNativeTarget)
+    internal static unsafe BoolDelegateProxyHost.delegate_proxy_type GetOrCreateBoolDelegateProxy(BoolDelegateMap* o, BoolDelegateProxyHost* pNativeTarget)
     {
         BoolDelegateMap* ptr = (BoolDelegateMap*)((nint)o + 4);
         if (GetBoolDelegateProxy((BoolDelegateHolder*)ptr) == null)
         {
-            SetBoolDelegateTarget((BoolDelegateHolder*)ptr, new ProxyHostGamma.delegate_proxy_type(pNativeTarget));
+            SetBoolDelegateTarget((BoolDelegateHolder*)ptr, new BoolDelegateProxyHost.delegate_proxy_type(pNativeTarget));
         }
         return GetBoolDelegateProxy((BoolDelegateHolder*)ptr);
     }
 
-    internal static unsafe ProxyHostDelta.delegate_proxy_type GetOrCreateDoubleDelegateProxy(DoubleDelegateMap* o, ProxyHostDelta* pNativeTarget)
+    internal static unsafe DoubleDelegateProxyHost.delegate_proxy_type GetOrCreateDoubleDelegateProxy(DoubleDelegateMap* o, DoubleDelegateProxyHost* pNativeTarget)
     {
         DoubleDelegateMap* ptr = (DoubleDelegateMap*)((nint)o + 4);
         if (GetDoubleDelegateProxy((DoubleDelegateHolder*)ptr) == null)
         {
-            SetDoubleDelegateTarget((DoubleDelegateHolder*)ptr, new ProxyHostDelta.delegate_proxy_type(pNativeTarget));
+            SetDoubleDelegateTarget((DoubleDelegateHolder*)ptr, new DoubleDelegateProxyHost.delegate_proxy_type(pNativeTarget));
         }
         return GetDoubleDelegateProxy((DoubleDelegateHolder*)ptr);
     }
 
-    internal static unsafe ProxyHostEpsilon.delegate_proxy_type GetOrCreateDateTimeDelegateProxy(DateTimeDelegateMap* o, ProxyHostEpsilon* pNativeTarget)
+    internal static unsafe DateTimeDelegateProxyHost.delegate_proxy_type GetOrCreateDateTimeDelegateProxy(DateTimeDelegateMap* o, DateTimeDelegateProxyHost* pNativeTarget)
     {
         DateTimeDelegateMap* ptr = (DateTimeDelegateMap*)((nint)o + 4);
         if (GetDateTimeDelegateProxy((DateTimeDelegateHolder*)ptr) == null)
         {
-            SetDateTimeDelegateTarget((DateTimeDelegateHolder*)ptr, new ProxyHostEpsilon.delegate_proxy_type(pNativeTarget));
+            SetDateTimeDelegateTarget((DateTimeDelegateHolder*)ptr, new DateTimeDelegateProxyHost.delegate_proxy_type(pNativeTarget));
         }
         return GetDateTimeDelegateProxy((DateTimeDelegateHolder*)ptr);
     }
 
-    internal static unsafe ProxyHostZeta.delegate_proxy_type GetOrCreateEntityDelegateProxy(EntityDelegateMap* o, ProxyHostZeta* pNativeTarget)
+    internal static unsafe EntityDelegateProxyHost.delegate_proxy_type GetOrCreateEntityDelegateProxy(EntityDelegateMap* o, EntityDelegateProxyHost* pNativeTarget)
     {
         EntityDelegateMap* ptr = (EntityDelegateMap*)((nint)o + 4);
         if (GetEntityDelegateProxy((EntityDelegateHolder*)ptr) == null)
         {
-            SetEntityDelegateTarget((EntityDelegateHolder*)ptr, new ProxyHostZeta.delegate_proxy_type(pNativeTarget));
+            SetEntityDelegateTarget((EntityDelegateHolder*)ptr, new EntityDelegateProxyHost.delegate_proxy_type(pNativeTarget));
         }
         return GetEntityDelegateProxy((EntityDelegateHolder*)ptr);
     }
 
-    internal static unsafe ProxyHostEta.delegate_proxy_type GetOrCreateEntityListDelegateProxy(EntityListDelegateMap* o, ProxyHostEta* pNativeTarget)
+    internal static unsafe EntityListDelegateProxyHost.delegate_proxy_type GetOrCreateEntityListDelegateProxy(EntityListDelegateMap* o, EntityListDelegateProxyHost* pNativeTarget)
     {
         EntityListDelegateMap* ptr = (EntityListDelegateMap*)((nint)o + 4);
         if (GetEntityListDelegateProxy((EntityListDelegateHolder*)ptr) == null)
         {
-            SetEntityListDelegateTarget((EntityListDelegateHolder*)ptr, new ProxyHostEta.delegate_proxy_type(pNativeTarget));
+            SetEntityListDelegateTarget((EntityListDelegateHolder*)ptr, new EntityListDelegateProxyHost.delegate_proxy_type(pNativeTarget));
         }
         return GetEntityListDelegateProxy((EntityListDelegateHolder*)ptr);
     }
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe StringDelegateHolder* SetStringDelegateTarget(StringDelegateHolder* o, ProxyHostAlpha.delegate_proxy_type t)
+    internal static unsafe StringDelegateHolder* SetStringDelegateTarget(StringDelegateHolder* o, StringDelegateProxyHost.delegate_proxy_type t)
     {
         GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)o);
         gCHandle.Target = t;
@@ -655,7 +655,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe IntDelegateHolder* SetIntDelegateTarget(IntDelegateHolder* o, ProxyHostBeta.delegate_proxy_type t)
+    internal static unsafe IntDelegateHolder* SetIntDelegateTarget(IntDelegateHolder* o, IntDelegateProxyHost.delegate_proxy_type t)
     {
         GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)o);
         gCHandle.Target = t;
@@ -664,7 +664,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe BoolDelegateHolder* SetBoolDelegateTarget(BoolDelegateHolder* o, ProxyHostGamma.delegate_proxy_type t)
+    internal static unsafe BoolDelegateHolder* SetBoolDelegateTarget(BoolDelegateHolder* o, BoolDelegateProxyHost.delegate_proxy_type t)
     {
         GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)o);
         gCHandle.Target = t;
@@ -673,7 +673,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe DoubleDelegateHolder* SetDoubleDelegateTarget(DoubleDelegateHolder* o, ProxyHostDelta.delegate_proxy_type t)
+    internal static unsafe DoubleDelegateHolder* SetDoubleDelegateTarget(DoubleDelegateHolder* o, DoubleDelegateProxyHost.delegate_proxy_type t)
     {
         GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)o);
         gCHandle.Target = t;
@@ -682,7 +682,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe DateTimeDelegateHolder* SetDateTimeDelegateTarget(DateTimeDelegateHolder* o, ProxyHostEpsilon.delegate_proxy_type t)
+    internal static unsafe DateTimeDelegateHolder* SetDateTimeDelegateTarget(DateTimeDelegateHolder* o, DateTimeDelegateProxyHost.delegate_proxy_type t)
     {
         GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)o);
         gCHandle.Target = t;
@@ -691,7 +691,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe EntityDelegateHolder* SetEntityDelegateTarget(EntityDelegateHolder* o, ProxyHostZeta.delegate_proxy_type t)
+    internal static unsafe EntityDelegateHolder* SetEntityDelegateTarget(EntityDelegateHolder* o, EntityDelegateProxyHost.delegate_proxy_type t)
     {
         GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)o);
         gCHandle.Target = t;
@@ -700,44 +700,44 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe EntityListDelegateHolder* SetEntityListDelegateTarget(EntityListDelegateHolder* o, ProxyHostEta.delegate_proxy_type t)
+    internal static unsafe EntityListDelegateHolder* SetEntityListDelegateTarget(EntityListDelegateHolder* o, EntityListDelegateProxyHost.delegate_proxy_type t)
     {
         GCHandle gCHandle = (GCHandle)new IntPtr(*(int*)o);
         gCHandle.Target = t;
         return o;
     }
 
-    internal static unsafe IEditableUserControl2<string> AsStringEditableControl2(ProxyHostAlpha* o)
+    internal static unsafe IEditableUserControl2<string> AsStringEditableControl2(StringDelegateProxyHost* o)
     {
         return GetStringControl(o) as IEditableUserControl2<string>;
     }
 
-    internal static unsafe IEditableUserControl2<int> AsIntEditableControl2(ProxyHostBeta* o)
+    internal static unsafe IEditableUserControl2<int> AsIntEditableControl2(IntDelegateProxyHost* o)
     {
         return GetIntControl(o) as IEditableUserControl2<int>;
     }
 
-    internal static unsafe IEditableUserControl2<bool> AsBoolEditableControl2(ProxyHostGamma* o)
+    internal static unsafe IEditableUserControl2<bool> AsBoolEditableControl2(BoolDelegateProxyHost* o)
     {
         return GetBoolControl(o) as IEditableUserControl2<bool>;
     }
 
-    internal static unsafe IEditableUserControl2<double> AsDoubleEditableControl2(ProxyHostDelta* o)
+    internal static unsafe IEditableUserControl2<double> AsDoubleEditableControl2(DoubleDelegateProxyHost* o)
     {
         return GetDoubleControl(o) as IEditableUserControl2<double>;
     }
 
-    internal static unsafe IEditableUserControl2<DateTime> AsDateTimeEditableControl2(ProxyHostEpsilon* o)
+    internal static unsafe IEditableUserControl2<DateTime> AsDateTimeEditableControl2(DateTimeDelegateProxyHost* o)
     {
         return GetDateTimeControl(o) as IEditableUserControl2<DateTime>;
     }
 
-    internal static unsafe IEditableUserControl2<EntityData> AsEntityEditableControl2(ProxyHostZeta* o)
+    internal static unsafe IEditableUserControl2<EntityData> AsEntityEditableControl2(EntityDelegateProxyHost* o)
     {
         return GetEntityControl(o) as IEditableUserControl2<EntityData>;
     }
 
-    internal static unsafe IEditableUserControl2<EntityListData> AsEntityListEditableControl2(ProxyHostEta* o)
+    internal static unsafe IEditableUserControl2<EntityListData> AsEntityListEditableControl2(EntityListDelegateProxyHost* o)
     {
         return GetEntityListControl(o) as IEditableUserControl2<EntityListData>;
     }

@@ -950,19 +950,19 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static ProxyHostAlpha.delegate_proxy_type GetKlDelegateProxy(StringDelegateHolder* self)
+	internal unsafe static StringDelegateProxyHost.delegate_proxy_type GetKlDelegateProxy(StringDelegateHolder* self)
 	{
 		IntPtr value = new IntPtr(*(int*)self);
 		GCHandle handle = (GCHandle)value;
-		return (ProxyHostAlpha.delegate_proxy_type)handle.Target;
+		return (StringDelegateProxyHost.delegate_proxy_type)handle.Target;
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static ProxyHostAlpha.delegate_proxy_type GetKlDelegateProxyAlt(StringDelegateHolder* self)
+	internal unsafe static StringDelegateProxyHost.delegate_proxy_type GetKlDelegateProxyAlt(StringDelegateHolder* self)
 	{
 		IntPtr value = new IntPtr(*(int*)self);
 		GCHandle handle = (GCHandle)value;
-		return (ProxyHostAlpha.delegate_proxy_type)handle.Target;
+		return (StringDelegateProxyHost.delegate_proxy_type)handle.Target;
 	}
 
 	[DebuggerStepThrough]
@@ -976,19 +976,19 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static ProxyHostBeta.delegate_proxy_type GetKmDelegateProxy(IntDelegateHolder* self)
+	internal unsafe static IntDelegateProxyHost.delegate_proxy_type GetKmDelegateProxy(IntDelegateHolder* self)
 	{
 		IntPtr value = new IntPtr(*(int*)self);
 		GCHandle handle = (GCHandle)value;
-		return (ProxyHostBeta.delegate_proxy_type)handle.Target;
+		return (IntDelegateProxyHost.delegate_proxy_type)handle.Target;
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static ProxyHostBeta.delegate_proxy_type GetKmDelegateProxyAlt(IntDelegateHolder* self)
+	internal unsafe static IntDelegateProxyHost.delegate_proxy_type GetKmDelegateProxyAlt(IntDelegateHolder* self)
 	{
 		IntPtr value = new IntPtr(*(int*)self);
 		GCHandle handle = (GCHandle)value;
-		return (ProxyHostBeta.delegate_proxy_type)handle.Target;
+		return (IntDelegateProxyHost.delegate_proxy_type)handle.Target;
 	}
 
 	[SecurityCritical]
