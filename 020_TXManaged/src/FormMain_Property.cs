@@ -251,12 +251,7 @@ namespace TXManaged
 
         public void TxSetHtmlContent(string csHtml)
         {
-            try
-            {
-                _textControl.Load(csHtml, StringStreamType.HTMLFormat);
-            }
-            catch (Exception)
-            { throw; }
+            _textControl.Load(csHtml, StringStreamType.HTMLFormat);
         }
 
         public string TxGetContent()
