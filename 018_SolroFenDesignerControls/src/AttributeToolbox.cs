@@ -443,7 +443,7 @@ namespace SolroFen.Designer.Controls
 
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             private IComplexAttributeDescriptor _complexAttributeDescriptor;
-            private IComplexAttributeDescriptor _rootDescriptor;
+            private IComplexAttributeDescriptor _pathDescriptor;
 
             private static readonly Bitmap _collapsed;
             private static readonly Bitmap _expanded;
@@ -489,14 +489,14 @@ namespace SolroFen.Designer.Controls
 
             public AttributeTab(IComplexAttributeDescriptor rootDescriptor, IComplexAttributeDescriptor complexAttributeDescriptor, string text) : base(text)
             {
-                _rootDescriptor = complexAttributeDescriptor;
+                _pathDescriptor = complexAttributeDescriptor;
                 _complexAttributeDescriptor = complexAttributeDescriptor;
             }
 
             public AttributeTab(IComplexAttributeDescriptor complexAttributeDescriptor, string text)
                 : base(text)
             {
-                _rootDescriptor = _complexAttributeDescriptor = complexAttributeDescriptor;
+                _pathDescriptor = _complexAttributeDescriptor = complexAttributeDescriptor;
             }
 
 
@@ -546,12 +546,12 @@ namespace SolroFen.Designer.Controls
                         #endregion
 
                         case AttributeDescriptor.Semantic.COMPLEX_COMPOSIT:
-                            Categories.Add(new AttributeTab(_rootDescriptor, baseEntity.GetComplexAttributeDesc(_rootDescriptor, attributeDescritor), attributeDescritor.Name));
+                            Categories.Add(new AttributeTab(_pathDescriptor, baseEntity.GetComplexAttributeDesc(_pathDescriptor, attributeDescritor), attributeDescritor.Name));
 
                             continue;
                     }
 
-                    Items.Add(new AttributeItem(new ToolboxItem(typeof(ReferenceControl)), baseEntity.GetComplexAttributeDesc(_rootDescriptor, attributeDescritor)));
+                    Items.Add(new AttributeItem(new ToolboxItem(typeof(ReferenceControl)), baseEntity.GetComplexAttributeDesc(_pathDescriptor, attributeDescritor)));
                 }
 
                 #endregion Iterate through AttributeDesc collection to get the attribute
