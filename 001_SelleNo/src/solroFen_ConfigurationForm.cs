@@ -6,7 +6,6 @@
  */
 using System;
 using System.ComponentModel;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace SelleNo
@@ -30,18 +29,9 @@ namespace SelleNo
             InitializeComponent();
             using (System.Drawing.Bitmap logo = SelleNo.Properties.Resources.SolroFenLogoBmp)
             {
-                IntPtr hIcon = logo.GetHicon();
-                using (System.Drawing.Icon tmpIcon = System.Drawing.Icon.FromHandle(hIcon))
-                {
-                    this.Icon = (System.Drawing.Icon)tmpIcon.Clone();
-                }
-                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
-                    DestroyIcon(hIcon);
+                this.Icon = solroFen_FormGrid.IconOf(logo);
             }
         }
-
-        [DllImport("user32.dll")]
-        private static extern bool DestroyIcon(IntPtr hIcon);
 
         /// <summary>
         /// This overload is chosen for grid descriptions and also attaches the value-changed

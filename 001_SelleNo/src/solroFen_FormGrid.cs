@@ -208,13 +208,7 @@ namespace SelleNo
 
                 using (System.Drawing.Bitmap tmp = path != null ? new System.Drawing.Bitmap(path) : SelleNo.Properties.Resources.SolroFenLogoBmp)
                 {
-                    IntPtr hIcon = tmp.GetHicon();
-                    using (System.Drawing.Icon tmpIcon = System.Drawing.Icon.FromHandle(hIcon))
-                    {
-                        icon = (System.Drawing.Icon)tmpIcon.Clone();
-                    }
-                    if (Environment.OSVersion.Platform == PlatformID.Win32NT)
-                        DestroyIcon(hIcon);
+                    icon = IconOf(tmp);
                 }
            
                 if (icon != null)
@@ -224,6 +218,24 @@ namespace SelleNo
             }
             catch (System.Exception)
             {
+            }
+        }
+
+        /// <summary>An icon of its own made from the bitmap; the icon handle made on the way is freed (Windows).</summary>
+        internal static System.Drawing.Icon IconOf(System.Drawing.Bitmap bitmap)
+        {
+            IntPtr hIcon = bitmap.GetHicon();
+            try
+            {
+                using (System.Drawing.Icon tmpIcon = System.Drawing.Icon.FromHandle(hIcon))
+                {
+                    return (System.Drawing.Icon)tmpIcon.Clone();
+                }
+            }
+            finally
+            {
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                    DestroyIcon(hIcon);
             }
         }
 
