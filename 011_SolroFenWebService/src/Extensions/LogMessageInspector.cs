@@ -39,7 +39,6 @@ namespace SolroFen.Web.Service.Extensions
     {
         // Class data members
         private bool m_bDebug;
-        private static string s_sLogFilePath;
         private string m_sLogFilePath;
 
         // Object reserved for file lock operation
@@ -48,12 +47,10 @@ namespace SolroFen.Web.Service.Extensions
             // Locked section
             Exception ex = null;
             try {
-                string[] args = state as string[];
-                string sPath = args != null ? args[0] : LogMessageInspector.s_sLogFilePath;
-                string sText = args != null ? args[1] : (string)state;
+                string[] args = (string[])state; // the log file's path and the text
                 System.Threading.Monitor.Enter(s_lock);
                 try {
-                    System.IO.File.AppendAllText(sPath, sText);
+                    System.IO.File.AppendAllText(args[0], args[1]);
                 } finally {
                     System.Threading.Monitor.Exit(s_lock);
                 }
@@ -67,7 +64,6 @@ namespace SolroFen.Web.Service.Extensions
         // Class constructor
         public LogMessageInspector( bool bDebug, string sLogFilePath, EndpointDispatcher endpointDispatcher ) {
             m_bDebug = bDebug;
-            LogMessageInspector.s_sLogFilePath = sLogFilePath;
             m_sLogFilePath = sLogFilePath;
             if( endpointDispatcher != null) {
                 StringBuilder msg = new StringBuilder();
