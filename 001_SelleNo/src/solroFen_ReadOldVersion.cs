@@ -81,13 +81,16 @@ namespace SelleNo
                 neu.TimeScale.EndDate = _GetDateTimeNodeValue(s11.SelectSingleNode("EndDate"));
 
                 neu.TimeScale.ScaleFormat = TimeScaleFormat.WEEK_MONTH_YEAR;
-                if (_GetTextNodeValue(s11.SelectSingleNode("PitStartDateAttribute")) == "MONTH_YEAR")
+                if (_GetTextNodeValue(s11.SelectSingleNode("ScaleFormat")) == "MONTH_YEAR")
                 {
                     neu.TimeScale.ScaleFormat = TimeScaleFormat.MONTH_YEAR;
                 }
 
-                XmlNode s12 = s0.SelectSingleNode("DataColumnDescriptionList/ColumnDescription");
-                neu.DataColumnDescriptionList.Add(_ReadColumnDiscription(s12));
+                XmlNodeList s12 = s0.SelectNodes("DataColumnDescriptionList/ColumnDescription");
+                foreach (XmlNode n in s12)
+                {
+                    neu.DataColumnDescriptionList.Add(_ReadColumnDiscription(n));
+                }
 
 
                 XmlNode s13 = s0.SelectSingleNode("ObjectColumnDescriptionList");

@@ -56,6 +56,20 @@ public class ConfigurationTests
     }
 
     [Fact]
+    public void AnOldFormatDescriptionKeepsItsScaleFormatAndEveryDataColumn()
+    {
+        string old = File.ReadAllText(Path.Combine(Board.DataDir, "old_planningboard.xml"));
+        string monthly = old.Replace("<ShowMonthAsName>", "<ScaleFormat>MONTH_YEAR</ScaleFormat><ShowMonthAsName>")
+            .Replace("</DataColumnDescriptionList>", "<ColumnDescription><Ident>O</Ident><PitAttribute>Ort</PitAttribute></ColumnDescription></DataColumnDescriptionList>");
+        solroFen_GridDescription read = solroFen_GridDescription.ReadFromXml(monthly);
+        Assert.Equal(TimeScaleFormat.MONTH_YEAR, read.TimeScale.ScaleFormat);
+        Assert.Equal(new[] { "T", "O" }, read.DataColumnDescriptionList.Select(c => c.Ident));
+
+        string none = old.Remove(old.IndexOf("<DataColumnDescriptionList>"), old.IndexOf("<ObjectColumnDescriptionList>") - old.IndexOf("<DataColumnDescriptionList>"));
+        Assert.Empty(solroFen_GridDescription.ReadFromXml(none).DataColumnDescriptionList);
+    }
+
+    [Fact]
     public void TimeScaleColumnsAreExpandedForThePeriodStrippedOnSaveAndRemovedWithoutTimeScale()
     {
         PlanningBoardHost host = Board.Open();
