@@ -76,6 +76,8 @@ public class ModelTests
         EntityDescriptor employee = EntityDescriptor.GetEntityDescriptor(s, "Employee");
         Assert.Equal(new[] { "Person", "Base" }, employee.BaseClassnames);
         Assert.Equal("Base", employee.Rootname);
+        Assert.True(employee.GetFlag(EntityDescriptor.FLAGVALUE.Instanceable));
+        Assert.False(employee.GetFlag(EntityDescriptor.FLAGVALUE.MandantSpecific));
         Assert.Equal("ID", employee.AttributeDescriptors[0].Name);
         Assert.Contains(employee.AttributeDescriptors, a => a.Name == "SALARY");
         Assert.Null(EntityDescriptor.GetEntityDescriptor(s, "Nothing"));

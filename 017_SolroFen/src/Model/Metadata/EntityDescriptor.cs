@@ -12,7 +12,7 @@ namespace SolroFen.Model.Metadata
         {
             Instanceable = 0x00000001,
 
-            MandantSpecific = 0x00000001,
+            MandantSpecific = 0x00000002,
             HasReadPrivilege = 0x00000100,
             HasWritePrivilege = 0x00000200,
             HasCreatePrivilege = 0x00000400
