@@ -74,7 +74,7 @@ namespace SolroFen.Designer.Controls
 		public override void BaseControl_VisibelChanged(object sender, System.EventArgs e)
 		{
 			base.BaseControl_VisibelChanged (sender, e);
-			this._control.ForeColor = (Visible == true)? SystemColors.ControlText :  SystemColors.ActiveBorder;
+			this._control.ForeColor = (Visibel == true)? SystemColors.ControlText :  SystemColors.ActiveBorder;
 		}
 
 		public override void BaseControl_IsDerivedChanged(object sender, System.EventArgs e)

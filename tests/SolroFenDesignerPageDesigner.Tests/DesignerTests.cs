@@ -163,6 +163,8 @@ public class DesignerTests
             {
                 Control button = Place(designer, toolbox, tool, General(designer));
                 Assert.Equal(tool, button.GetType().Name);
+                TypeDescriptor.GetProperties(button)["Visibel"].SetValue(button, false);
+                Assert.Equal(SystemColors.ActiveBorder, button.Controls[0].ForeColor);
                 designer.Host.DestroyComponent((IComponent)button);
             }
         }
